@@ -1,0 +1,75 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// Runs in the editor too, so the camera size is updated while editing.
+/// </summary>
+[ExecuteInEditMode]
+public class CameraCollection : MonoBehaviour
+{
+    public Camera TargetCamera;
+
+    public float pixW = 0;
+    public float pixH = 0;
+    public float BaseHeight = 960;
+    public float BaseWidth = 640;
+    public UILabel Info;
+    public float GapTime = 1f;
+    public float mTime = 0;
+
+    public List<GameObject> upObjs;
+    public List<GameObject> downObjs;
+
+    public bool Check = true;
+
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    public void CheckSize()
+    {
+        // Integer division when pixelWidth and pixelHeight are ints, so the aspect is truncated;
+        // 1136 by 640 gives 1.
+        float Width = TargetCamera.pixelWidth / TargetCamera.pixelHeight;
+        float Height = BaseWidth / BaseHeight;
+
+        // Wider than the 640 by 960 base keeps half the base height; narrower scales so the base
+        // width fits.
+        if (Width > Height)
+        {
+            TargetCamera.orthographicSize = BaseHeight / 2;
+        }
+        else
+        {
+            TargetCamera.orthographicSize = BaseWidth / (TargetCamera.pixelWidth / TargetCamera.pixelHeight) / 2;
+        }
+
+        foreach (var obj1 in upObjs)
+        {
+            // Pins these objects to the top edge of the camera view.
+            obj1.transform.localPosition = new Vector3(obj1.transform.localPosition.x, TargetCamera.orthographicSize, obj1.transform.localPosition.z);
+        }
+
+        foreach (var obj2 in downObjs)
+        {
+            obj2.transform.localPosition = new Vector3(obj2.transform.localPosition.x, -TargetCamera.orthographicSize, obj2.transform.localPosition.z);
+        }
+    }
+   
+    // Update is called once per frame
+    void Update()
+    {
+
+        // While Check is set, the size is recomputed every frame.
+        if (Check)
+        {
+            mTime = 0;
+            pixW = TargetCamera.pixelWidth;
+            pixH = TargetCamera.pixelHeight;
+            CheckSize();
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using UnityEngine;
+using Bowhead.Actor;
+
+public class Eff_40 : Eff 
+{
+
+     // 命中等级
+    public int HitLv;
+    bool Act;
+
+    public Eff_40():base()
+    {
+    
+    }
+
+    public override void Present()
+    {
+        if (CurrentEffx == null)
+        {
+            GameObject goEff = HxSingleton<SkillSystem>.Ins.SearchEff("状态削弱");
+            CurrentEffx = goEff.GetComponent<Effx>();
+            CurrentEffx.ActionOn(to.SHELL);
+        }
+    }
+
+    public override bool CheckFunction()
+    {
+        Present();
+        // Act applies the change only once. It raises hit level, despite the weakening visual.
+        // EffOver subtracts HitLv again: 2 raised to 5 returns to 2.
+        if (Act == false)
+        {
+            to.HitLv(to.Copy.hitLevel + HitLv);
+            Act = true;
+        }
+        return true;
+    }
+
+    public override bool EffOver()
+    {
+        to.HitLv(to.Copy.hitLevel - HitLv);
+        return true;
+    }
+}

@@ -1,0 +1,6 @@
+public class FBIOSManager : SDKPlatformBase
+{
+	private int appId;
+
+	private string uId = string.Empty;
+}

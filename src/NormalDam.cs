@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows the damage text that WordLayer passes in.
+/// </summary>
+public class NormalDam : Word2D {
+	public UILabel          TEXT;
+	
+	public override void LockTo(Transform target){
+		TARGET=target;
+	}
+	
+	public override void Show(string str){
+		TEXT.text=str;
+		Visible=true;
+	}
+}

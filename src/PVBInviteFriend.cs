@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class PVBInviteFriend : MonoBehaviour {
+
+	#region 按钮
+	
+	public void OK()
+	{
+		GameInfect.Instance.SendFriendThisMessageId ();
+		// The handler unsubscribes itself, so the scene loads once per reply.
+		ServerInfect.Instance.serverInfectSendFriendCallBack += HandleserverInfectSendFriendCallBack;
+
+	}
+
+	void HandleserverInfectSendFriendCallBack (string messageId)
+	{
+		ServerInfect.Instance.serverInfectSendFriendCallBack -= HandleserverInfectSendFriendCallBack;
+		HHC_SceneManager.Ins.LoadFightGomeBackScene ();
+	}
+	
+	public void Cancel()
+	{
+		HHC_SceneManager.Ins.LoadFightGomeBackScene ();
+	}
+	
+	
+	#endregion
+}

@@ -1,0 +1,4 @@
+public class ServerInfo
+{
+	public ServerState info;
+}

@@ -1,0 +1,4 @@
+public class ServerState
+{
+	public string status;
+}

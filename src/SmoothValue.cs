@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds the SmoothDamp speed between calls, so use one instance per animated value.
+/// </summary>
+public class SmoothValue
+{
+    float V;
+
+    public float SmoothFloat(float Current, float To, float time)
+    {
+        float Value = Mathf.SmoothDamp(Current, To, ref V, time);
+
+        return Value;
+    }
+
+}

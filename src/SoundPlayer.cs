@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// This component has no members and adds no behaviour.
+/// </summary>
+public class SoundPlayer : MonoBehaviour
+{
+	
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component; attaching it to an object adds no behaviour.
+/// </summary>
+public class TalkingDataDemoScript : MonoBehaviour {
+
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Singleton with no members.
+/// </summary>
+public class TrackerLayer : HxSingleMono<TrackerLayer> {
+}
