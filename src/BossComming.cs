@@ -1,5 +1,4 @@
 using UnityEngine;
-using msg;
 
 public class BossComming : HxSingleMono<BossComming> {
 

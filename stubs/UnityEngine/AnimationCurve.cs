@@ -1,0 +1,54 @@
+// Stand-in for Unity's AnimationCurve: keyframes joined by cubic Hermite segments, clamped at the ends.
+using System;
+
+namespace UnityEngine
+{
+	public struct Keyframe
+	{
+		public float time, value, inTangent, outTangent;
+
+		public Keyframe(float time, float value) : this(time, value, 0f, 0f) { }
+
+		public Keyframe(float time, float value, float inTangent, float outTangent)
+		{
+			this.time = time; this.value = value; this.inTangent = inTangent; this.outTangent = outTangent;
+		}
+	}
+
+	[Serializable]
+	public class AnimationCurve
+	{
+		Keyframe[] k;
+
+		public AnimationCurve(params Keyframe[] keys)
+		{
+			k = (Keyframe[])(keys ?? new Keyframe[0]).Clone();
+			Array.Sort(k, (a, b) => a.time.CompareTo(b.time));
+		}
+
+		public Keyframe[] keys { get { return (Keyframe[])k.Clone(); } set { k = (Keyframe[])value.Clone(); } }
+
+		public int length { get { return k.Length; } }
+
+		public float Evaluate(float t)
+		{
+			if (k.Length == 0) return 0f;
+			if (t <= k[0].time) return k[0].value;
+			if (t >= k[k.Length - 1].time) return k[k.Length - 1].value;
+			int i = 1;
+			while (k[i].time < t) i++;
+			Keyframe a = k[i - 1], b = k[i];
+			float dt = b.time - a.time;
+			if (float.IsInfinity(a.outTangent) || float.IsInfinity(b.inTangent)) return a.value;
+			float s = (t - a.time) / dt, s2 = s * s, s3 = s2 * s;
+			return (2 * s3 - 3 * s2 + 1) * a.value + (s3 - 2 * s2 + s) * a.outTangent * dt
+				+ (-2 * s3 + 3 * s2) * b.value + (s3 - s2) * b.inTangent * dt;
+		}
+
+		public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
+		{
+			float tangent = (valueEnd - valueStart) / (timeEnd - timeStart);
+			return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, tangent), new Keyframe(timeEnd, valueEnd, tangent, 0f));
+		}
+	}
+}
