@@ -59,6 +59,7 @@ namespace UnityEngine
 			destroys.Clear();
 			levels.Clear();
 			Resources.ClearCache();
+			PlayerPrefs.Forget();
 			Time.Reset();
 			Input.EndFrame();
 			QuitRequested = false;
