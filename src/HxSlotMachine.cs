@@ -130,11 +130,12 @@ public class HxSlotMachine : MonoBehaviour {
 
 		}
 		
-		// The fifth reel to stop ends the round; the counter resets and the payout runs.
+		// The fifth reel to stop ends the round; the counter resets, the payout runs and the lever is free again.
 		if(StopCount==5)
 		{
 			StopCount=0;
 			GetCoin();
+			Unlock();
 		}
 	}
 	

@@ -5,6 +5,14 @@ using UnityEngine;
 public class UIWidget : MonoBehaviour
 {
 	public Color color = Color.white;
+	public int depth;
+
+	/// <summary>Snaps the widget onto whole pixels, as NGUI does; with no atlas there is no size to take.</summary>
+	public virtual void MakePixelPerfect()
+	{
+		Vector3 pos = transform.localPosition;
+		transform.localPosition = new Vector3(Mathf.Round(pos.x), Mathf.Round(pos.y), Mathf.Round(pos.z));
+	}
 }
 
 public class UILabel : UIWidget
