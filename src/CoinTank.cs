@@ -36,7 +36,17 @@ public class CoinTank : MonoBehaviour {
 	}
 	
 	public void AddCoin(int CoinCount){
+		// The tank rises one step for each whole cell paid back out of Sum.
+		int Round=0;
+		NowCoin += CoinCount;
+		Sum -= CoinCount;
+		while(Sum<0)
+		{
+			Sum += Cell;
+			Round += 1;
+		}
 		
+		MovePart.Launch(MovePart.transform.position-Range*Round);
 	}
 	
 	public void UseCoin(int Count){

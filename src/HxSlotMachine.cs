@@ -156,7 +156,25 @@ public class HxSlotMachine : MonoBehaviour {
 	
 	public void GetCoin()
 	{
-
+		// Every winning line pays the stake once for each symbol of its run.
+		int Pay = 0;
+		foreach (ResultLine Line in HxSingleton<LogicSlot>.Ins.ResultLines)
+		{
+			if (Line.Result == "Win")
+			{
+				Pay += HxSingleton<LogicSlot>.Ins.Bet * HxSingleton<LogicSlot>.Ins.Times * Line.Length;
+			}
+		}
+		if (HxSingleton<LogicSlot>.Ins.BetType == LogicSlot.BETTYPE.GEM)
+		{
+			HxSingleton<LogicSlot>.Ins.Gem += Pay;
+		}
+		else
+		{
+			HxSingleton<LogicSlot>.Ins.Coin += Pay;
+			CT.AddCoin(Pay);
+		}
+		UpdateUI();
 	}
 	
 	public void InitMachine()

@@ -81,6 +81,12 @@ namespace Start
 				Console.WriteLine("No object at " + (p.Length > 1 ? p[1] : "(none)"));
 				return true;
 			}
+			Collider collider = target.GetComponent<Collider>();
+			if (collider != null && !collider.enabled)
+			{
+				Console.WriteLine("Its collider is off: NGUI sends it nothing");
+				return true;
+			}
 			switch (p[0])
 			{
 				case "click":

@@ -37,11 +37,15 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void PullingTheLeverSpinsTheReelsOntoTheRolledSymbolsAndChargesTheBet()
+		public void PullingTheLeverSpinsTheReelsOntoTheRolledSymbolsChargesTheBetAndPaysTheWinningLines()
 		{
 			HxSlotMachine sm = Machine();
 			sm.transform.Find("OneBet").SendMessage("OnClick");
 			int coin = Logic.Coin;
+			Logic.SetSimulateSlotResult(Reels(
+				new[] { 1, 2, 3, 4, 5 },
+				new[] { 6, 6, 6, 6, 6 },
+				new[] { 2, 3, 4, 5, 1 }));
 
 			Press(sm);
 			Engine.Run(0.2f);
@@ -60,13 +64,15 @@ namespace Game.Tests
 				}
 			}
 			Assert.Equal(5, Logic.ResultLines.Count);
-			Assert.Equal(coin - 200, Logic.Coin);
+			Assert.Equal(coin - 200 + 20 * 10 * 5, Logic.Coin);
 			Assert.Equal("C:" + Logic.Coin + "\nG:" + Logic.Gem, sm.NowCoin.text);
 			Assert.Equal("LED_On", sm.slotbar.LED.spriteName);
 
+			coin = Logic.Coin;
 			Press(sm);
 			RunUntilStopped(sm);
-			Assert.Equal(coin - 400, Logic.Coin);
+			int paid = Logic.ResultLines.FindAll(line => line.Result == "Win").Count * 20 * 10 * 5;
+			Assert.Equal(coin - 200 + paid, Logic.Coin);
 		}
 
 		[Fact]
@@ -101,6 +107,10 @@ namespace Game.Tests
 			sm.transform.Find("GemBet").SendMessage("OnClick");
 			Logic.Gem = 49;
 			int coin = Logic.Coin;
+			Logic.SetSimulateSlotResult(Reels(
+				new[] { 1, 2, 3, 4, 5 },
+				new[] { 6, 6, 6, 6, 6 },
+				new[] { 2, 3, 4, 5, 1 }));
 
 			Press(sm);
 			Engine.Run(0.2f);
