@@ -251,8 +251,8 @@ public class InitData : MonoBehaviour
 			SDKManager.ins.GetIOSGUID();
 			break;
 		case RuntimePlatform.Android:
-			GUIDGenerator.Ins.GenerateGUID();
 			GUIDGenerator.Ins.getGUIDOKCallBack += GetGUIDCallBack;
+			GUIDGenerator.Ins.GenerateGUID();
 			break;
 		}
 	}
@@ -888,8 +888,8 @@ public class InitData : MonoBehaviour
 		switch (Application.platform)
 		{
 		case RuntimePlatform.Android:
-			GUIDGenerator.Ins.GenerateGUID();
 			GUIDGenerator.Ins.getGUIDOKCallBack += GetGUIDCallBack;
+			GUIDGenerator.Ins.GenerateGUID();
 			break;
 		case RuntimePlatform.WindowsPlayer:
 			GetGUIDCallBack(deviceId);

@@ -15,12 +15,12 @@ public class PVBInviteFriend : MonoBehaviour {
 	void HandleserverInfectSendFriendCallBack (string messageId)
 	{
 		ServerInfect.Instance.serverInfectSendFriendCallBack -= HandleserverInfectSendFriendCallBack;
-		HHC_SceneManager.Ins.LoadFightGomeBackScene ();
+		PELTERIA_SceneManager.Ins.LoadFightGomeBackScene ();
 	}
 	
 	public void Cancel()
 	{
-		HHC_SceneManager.Ins.LoadFightGomeBackScene ();
+		PELTERIA_SceneManager.Ins.LoadFightGomeBackScene ();
 	}
 	
 	

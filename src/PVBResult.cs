@@ -34,13 +34,13 @@ public class PVBResult : HxSingleMono<PVBResult>
 		// only a loss where it is true shows the invite table.
 		if(HxSingleton<Stage>.Ins.Result){
 			//成功
-			HHC_SceneManager.Ins.LoadFightGomeBackScene();
+			PELTERIA_SceneManager.Ins.LoadFightGomeBackScene();
 		}else{
 			//失败
 			if(GameInfect.Instance.JudeInfectMessageIsSelf()){
 				InviteTable.SetActive(true);
 			}else{
-				HHC_SceneManager.Ins.LoadFightGomeBackScene();
+				PELTERIA_SceneManager.Ins.LoadFightGomeBackScene();
 			}
 		}
 		

@@ -9,6 +9,7 @@ public enum FightType
     PVP,
     DinoCatch,
     Tower,
+    None,
 }
 
 /// <summary>

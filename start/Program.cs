@@ -14,12 +14,19 @@ namespace Start
 		const string FirstScene = "GameUI_Ctrl_Story";
 
 		// Scene name -> the class Unity's scene would start.
-		static readonly Dictionary<string, string> Scenes = new Dictionary<string, string>();
+		static readonly Dictionary<string, string> Scenes = new Dictionary<string, string>
+		{
+			{ "Title", "GameUI_Title" },
+			{ "LoadScene", "LoadSceneCtrl" },
+		};
 
 		public static int Main(string[] args)
 		{
 			string startClass = args.Length > 0 ? args[0] : FirstScene;
 			float seconds = args.Length > 1 ? float.Parse(args[1], CultureInfo.InvariantCulture) : 0f;
+			GameServerStandIn.GameServer server = new GameServerStandIn.GameServer();
+			Environment.SetEnvironmentVariable("GAME_SERVER", server.Url);
+			Console.WriteLine("Game server stand-in at " + server.Url);
 			Engine.LevelLoaded += (name, additive) =>
 			{
 				if (Scenes.TryGetValue(name, out string cls)) Create(cls);

@@ -1,0 +1,4 @@
+public enum AccountState
+{
+	DEVICE_ALREADY_BIND
+}

@@ -1,0 +1,5 @@
+public enum BarType
+{
+	InitClientData,
+	InitGameData
+}

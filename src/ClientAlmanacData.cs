@@ -1,0 +1,4 @@
+public class ClientAlmanacData : ClientDataBase
+{
+	public static readonly ClientAlmanacData Instance = new ClientAlmanacData();
+}

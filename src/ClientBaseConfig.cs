@@ -1,0 +1,4 @@
+public class ClientBaseConfig : ClientDataBase
+{
+	public static readonly ClientBaseConfig Instance = new ClientBaseConfig();
+}

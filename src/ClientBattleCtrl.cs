@@ -1,0 +1,5 @@
+public class ClientBattleCtrl
+{
+	public string name;
+	public string imageId;
+}

@@ -1,0 +1,4 @@
+public class ClientCardAdvanceData : ClientDataBase
+{
+	public static readonly ClientCardAdvanceData Instance = new ClientCardAdvanceData();
+}

@@ -1,0 +1,4 @@
+public class ClientCardData : ClientDataBase
+{
+	public static readonly ClientCardData Instance = new ClientCardData();
+}

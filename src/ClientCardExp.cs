@@ -1,0 +1,4 @@
+public class ClientCardExp : ClientDataBase
+{
+	public static readonly ClientCardExp Instance = new ClientCardExp();
+}

@@ -1,0 +1,4 @@
+public class ClientCopter : ClientDataBase
+{
+	public static readonly ClientCopter Instance = new ClientCopter();
+}

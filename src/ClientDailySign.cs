@@ -1,0 +1,4 @@
+public class ClientDailySign : ClientDataBase
+{
+	public static readonly ClientDailySign Instance = new ClientDailySign();
+}

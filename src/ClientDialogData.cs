@@ -1,0 +1,4 @@
+public class ClientDialogData : ClientDataBase
+{
+	public static readonly ClientDialogData Instance = new ClientDialogData();
+}

@@ -1,0 +1,4 @@
+public class ClientDramaData : ClientDataBase
+{
+	public static readonly ClientDramaData Instance = new ClientDramaData();
+}

@@ -1,0 +1,4 @@
+public class ClientDropData : ClientDataBase
+{
+	public static readonly ClientDropData Instance = new ClientDropData();
+}

@@ -1,0 +1,4 @@
+public class ClientEducate : ClientDataBase
+{
+	public static readonly ClientEducate Instance = new ClientEducate();
+}

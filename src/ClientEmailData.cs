@@ -1,0 +1,4 @@
+public class ClientEmailData : ClientDataBase
+{
+	public static readonly ClientEmailData Instance = new ClientEmailData();
+}

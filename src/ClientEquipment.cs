@@ -1,0 +1,4 @@
+public class ClientEquipment : ClientDataBase
+{
+	public static readonly ClientEquipment Instance = new ClientEquipment();
+}

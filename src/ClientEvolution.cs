@@ -1,0 +1,4 @@
+public class ClientEvolution : ClientDataBase
+{
+	public static readonly ClientEvolution Instance = new ClientEvolution();
+}

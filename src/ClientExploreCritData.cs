@@ -1,0 +1,4 @@
+public class ClientExploreCritData : ClientDataBase
+{
+	public static readonly ClientExploreCritData Instance = new ClientExploreCritData();
+}

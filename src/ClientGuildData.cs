@@ -1,0 +1,4 @@
+public class ClientGuildData : ClientDataBase
+{
+	public static readonly ClientGuildData Instance = new ClientGuildData();
+}

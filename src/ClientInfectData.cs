@@ -1,0 +1,4 @@
+public class ClientInfectData : ClientDataBase
+{
+	public static readonly ClientInfectData Instance = new ClientInfectData();
+}

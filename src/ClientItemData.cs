@@ -1,0 +1,4 @@
+public class ClientItemData : ClientDataBase
+{
+	public static readonly ClientItemData Instance = new ClientItemData();
+}

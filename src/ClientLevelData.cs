@@ -1,0 +1,4 @@
+public class ClientLevelData : ClientDataBase
+{
+	public static readonly ClientLevelData Instance = new ClientLevelData();
+}

@@ -1,0 +1,4 @@
+public class ClientLevelUpData : ClientDataBase
+{
+	public static readonly ClientLevelUpData Instance = new ClientLevelUpData();
+}

@@ -1,0 +1,4 @@
+public class ClientLuckData : ClientDataBase
+{
+	public static readonly ClientLuckData Instance = new ClientLuckData();
+}

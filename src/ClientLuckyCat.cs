@@ -1,0 +1,4 @@
+public class ClientLuckyCat : ClientDataBase
+{
+	public static readonly ClientLuckyCat Instance = new ClientLuckyCat();
+}

@@ -1,0 +1,4 @@
+public class ClientMallData : ClientDataBase
+{
+	public static readonly ClientMallData Instance = new ClientMallData();
+}

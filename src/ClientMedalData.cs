@@ -1,0 +1,4 @@
+public class ClientMedalData : ClientDataBase
+{
+	public static readonly ClientMedalData Instance = new ClientMedalData();
+}

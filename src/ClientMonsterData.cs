@@ -1,0 +1,4 @@
+public class ClientMonsterData : ClientDataBase
+{
+	public static readonly ClientMonsterData Instance = new ClientMonsterData();
+}

@@ -1,0 +1,4 @@
+public class ClientMysteryShop : ClientDataBase
+{
+	public static readonly ClientMysteryShop Instance = new ClientMysteryShop();
+}

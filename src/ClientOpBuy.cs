@@ -1,0 +1,4 @@
+public class ClientOpBuy : ClientDataBase
+{
+	public static readonly ClientOpBuy Instance = new ClientOpBuy();
+}

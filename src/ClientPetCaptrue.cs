@@ -1,0 +1,4 @@
+public class ClientPetCaptrue : ClientDataBase
+{
+	public static readonly ClientPetCaptrue Instance = new ClientPetCaptrue();
+}

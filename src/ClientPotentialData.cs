@@ -1,0 +1,4 @@
+public class ClientPotentialData : ClientDataBase
+{
+	public static readonly ClientPotentialData Instance = new ClientPotentialData();
+}

@@ -1,0 +1,4 @@
+public class ClientPromptData : ClientDataBase
+{
+	public static readonly ClientPromptData Instance = new ClientPromptData();
+}

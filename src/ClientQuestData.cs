@@ -1,0 +1,4 @@
+public class ClientQuestData : ClientDataBase
+{
+	public static readonly ClientQuestData Instance = new ClientQuestData();
+}

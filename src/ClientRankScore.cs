@@ -1,0 +1,4 @@
+public class ClientRankScore : ClientDataBase
+{
+	public static readonly ClientRankScore Instance = new ClientRankScore();
+}

@@ -1,0 +1,4 @@
+public class ClientRestraint : ClientDataBase
+{
+	public static readonly ClientRestraint Instance = new ClientRestraint();
+}

@@ -1,0 +1,4 @@
+public class ClientRoleNameData : ClientDataBase
+{
+	public static readonly ClientRoleNameData Instance = new ClientRoleNameData();
+}

@@ -1,0 +1,4 @@
+public class ClientSign : ClientDataBase
+{
+	public static readonly ClientSign Instance = new ClientSign();
+}

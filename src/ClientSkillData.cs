@@ -1,0 +1,4 @@
+public class ClientSkillData : ClientDataBase
+{
+	public static readonly ClientSkillData Instance = new ClientSkillData();
+}

@@ -1,0 +1,4 @@
+public class ClientSkillEffectData : ClientDataBase
+{
+	public static readonly ClientSkillEffectData Instance = new ClientSkillEffectData();
+}

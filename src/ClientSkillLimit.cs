@@ -1,0 +1,4 @@
+public class ClientSkillLimit : ClientDataBase
+{
+	public static readonly ClientSkillLimit Instance = new ClientSkillLimit();
+}

@@ -1,0 +1,4 @@
+public class ClientSkillReset : ClientDataBase
+{
+	public static readonly ClientSkillReset Instance = new ClientSkillReset();
+}

@@ -1,0 +1,4 @@
+public class ClientSkillSectionData : ClientDataBase
+{
+	public static readonly ClientSkillSectionData Ins = new ClientSkillSectionData();
+}

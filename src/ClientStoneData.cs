@@ -1,0 +1,4 @@
+public class ClientStoneData : ClientDataBase
+{
+	public static readonly ClientStoneData Instance = new ClientStoneData();
+}

@@ -1,0 +1,4 @@
+public class ClientStrengthData : ClientDataBase
+{
+	public static readonly ClientStrengthData Instance = new ClientStrengthData();
+}

@@ -1,0 +1,4 @@
+public class ClientSystemBoardData : ClientDataBase
+{
+	public static readonly ClientSystemBoardData Instance = new ClientSystemBoardData();
+}

@@ -1,0 +1,4 @@
+public class ClientTimeRefData : ClientDataBase
+{
+	public static readonly ClientTimeRefData Instance = new ClientTimeRefData();
+}

@@ -1,0 +1,4 @@
+public class ClientTrpData : ClientDataBase
+{
+	public static readonly ClientTrpData Instance = new ClientTrpData();
+}

@@ -1,0 +1,4 @@
+public class ClientVipData : ClientDataBase
+{
+	public static readonly ClientVipData Instance = new ClientVipData();
+}

@@ -1,0 +1,4 @@
+public class EnterBackgroundCtrl : HxSingleton<EnterBackgroundCtrl>
+{
+	public bool isBegin;
+}

@@ -1,0 +1,6 @@
+public enum FirstPayState
+{
+	NOTPAY,
+	NOGETAWARD,
+	NOT = NOTPAY
+}

@@ -1,0 +1,4 @@
+public class GameAlmanac : GameBase
+{
+	public static readonly GameAlmanac Instance = new GameAlmanac();
+}

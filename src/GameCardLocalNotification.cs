@@ -1,0 +1,4 @@
+public class GameCardLocalNotification : HxSingleton<GameCardLocalNotification>
+{
+	public bool isLogIn;
+}

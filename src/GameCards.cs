@@ -1,0 +1,4 @@
+public class GameCards : GameBase
+{
+	public static readonly GameCards Instance = new GameCards();
+}

@@ -1,0 +1,6 @@
+public enum GameConfirmType
+{
+	SHOW,
+	CENTER,
+	ALL
+}

@@ -1,0 +1,4 @@
+public class GameCopter : GameBase
+{
+	public static readonly GameCopter Instance = new GameCopter();
+}

@@ -1,0 +1,4 @@
+public class GameEat : GameBase
+{
+	public static readonly GameEat Instance = new GameEat();
+}

@@ -1,0 +1,4 @@
+public class GameEducate : GameBase
+{
+	public static readonly GameEducate Instance = new GameEducate();
+}

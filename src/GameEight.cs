@@ -1,0 +1,4 @@
+public class GameEight : GameBase
+{
+	public static readonly GameEight Instance = new GameEight();
+}

@@ -1,0 +1,4 @@
+public class GameEmail : GameBase
+{
+	public static readonly GameEmail Instance = new GameEmail();
+}

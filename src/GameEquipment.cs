@@ -1,0 +1,4 @@
+public class GameEquipment : GameBase
+{
+	public static readonly GameEquipment Instance = new GameEquipment();
+}

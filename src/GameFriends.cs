@@ -1,0 +1,4 @@
+public class GameFriends : GameBase
+{
+	public static readonly GameFriends Instance = new GameFriends();
+}

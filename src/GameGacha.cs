@@ -1,0 +1,4 @@
+public class GameGacha : GameBase
+{
+	public static readonly GameGacha Instance = new GameGacha();
+}

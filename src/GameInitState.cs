@@ -1,0 +1,7 @@
+public enum GameInitState
+{
+	None,
+	InitClient,
+	InitGame,
+	InitGameData
+}

@@ -1,0 +1,4 @@
+public class GameItemData : GameBase
+{
+	public static readonly GameItemData Instance = new GameItemData();
+}

@@ -1,0 +1,4 @@
+public class GameLevelUp : GameBase
+{
+	public static readonly GameLevelUp Instance = new GameLevelUp();
+}

@@ -1,0 +1,4 @@
+public class GameLuckyCat : GameBase
+{
+	public static readonly GameLuckyCat Instance = new GameLuckyCat();
+}

@@ -1,0 +1,4 @@
+public class GameMedal : GameBase
+{
+	public static readonly GameMedal Instance = new GameMedal();
+}

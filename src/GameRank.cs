@@ -1,0 +1,4 @@
+public class GameRank : GameBase
+{
+	public static readonly GameRank Instance = new GameRank();
+}

@@ -1,0 +1,4 @@
+public class GameRefTime : GameBase
+{
+	public static readonly GameRefTime Ins = new GameRefTime();
+}

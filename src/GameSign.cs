@@ -1,0 +1,4 @@
+public class GameSign : GameBase
+{
+	public static readonly GameSign Instance = new GameSign();
+}

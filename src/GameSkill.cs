@@ -1,0 +1,4 @@
+public class GameSkill : GameBase
+{
+	public static readonly GameSkill Instance = new GameSkill();
+}

@@ -1,0 +1,4 @@
+public class GameStone : GameBase
+{
+	public static readonly GameStone Instance = new GameStone();
+}

@@ -1,0 +1,4 @@
+public class GameTeam : GameBase
+{
+	public static readonly GameTeam Instance = new GameTeam();
+}

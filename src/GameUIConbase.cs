@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class GameUIConbase : MonoBehaviour
+{
+	public string uiObjName;
+
+	protected GameObject uiObj;
+
+	public virtual GameObject InstanceUIObj()
+	{
+		InitObj();
+		uiObj = (GameObject)Instantiate((GameObject)Resources.Load(uiObjName));
+		uiObj.transform.parent = gameObject.transform;
+		uiObj.SetActive(true);
+		InitData();
+		return uiObj;
+	}
+
+	public virtual void InitObj()
+	{
+		if (uiObj != null)
+		{
+			Destroy(uiObj);
+		}
+	}
+
+	public virtual void InitData()
+	{
+		uiObj.name = uiObjName;
+	}
+}

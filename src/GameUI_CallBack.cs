@@ -1,0 +1,28 @@
+public class GameUI_CallBack
+{
+	public delegate void GetIosGuidCallBack(string guid);
+
+	private static GameUI_CallBack instance;
+
+	public event GetIosGuidCallBack getIosGuidCallBack;
+
+	public static GameUI_CallBack Instance
+	{
+		get
+		{
+			if (instance == null)
+			{
+				instance = new GameUI_CallBack();
+			}
+			return instance;
+		}
+	}
+
+	public void SendIosGuidCallBack(string guid)
+	{
+		if (getIosGuidCallBack != null)
+		{
+			getIosGuidCallBack(guid);
+		}
+	}
+}

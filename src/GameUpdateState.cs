@@ -1,0 +1,6 @@
+public enum GameUpdateState
+{
+	REQUIREUPDATE,
+	CANORNOTUPDATE,
+	NOUPDATE
+}

@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public static class NetBase
+{
+	private const string ServerIndexKey = "serverIndex";
+
+	public static string FirstUrl = string.Empty;
+	public static string CDNUrl = string.Empty;
+	public static string ChatUrl = string.Empty;
+	public static string LogicUrl = string.Empty;
+	public static Dictionary<string, string> hash = new Dictionary<string, string>();
+	public static List<ServerList> serverList = new List<ServerList>();
+
+	public static void Init(SDKPlatformType type)
+	{
+		FirstUrl = Environment.GetEnvironmentVariable("GAME_SERVER") ?? string.Empty;
+		hash.Clear();
+		hash["platformType"] = ((int)type).ToString();
+	}
+
+	public static int GetServerIndex()
+	{
+		if (PlayerPrefs.HasKey(ServerIndexKey))
+		{
+			return PlayerPrefs.GetInt(ServerIndexKey);
+		}
+		return serverList[serverList.Count - 1].serverId;
+	}
+
+	public static void InitServerData()
+	{
+		int index = GetServerIndex();
+		foreach (ServerList server in serverList)
+		{
+			if (server.serverId == index)
+			{
+				LogicUrl = server.logicUrl;
+				ChatUrl = server.chatUrl;
+			}
+		}
+		hash["serverId"] = index.ToString();
+	}
+}

@@ -1,0 +1,7 @@
+using System.Collections.Generic;
+
+public class PayCard
+{
+	public List<PayCardCtrl> payCardList = new List<PayCardCtrl>();
+	public int usingType;
+}

@@ -1,0 +1,5 @@
+public class PayCardCtrl
+{
+	public int type;
+	public int heaptime;
+}

@@ -1,0 +1,6 @@
+public enum PayCardType
+{
+	GEM,
+	WEEK,
+	MONTH
+}

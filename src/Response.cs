@@ -1,0 +1,6 @@
+public class Response
+{
+	public int error;
+	public string msg;
+	public string value;
+}

@@ -1,0 +1,10 @@
+public enum SDKMsgType
+{
+	INIT,
+	LOGIN,
+	LOGOUT,
+	PAY,
+	USERCENTER,
+	CLOSEWEBVIEW,
+	CLOSEPAGEVIEW
+}

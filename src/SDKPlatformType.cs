@@ -1,0 +1,26 @@
+public enum SDKPlatformType
+{
+	PURE,
+	PP,
+	ITOOLS,
+	TBT,
+	BAIDU91,
+	KY,
+	QIHU360,
+	BAIDUDK,
+	MI,
+	MUZHIWAN,
+	UC,
+	WDJ,
+	OPPO,
+	GAME4399,
+	LJ,
+	AS,
+	XY,
+	XX,
+	PGY,
+	SKY,
+	FBIOS,
+	FBANDROID = 23,
+	FBANDROID2
+}

@@ -1,0 +1,6 @@
+public class ServerInfectHit
+{
+	public int rankPrestige;
+	public int gainPrestige;
+	public int leftHp;
+}

@@ -1,0 +1,8 @@
+public class ServerList
+{
+	public int serverId;
+	public string name;
+	public int status;
+	public string logicUrl;
+	public string chatUrl;
+}

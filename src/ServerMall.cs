@@ -1,0 +1,6 @@
+public class ServerMall
+{
+	public static readonly ServerMall Instance = new ServerMall();
+
+	public PayCard payCard = new PayCard();
+}

@@ -1,0 +1,5 @@
+public enum UserState
+{
+	Register,
+	Login
+}

@@ -1,0 +1,7 @@
+public class VersionUpdateConfigCtrl
+{
+	public string lowVersion;
+	public string newVersion;
+	public string showMsg;
+	public string downUrl;
+}

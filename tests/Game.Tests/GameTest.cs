@@ -1,0 +1,68 @@
+using System;
+using System.Collections.Generic;
+using GameServerStandIn;
+using UnityEngine;
+
+namespace Game.Tests
+{
+	/// <summary>A test of the game's own start: the server stand-in runs beside it and loaded levels
+	/// create their scene's start class, as the start program does.</summary>
+	public abstract class GameTest : EngineTest, IDisposable
+	{
+		static readonly Dictionary<string, string> Scenes = new Dictionary<string, string>
+		{
+			{ "Title", "GameUI_Title" },
+			{ "LoadScene", "LoadSceneCtrl" },
+		};
+
+		protected readonly GameServer Server = new GameServer();
+		protected readonly List<string> Levels = new List<string>();
+
+		protected GameTest()
+		{
+			Environment.SetEnvironmentVariable("GAME_SERVER", Server.Url);
+			Engine.LevelLoaded += OnLevel;
+		}
+
+		void OnLevel(string name, bool additive)
+		{
+			Levels.Add(name);
+			if (Scenes.TryGetValue(name, out string cls)) Create(cls);
+		}
+
+		protected static GameObject Create(string view)
+		{
+			GameObject template = (GameObject)Resources.Load(view);
+			if (template == null)
+			{
+				GameObject bare = new GameObject(view);
+				bare.AddComponent(view);
+				return bare;
+			}
+			GameObject go = (GameObject)UnityEngine.Object.Instantiate(template);
+			go.name = template.name;
+			return go;
+		}
+
+		protected static GameObject Find(string path)
+		{
+			Transform t = GameObject.Find(path.Split('/')[0]).transform;
+			return path.Contains("/") ? t.Find(path.Substring(path.IndexOf('/') + 1)).gameObject : t.gameObject;
+		}
+
+		/// <summary>Starts the game's first scene and runs the given seconds.</summary>
+		protected void Start(float seconds)
+		{
+			Create("GameUI_Ctrl_Story");
+			Engine.Run(seconds);
+		}
+
+		public new void Dispose()
+		{
+			Engine.LevelLoaded -= OnLevel;
+			Server.Dispose();
+			Environment.SetEnvironmentVariable("UNITY_PLATFORM", null);
+			base.Dispose();
+		}
+	}
+}
