@@ -627,7 +627,7 @@ public class InitData : MonoBehaviour
 			nowMD5 = dictionary["GameDatas_AND"];
 			break;
 		case RuntimePlatform.OSXEditor:
-			nowMD5 = dictionary["GameDatas"];
+			nowMD5 = dictionary["GameDatas_IOS"];
 			break;
 		}
 		GameUI_NetingEx.Ins.AppearNetingUI();

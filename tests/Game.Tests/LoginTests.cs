@@ -1,0 +1,50 @@
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	public class LoginTests : GameTest
+	{
+		[Fact]
+		public void ANewPlayerLoadsEveryTableAndModuleAndEntersTheTutorialBattle()
+		{
+			int tables = InitData.loadBarIndex;
+			Start(15f);
+
+			Assert.Equal(new[] { "Title", "LoadScene", "Guide" }, Levels);
+			Assert.Equal(48, InitData.loadBarIndex - tables);
+			Assert.Equal("CJ1001", ClientBattleData.Instance.GetClientBattleCtrl("Ba10000").imageId);
+			Assert.Equal(27, Server.Requests.Count(r => r.StartsWith("/logic/game/")));
+			Assert.Equal(UserState.Login, SDKManager.ins.userState);
+			Assert.Equal("测试玩家", GamePlayer.Instance.data.playerName);
+			Assert.Equal("Ba10000_1", (string)Server.State["accounts"]["test-account"]["battle"]["fieldId"]);
+			Assert.Equal("Guide", SceneManager.Ins.NowScene);
+			Assert.Equal(FightType.None, Stage.Ins.type);
+			Assert.True(GameHeart.ins.beginHeart);
+			Assert.True(GameCardLocalNotification.Ins.isLogIn);
+		}
+
+		[Fact]
+		public void APlayerPastTheFirstQuestGoesToTheCity()
+		{
+			Server.State["accounts"]["test-account"]["GameQuestData"] = new JObject { { "Rw10020", 0 } };
+			Start(15f);
+
+			Assert.Equal(new[] { "Title", "City" }, Levels);
+			Assert.DoesNotContain("/logic/battle/enter", Server.Requests);
+		}
+
+		[Fact]
+		public void AnAccountWithoutAPlayerNameGoesToCharacterCreation()
+		{
+			((JObject)Server.State["accounts"]).Remove("test-account");
+			Start(15f);
+
+			Assert.Equal(new[] { "Title", "CreatRole" }, Levels);
+			Assert.Equal(UserState.Register, SDKManager.ins.userState);
+			Assert.DoesNotContain(Server.Requests, r => r.StartsWith("/logic/game/"));
+		}
+	}
+}
