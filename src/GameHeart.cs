@@ -1,4 +1,3 @@
-using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -12,6 +11,8 @@ public class GameHeart : MonoBehaviour
 
 	private float heartTime = 30f;
 
+	private float nowTime;
+
 	public event PayNotifyCallBack payNotifyCallBack;
 
 	private void Awake()
@@ -22,7 +23,7 @@ public class GameHeart : MonoBehaviour
 	public void Heart()
 	{
 		beginHeart = true;
-		StartCoroutine(HeartLoop());
+		Beat();
 	}
 
 	public void ChangeHeartTime(float time)
@@ -30,13 +31,23 @@ public class GameHeart : MonoBehaviour
 		heartTime = time;
 	}
 
-	private IEnumerator HeartLoop()
+	private void Update()
 	{
-		while (beginHeart)
+		if (!beginHeart)
 		{
-			ServerHelper.Instance.SendLogic("heart/beat", null, HeartHandler);
-			yield return new WaitForSeconds(heartTime);
+			return;
 		}
+		nowTime += Time.deltaTime;
+		if (nowTime >= heartTime)
+		{
+			nowTime = 0f;
+			Beat();
+		}
+	}
+
+	private void Beat()
+	{
+		ServerHelper.Instance.SendLogic("heart/beat", null, HeartHandler);
 	}
 
 	private void HeartHandler(Response res)

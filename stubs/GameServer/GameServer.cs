@@ -1,7 +1,8 @@
 // Stand-in for the game's server and CDN: HTTP on 127.0.0.1 (a free port), run in-process by the start
 // program and the tests. It serves the version and lock files, the server list, the config bundle
 // (zipped on request from GameDatas/ beside it) and the logic requests of the client's NetBase,
-// ServerHelper, Server* and Game* classes. Player state lives in memory, seeded from player.json.
+// ServerHelper, Server* and Game* classes. Player state lives in memory, seeded from player.json beside
+// it (or the file the setting GAME_SERVER_SEED names).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -28,7 +29,8 @@ namespace GameServerStandIn
 
 		public GameServer(string seedFile = null)
 		{
-			State = JObject.Parse(File.ReadAllText(seedFile ?? Path.Combine(AppContext.BaseDirectory, "player.json")));
+			seedFile = seedFile ?? Environment.GetEnvironmentVariable("GAME_SERVER_SEED") ?? Path.Combine(AppContext.BaseDirectory, "player.json");
+			State = JObject.Parse(File.ReadAllText(seedFile));
 			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
 			probe.Start();
 			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
