@@ -251,8 +251,8 @@ public class InitData : MonoBehaviour
 			SDKManager.ins.GetIOSGUID();
 			break;
 		case RuntimePlatform.Android:
-			GUIDGenerator.Ins.GenerateGUID();
 			GUIDGenerator.Ins.getGUIDOKCallBack += GetGUIDCallBack;
+			GUIDGenerator.Ins.GenerateGUID();
 			break;
 		}
 	}
@@ -627,7 +627,7 @@ public class InitData : MonoBehaviour
 			nowMD5 = dictionary["GameDatas_AND"];
 			break;
 		case RuntimePlatform.OSXEditor:
-			nowMD5 = dictionary["GameDatas"];
+			nowMD5 = dictionary["GameDatas_IOS"];
 			break;
 		}
 		GameUI_NetingEx.Ins.AppearNetingUI();
@@ -888,8 +888,8 @@ public class InitData : MonoBehaviour
 		switch (Application.platform)
 		{
 		case RuntimePlatform.Android:
-			GUIDGenerator.Ins.GenerateGUID();
 			GUIDGenerator.Ins.getGUIDOKCallBack += GetGUIDCallBack;
+			GUIDGenerator.Ins.GenerateGUID();
 			break;
 		case RuntimePlatform.WindowsPlayer:
 			GetGUIDCallBack(deviceId);
