@@ -32,7 +32,7 @@ public class Eff_10:Eff
         // subtracts tenacityLv from the current level: 4 raised by 3 to 7 returns to 4.
         if (Act == false)
         {
-            to.TenacityLv(to.Copy.tenacity_level + tenacityLv);
+            to.TenacityLv(to.Copy.tenacityLevel + tenacityLv);
             Act = true;
         }
         return true;
@@ -40,7 +40,7 @@ public class Eff_10:Eff
 
     public override bool EffOver()
     {
-        to.TenacityLv(to.Copy.tenacity_level - tenacityLv);
+        to.TenacityLv(to.Copy.tenacityLevel - tenacityLv);
         return true;
     }
 

@@ -62,7 +62,7 @@ public class PlayerImpaction : MonoBehaviour
         NowSkDt = SkDt;
 
         // Only MAGIC skills get the cut-in and delay; other types run at once.
-        if (NowSkDt.CurrentSK.type == skType.MAGIC)
+        if (NowSkDt.CurrentSK.type == sk.TYPE.ABILITY)
         {
             EchoSystem.Add(new Echo.Msg(Action), new float[] { 0f });
 

@@ -13,6 +13,8 @@ namespace UnityEngine
 
 		public Transform transform { get { return gameObjectValue.transform; } }
 
+		public AudioSource audio { get { return gameObjectValue.GetComponent<AudioSource>(); } }
+
 		public new string name { get { return gameObjectValue.name; } set { gameObjectValue.name = value; } }
 
 		public string tag { get { return gameObjectValue.tag; } set { gameObjectValue.tag = value; } }

@@ -15,9 +15,12 @@ public class UILabel : UIWidget
 public class UISprite : UIWidget
 {
 	public string spriteName = string.Empty;
+	public float fillAmount = 1f;
 }
 
 public class UITexture : UIWidget
 {
 	public Texture mainTexture;
+
+	public void MakePixelPerfect() { }
 }

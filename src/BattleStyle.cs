@@ -1,0 +1,5 @@
+public enum BattleStyle
+{
+	Close,
+	Range,
+}

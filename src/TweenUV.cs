@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// Scrolls a texture's UV offset from one value to another, as the NGUI tweeners do.
+/// </summary>
+public class TweenUV : UITweener
+{
+	public Vector2 from;
+	public Vector2 to;
+	public Vector2 offset;
+
+	protected override void OnUpdate(float factor)
+	{
+		offset = from * (1f - factor) + to * factor;
+	}
+}

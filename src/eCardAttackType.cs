@@ -1,0 +1,5 @@
+public enum eCardAttackType
+{
+	P,
+	M,
+}

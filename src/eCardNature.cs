@@ -1,0 +1,4 @@
+public enum eCardNature
+{
+	None,
+}

@@ -1,0 +1,7 @@
+// Stand-in for NGUI's UIPanel: the widget container, nothing to draw.
+using UnityEngine;
+
+public class UIPanel : MonoBehaviour
+{
+	public float alpha = 1f;
+}

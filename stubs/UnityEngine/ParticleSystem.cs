@@ -1,0 +1,13 @@
+// Stand-in for Unity's ParticleSystem: draws nothing, counts its plays.
+namespace UnityEngine
+{
+	public class ParticleSystem : Component
+	{
+		public bool isPlaying { get; private set; }
+
+		public void Play()
+		{
+			isPlaying = true;
+		}
+	}
+}
