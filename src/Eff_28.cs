@@ -15,10 +15,10 @@ public class Eff_28 : Eff
     public override bool CheckFunction()
     {
         Present();
-        // Passes the gap between the configured value and the current pe: pe 10 with enhanceTo 25
+        // Passes the gap between the configured value and the current pi: pi 10 with enhanceTo 25
         // passes 15. from gets enhanceTo, and to gets enhanceFrom.
-        from.DamEnhance(enhanceTo - from.Copy.pe);
-        to.DamEnhance(enhanceFrom - to.Copy.pe);
+        from.DefEnhance(enhanceTo - from.Copy.pi);
+        to.DefEnhance(enhanceFrom - to.Copy.pi);
         return true;
     }
 

@@ -26,11 +26,11 @@ public class Eff_35 : Eff
     public override bool CheckFunction()
     {
         Present();
-        // Act applies the raise only once, although CheckFunction runs every tick. EffOver
-        // subtracts WreckLv from the current level: 5 raised by 2 to 7 returns to 5.
+        // Act applies the reduction only once, although CheckFunction runs every tick. EffOver
+        // adds WreckLv back: 7 lowered by 2 to 5 returns to 7.
         if (Act == false)
         {
-            to.WreckLv(to.Copy.wreckLevel + WreckLv);
+            to.WreckLv(to.Copy.wreckLevel - WreckLv);
             Act = true;
         }
         return true;
@@ -38,7 +38,7 @@ public class Eff_35 : Eff
 
     public override bool EffOver()
     {
-        to.WreckLv(to.Copy.wreckLevel - WreckLv);
+        to.WreckLv(to.Copy.wreckLevel + WreckLv);
         return true;
     }
 }

@@ -26,11 +26,10 @@ public class Eff_40 : Eff
     public override bool CheckFunction()
     {
         Present();
-        // Act applies the change only once. It raises hit level, despite the weakening visual.
-        // EffOver subtracts HitLv again: 2 raised to 5 returns to 2.
+        // Act applies the reduction only once. EffOver adds HitLv back: 5 lowered to 2 returns to 5.
         if (Act == false)
         {
-            to.HitLv(to.Copy.hitLevel + HitLv);
+            to.HitLv(to.Copy.hitLevel - HitLv);
             Act = true;
         }
         return true;
@@ -38,7 +37,7 @@ public class Eff_40 : Eff
 
     public override bool EffOver()
     {
-        to.HitLv(to.Copy.hitLevel - HitLv);
+        to.HitLv(to.Copy.hitLevel + HitLv);
         return true;
     }
 }

@@ -39,9 +39,7 @@ public class LogicHeal : HxSingleton<LogicHeal>
     {
         float Value = 0;
 
-        // Divides by the int 100 with no f; if artifice is an integer type the fraction is lost
-        // before the clamp.
-        Value = (From.Base.artifice - BaseOn.Base.artifice) / 100;
+        Value = (From.Base.artifice - BaseOn.Base.artifice) / 100f;
 
         // Clamped to the range from -0.85 to 1.85, so heal can range from 0.15× to 2.85× the base.
         if (Value >= 1.85f)
@@ -63,10 +61,10 @@ public class LogicHeal : HxSingleton<LogicHeal>
         {
             case eCardAttackType.M:
                 // The divisor grows with the target's star level: star 2 gives md / 300.
-                Value = (From.Base.md / (100 * To.Base.initStar + 100));
+                Value = (From.Base.md / (100f * To.Base.initStar + 100f));
                 break;
             case eCardAttackType.P:
-                Value = (From.Base.pd / (100 * To.Base.initStar + 100));
+                Value = (From.Base.pd / (100f * To.Base.initStar + 100f));
                 break;
         }
 

@@ -47,7 +47,7 @@ public class LogicHedge : HxSingleton<LogicHedge>
         dam.To = def;
 
         dam.CardType = att.Base.attackType;
-        // Skill hit. The pe − pi term is added once here and again in CheckEnhance.
+        // Skill hit. The pe − pi term is added here; CheckEnhance records pe.
         dam.Value = (int)(((1 + AttPenetra()) * (SkillBaseDamage() * (1 + SkillCorrect()) + (ATT.Copy.pe - DEF.Copy.pi) * ((ATT.Copy.pe - DEF.Copy.pi > 0) ? (1 + SkillCorrect()) : (1 - SkillCorrect())))));
 
         CheckEnhance(dam);
@@ -143,7 +143,6 @@ public class LogicHedge : HxSingleton<LogicHedge>
     {
         if (dam.type != DAMAGE.TYPE.Dodge)
         {
-            dam.Value += (ATT.Copy.pe - DEF.Copy.pi);
             dam.enhance = ATT.Copy.pe;
             if (dam.Value < 0)
             {
@@ -160,8 +159,7 @@ public class LogicHedge : HxSingleton<LogicHedge>
         {
             case eCardAttackType.P:
                 // For low-level masters against targets under star 13, a smaller divisor, 22 per
-                // star plus 22, makes penetration stronger. The M branch here subtracts pd, not
-                // md.
+                // star plus 22, makes penetration stronger.
                 if (ATT.MasterLv < 29 && DEF.Base.initStar < 13)
                 {
                     Value = (ATT.Copy.pt - DEF.Copy.pd) / (22f * DEF.Base.initStar + 22f);
@@ -175,7 +173,7 @@ public class LogicHedge : HxSingleton<LogicHedge>
             case eCardAttackType.M:
                 if (ATT.MasterLv < 29 && DEF.Base.initStar < 13)
                 {
-                    Value = (ATT.Copy.pt - DEF.Copy.pd) / (22f * DEF.Base.initStar + 22f);
+                    Value = (ATT.Copy.pt - DEF.Copy.md) / (22f * DEF.Base.initStar + 22f);
                 }
                 else
                 {

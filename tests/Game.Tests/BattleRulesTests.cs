@@ -1,0 +1,212 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	public class BattleRulesTests : EngineTest
+	{
+		static Fighter Pet(string name, int hp)
+		{
+			return new Fighter { name = name, monsterName = name, hp = hp, curHp = hp, attack = 100, pa = 2100, initStar = 1, hit = 200, nature = "fire", beatNature = "wood", beBeatNature = "earth" };
+		}
+
+		static FightDataCtrl Team(params Fighter[] fighters)
+		{
+			return new FightDataCtrl { fighters = new List<Fighter>(fighters) };
+		}
+
+		static Area Side(BattleParty party)
+		{
+			Area area = new GameObject("Area").AddComponent<Area>();
+			area.MEMBER = party.MEMBER;
+			return area;
+		}
+
+		// A ghost on the field: its shell, its board (row, column, targets by slot) and its sides.
+		static void Stand(Ghost g, Area own, Area foe, int row, int column, params int[] targets)
+		{
+			g.SetAreaIFF(own, foe);
+			g.SHELL = ((GameObject)Object.Instantiate(Resources.Load("BattleShell"))).GetComponent<Monster>();
+			g.SHELL.GHOST = g;
+			g.SHELL.hpBar.Reset(g.Base.hp);
+			BattleBoard board = new GameObject("Board").AddComponent<BattleBoard>();
+			board.Row = row;
+			board.Column = column;
+			board.Dir = board.transform;
+			board.PrimaryTargetID = targets;
+			board.SetBattleMonster(g);
+		}
+
+		static Ghost Make(Fighter f)
+		{
+			return HxSingleton<BattleMonster>.Ins.MakeGhost(f);
+		}
+
+		[Fact]
+		public void ASkillFromTheRosterHitsTheFrontEnemyAndItsBuffWearsOffAfterItsRounds()
+		{
+			GameSkillCtrl skill = new GameSkillCtrl
+			{
+				skillid = "S1", name = "S1", isActive = 1, prob = 10000, cooldown = 2,
+				effects = new[]
+				{
+					new GameSkillEffectCtrl { fc_id = 20, targetType = SkillEffectTarget.Primary, currentDamage = 100 },
+					new GameSkillEffectCtrl { fc_id = 10, targetType = SkillEffectTarget.Self, currentDamage = 3, fc_duration = 2 },
+				}
+			};
+			Fighter hero = Pet("hero", 800);
+			hero.allSkills = new List<GameSkillCtrl> { skill };
+			HxSingleton<FightData>.Ins.playerFightDatas = Team(hero, null);
+			HxSingleton<FightData>.Ins.enemyPVEFightDatas.Add(Team(null, Pet("slime", 500), Pet("bat", 500)));
+
+			BattleMonster bm = HxSingleton<BattleMonster>.Ins;
+			bm.CreatePlayerMonster(BattleMonster.PlayerType.PVE);
+			Assert.True(bm.SearchEnemy(PetMaker.TYPE.PVE));
+			Assert.Empty(HxSingleton<FightData>.Ins.enemyPVEFightDatas);
+			bm.PLAYER.PVEFormation();
+			bm.ENEMY.PVPFormation();
+			Area player = Side(bm.PLAYER), enemy = Side(bm.ENEMY);
+			Ghost caster = bm.PLAYER.MEMBER[0];
+			Ghost slime = bm.ENEMY.MEMBER[1], bat = bm.ENEMY.MEMBER[2];
+			Stand(caster, player, enemy, 1, 1, 1, 2, 3);
+			Stand(slime, enemy, player, 1, 1, 1);
+			Stand(bat, enemy, player, 1, 2, 1);
+
+			skDt dt = caster.ABILITY.GetActiveAbility();
+			Assert.Same(caster.ABILITY.TotalAbility[0], dt);
+			sk present = new GameObject("sk").AddComponent<sk>();
+			present.cmds = new cmd[0];
+			dt.Online(present);
+			dt.PresentOff();
+			int over = 0;
+			dt.WhenOverCall.TempLink(() => over++);
+			dt.Run();
+
+			Assert.Equal(1, over);
+			Assert.Same(slime, dt.PrimaryTarget);
+			Assert.Equal(400, slime.Copy.hp);
+			Assert.Equal(500, bat.Copy.hp);
+			Assert.Equal(0.8f, slime.SHELL.hpBar.Sp.fillAmount, 3);
+			Assert.Equal(3, caster.Copy.tenacityLevel);
+			Assert.Equal(2, dt.CD);
+
+			caster.RoundOver();
+			Assert.Equal(3, caster.Copy.tenacityLevel);
+			Assert.Single(caster.STATE.TotalEff);
+			caster.RoundOver();
+			Assert.Equal(0, caster.Copy.tenacityLevel);
+			Assert.Empty(caster.STATE.TotalEff);
+			Assert.Equal(0, dt.CD);
+		}
+
+		[Fact]
+		public void NormalAttackRollsNormalCriticalBlockAndDodgeAndCapsAtTheTargetsHp()
+		{
+			Ghost att = Make(Pet("a", 1000)), def = Make(Pet("d", 1000));
+			Assert.Equal(DAMAGE.TYPE.Normal, HxSingleton<LogicHedge>.Ins.NormalAttack(att, def).type);
+			Assert.Equal(100, HxSingleton<LogicHedge>.Ins.NormalAttack(att, def).Value);
+
+			att.Base.critical = 100;
+			DAMAGE crit = HxSingleton<LogicHedge>.Ins.NormalAttack(att, def);
+			Assert.Equal(DAMAGE.TYPE.Criticle, crit.type);
+			Assert.Equal(150, crit.Value);
+
+			att.Base.critical = 0;
+			def.Base.block = 100;
+			DAMAGE block = HxSingleton<LogicHedge>.Ins.NormalAttack(att, def);
+			Assert.Equal(DAMAGE.TYPE.Block, block.type);
+			Assert.Equal(50, block.Value);
+
+			def.Base.block = 0;
+			def.Copy.hp = 30;
+			Assert.Equal(30, HxSingleton<LogicHedge>.Ins.NormalAttack(att, def).Value);
+
+			def.Copy.hp = 1000;
+			att.Base.hit = 0;
+			def.Copy.dodge = 500;
+			Random.seed = 7;
+			int dodged = 0;
+			for (int i = 0; i < 400; i++)
+			{
+				DAMAGE d = HxSingleton<LogicHedge>.Ins.NormalAttack(att, def);
+				if (d.type == DAMAGE.TYPE.Dodge)
+				{
+					Assert.Equal(0, d.Value);
+					dodged++;
+				}
+			}
+			Assert.InRange(dodged, 140, 220);
+
+			def.AttackKey = 1;
+			for (int i = 0; i < 50; i++)
+			{
+				Assert.NotEqual(DAMAGE.TYPE.Dodge, HxSingleton<LogicHedge>.Ins.NormalAttack(att, def).type);
+			}
+		}
+
+		[Fact]
+		public void PenetrationTakesTheLowLevelDivisorOnlyForLowMastersAgainstLowStarsAndMagicUsesMd()
+		{
+			Ghost att = Make(Pet("a", 1000)), def = Make(Pet("d", 1000));
+			att.Copy.pt = 50;
+			att.MasterLv = 1;
+			Assert.InRange(HxSingleton<LogicHedge>.Ins.NormalAttack(att, def).Value, 179, 180);
+			att.MasterLv = 29;
+			Assert.Equal(125, HxSingleton<LogicHedge>.Ins.NormalAttack(att, def).Value);
+
+			att.MasterLv = 1;
+			att.Base.attackType = eCardAttackType.M;
+			att.Copy.pt = 44;
+			def.Copy.md = 44;
+			Assert.Equal(100, HxSingleton<LogicHedge>.Ins.NormalAttack(att, def).Value);
+		}
+
+		[Fact]
+		public void HealScalesWithTheTargetsHpAndTheArtificeGapClampedAt185()
+		{
+			Ghost from = Make(Pet("f", 1000)), to = Make(Pet("t", 1000));
+			GameSkillEffectCtrl eff = new GameSkillEffectCtrl { currentDamage = 100, coefficient = 0.1f };
+			from.Base.artifice = 50;
+			Assert.Equal(300, HxSingleton<LogicHeal>.Ins.Calculus(from, to, to, eff).Value);
+			from.Base.artifice = 300;
+			Assert.InRange(HxSingleton<LogicHeal>.Ins.Calculus(from, to, to, eff).Value, 569, 570);
+		}
+
+		[Fact]
+		public void RadarPicksTheFrontRowTheLowestHpShareOrAllAndSkipsTheDead()
+		{
+			BattleParty mine = new BattleParty(), theirs = new BattleParty();
+			Ghost caster = Make(Pet("c", 100)), mate = Make(Pet("m", 100));
+			Ghost front = Make(Pet("f", 1000)), back = Make(Pet("b", 200)), side = Make(Pet("s", 100));
+			mine.MEMBER.AddRange(new[] { caster, mate });
+			theirs.MEMBER.AddRange(new[] { front, null, back, side });
+			Area a = Side(mine), b = Side(theirs);
+			Stand(caster, a, b, 1, 1, 2, 1, 3);
+			Stand(mate, a, b, 1, 2, 1);
+			Stand(front, b, a, 1, 1, 1);
+			Stand(back, b, a, 2, 1, 1);
+			Stand(side, b, a, 1, 2, 1);
+			skDt dt = new skDt { SKCaster = caster };
+			BattleRadar radar = HxSingleton<BattleRadar>.Ins;
+
+			Assert.Equal(new[] { front }, radar.FindSecondary(dt, SkillEffectTarget.Primary));
+			front.Alive = false;
+			Assert.Equal(new[] { back }, radar.FindSecondary(dt, SkillEffectTarget.Primary));
+			Assert.True(radar.FindPrimary(dt));
+			Assert.Same(back, dt.PrimaryTarget);
+
+			Assert.Equal(new[] { back, side }, radar.FindSecondary(dt, SkillEffectTarget.Enemy_All));
+			back.Copy.hp = 60;
+			side.Copy.hp = 40;
+			Assert.Equal(new[] { back }, radar.FindSecondary(dt, SkillEffectTarget.Enemy_Lowest_Hp));
+			Assert.Same(back, dt.PrimaryTarget);
+
+			mate.Copy.hp = 90;
+			caster.Copy.hp = 50;
+			Assert.Equal(new[] { caster }, radar.FindSecondary(dt, SkillEffectTarget.Friend_Lowest_Hp));
+			caster.Alive = false;
+			Assert.Equal(new[] { mate }, radar.FindSecondary(dt, SkillEffectTarget.Friend_Lowest_Hp));
+		}
+	}
+}
