@@ -5,6 +5,7 @@ using Bowhead.Actor;
 public class Eff_47: Eff
 {
     public Ghost EffFrom;
+    bool Act;
     public Eff_47():base()
     {
 
@@ -22,13 +23,18 @@ public class Eff_47: Eff
 
     public override bool CheckFunction()
     {
-        // Present is not called here, so the visual plays only if it was set up earlier. Each tick
-        // forces the target onto the caster's board ID. EffOver restores the target.
+        // Present is not called here, so the visual plays only if it was set up earlier. Act forces
+        // the target onto the caster's board ID once, so the backup keeps the original targets
+        // that EffOver restores.
         if (CurrentEffx != null)
         {
             CurrentEffx.Explow();
         }
-        to.BOARD.ChangeTargetID(EffFrom.BOARD.ID);
+        if (Act == false)
+        {
+            to.BOARD.ChangeTargetID(EffFrom.BOARD.ID);
+            Act = true;
+        }
         return true;
     }
 

@@ -73,9 +73,8 @@ public class HDLxMove : HDL
 
             if (mLineRange <= 0.1f)
             {
-                // The last step is leftover minus 0.1, at most zero, so it stays put or steps back
-                // a little and never exactly reaches To.
-                range = mLineRange - 0.1f;
+                // The last step also covers the leftover, so it ends exactly on To.
+                range += mLineRange;
                 Action = false;
             }
 
