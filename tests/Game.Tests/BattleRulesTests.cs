@@ -8,7 +8,7 @@ namespace Game.Tests
 	{
 		static Fighter Pet(string name, int hp)
 		{
-			return new Fighter { name = name, monsterName = name, hp = hp, curHp = hp, attack = 100, pa = 2100, initStar = 1, hit = 200, nature = "fire", beatNature = "wood", beBeatNature = "earth" };
+			return new Fighter { name = name, monsterName = "TestPet", quality = QuType.BAI, hp = hp, curHp = hp, attack = 100, pa = 2100, initStar = 1, hit = 200, nature = "fire", beatNature = "wood", beBeatNature = "earth" };
 		}
 
 		static FightDataCtrl Team(params Fighter[] fighters)
@@ -23,19 +23,23 @@ namespace Game.Tests
 			return area;
 		}
 
-		// A ghost on the field: its shell, its board (row, column, targets by slot) and its sides.
+		// A ghost's sides and its board: row, column and target slots (1 is the first member).
 		static void Stand(Ghost g, Area own, Area foe, int row, int column, params int[] targets)
 		{
 			g.SetAreaIFF(own, foe);
-			g.SHELL = ((GameObject)Object.Instantiate(Resources.Load("BattleShell"))).GetComponent<Monster>();
-			g.SHELL.GHOST = g;
-			g.SHELL.hpBar.Reset(g.Base.hp);
-			BattleBoard board = new GameObject("Board").AddComponent<BattleBoard>();
-			board.Row = row;
-			board.Column = column;
-			board.Dir = board.transform;
-			board.PrimaryTargetID = targets;
-			board.SetBattleMonster(g);
+			g.BOARD = new GameObject("Board").AddComponent<BattleBoard>();
+			g.BOARD.Row = row;
+			g.BOARD.Column = column;
+			g.BOARD.Dir = g.BOARD.transform;
+			g.BOARD.PrimaryTargetID = targets;
+		}
+
+		// As the battle does: WorkShop builds the shell, the board takes it and wakes it.
+		static void Field(Ghost g)
+		{
+			HxSingleton<WorkShop>.Ins.Build(g);
+			g.BOARD.SetBattleMonster(g);
+			g.BOARD.WakeUpMonster();
 		}
 
 		static Ghost Make(Fighter f)
@@ -44,7 +48,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void ASkillFromTheRosterHitsTheFrontEnemyAndItsBuffWearsOffAfterItsRounds()
+		public void PartiesFromFightDataTradeASkillAndABasicAttackAndTheBuffWearsOffAfterItsRounds()
 		{
 			GameSkillCtrl skill = new GameSkillCtrl
 			{
@@ -72,16 +76,17 @@ namespace Game.Tests
 			Stand(caster, player, enemy, 1, 1, 1, 2, 3);
 			Stand(slime, enemy, player, 1, 1, 1);
 			Stand(bat, enemy, player, 1, 2, 1);
+			Field(caster);
+			Field(slime);
+			Field(bat);
 
 			skDt dt = caster.ABILITY.GetActiveAbility();
 			Assert.Same(caster.ABILITY.TotalAbility[0], dt);
-			sk present = new GameObject("sk").AddComponent<sk>();
-			present.cmds = new cmd[0];
-			dt.Online(present);
-			dt.PresentOff();
 			int over = 0;
 			dt.WhenOverCall.TempLink(() => over++);
 			dt.Run();
+			Assert.Equal(500, slime.Copy.hp);
+			Engine.Run(1f);
 
 			Assert.Equal(1, over);
 			Assert.Same(slime, dt.PrimaryTarget);
@@ -90,6 +95,12 @@ namespace Game.Tests
 			Assert.Equal(0.8f, slime.SHELL.hpBar.Sp.fillAmount, 3);
 			Assert.Equal(3, caster.Copy.tenacityLevel);
 			Assert.Equal(2, dt.CD);
+
+			skDt hit = slime.ABILITY.GetCloseAttack();
+			hit.Run();
+			Engine.Run(1f);
+			Assert.Same(caster, hit.PrimaryTarget);
+			Assert.Equal(700, caster.Copy.hp);
 
 			caster.RoundOver();
 			Assert.Equal(3, caster.Copy.tenacityLevel);
