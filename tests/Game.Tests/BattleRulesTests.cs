@@ -185,6 +185,32 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void ADebuffAndATauntLastTheirRoundsThenGiveBackTheStatAndTheTargets()
+		{
+			Ghost from = Make(Pet("f", 100)), to = Make(Pet("t", 100));
+			BattleParty party = new BattleParty();
+			Area side = Side(party);
+			Stand(from, side, side, 1, 1, 1);
+			Stand(to, side, side, 1, 2, 2, 3, 1, 4, 5, 6);
+			from.BOARD.ID = 1;
+			to.SHELL = new GameObject("Shell").AddComponent<Monster>();
+			to.Copy.wreckLevel = 5;
+
+			to.InsertEff(new Eff_35 { from = from, to = to, WreckLv = 2, Round = 2, Trigger = Eff.TRIGGER.Debuff });
+			to.InsertEff(new Eff_47 { from = from, to = to, EffFrom = from, Round = 2, Trigger = Eff.TRIGGER.Buff });
+			Assert.Equal(5, to.Copy.wreckLevel);
+			Assert.Equal(new[] { 1, 1, 1, 1, 1, 1 }, to.BOARD.PrimaryTargetID);
+
+			to.RoundOver();
+			Assert.Equal(3, to.Copy.wreckLevel);
+			Assert.Equal(new[] { 1, 1, 1, 1, 1, 1 }, to.BOARD.PrimaryTargetID);
+			to.RoundOver();
+			Assert.Equal(5, to.Copy.wreckLevel);
+			Assert.Equal(new[] { 2, 3, 1, 4, 5, 6 }, to.BOARD.PrimaryTargetID);
+			Assert.Empty(to.STATE.TotalEff);
+		}
+
+		[Fact]
 		public void RadarPicksTheFrontRowTheLowestHpShareOrAllAndSkipsTheDead()
 		{
 			BattleParty mine = new BattleParty(), theirs = new BattleParty();

@@ -105,5 +105,20 @@ namespace Game.Tests
 			Engine.Run(1.1f);
 			Assert.Equal(0f, fade.ICON.color.a);
 		}
+
+		[Fact]
+		public void HDLxMoveEasesOutAndEndsOnItsPoint()
+		{
+			Transform root = new GameObject("Root").transform;
+			HDLxMove move = new HDLxMove();
+			move.Move(ref root, new Vector3(10f, 0f, 0f));
+			for (int i = 0; i < 100 && move.Action; i++)
+			{
+				Engine.Step();
+				move.GoUpdate();
+			}
+			Assert.False(move.Action);
+			Assert.Equal(10f, root.localPosition.x, 3);
+		}
 	}
 }
