@@ -18,8 +18,8 @@ public class Monster : MonoBehaviour
 	public BodyFrame BODYFRAME;
 	public GameObject SHADOW;
 	public MonInfo hpBar;
-	public string Close_Attack_Str = "NONE";
-	public string Range_Attack_Str = "NONE";
+	public string Close_Attack_Str = string.Empty;
+	public string Range_Attack_Str = string.Empty;
 	public DEADSHOW DeadShow = DEADSHOW.NORMAL;
 	public Echo DelaySystem = new Echo(Echo.THREAD.Single);
 
