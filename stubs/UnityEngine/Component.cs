@@ -15,6 +15,8 @@ namespace UnityEngine
 
 		public Collider collider { get { return gameObjectValue.GetComponent<Collider>(); } }
 
+		public AudioSource audio { get { return gameObjectValue.GetComponent<AudioSource>(); } }
+
 		public new string name { get { return gameObjectValue.name; } set { gameObjectValue.name = value; } }
 
 		public string tag { get { return gameObjectValue.tag; } set { gameObjectValue.tag = value; } }

@@ -12,6 +12,7 @@ public abstract class UITweener : MonoBehaviour
 	public Method method;
 	public Style style;
 	public float duration = 1f;
+	public AnimationCurve animationCurve = new AnimationCurve(new Keyframe(0f, 0f), new Keyframe(1f, 1f));
 	public GameObject eventReceiver;
 	public string callWhenFinished;
 	public OnFinished onFinished;
@@ -28,7 +29,7 @@ public abstract class UITweener : MonoBehaviour
 		if (style == Style.Loop && factor > 1f) factor -= 1f;
 		if (style == Style.PingPong && (factor > 1f || factor < 0f)) { forward = !forward; factor = Mathf.Clamp01(factor); }
 		factor = Mathf.Clamp01(factor);
-		OnUpdate(factor, finished);
+		OnUpdate(animationCurve.Evaluate(factor), finished);
 		if (finished)
 		{
 			enabled = false;
@@ -39,7 +40,7 @@ public abstract class UITweener : MonoBehaviour
 
 	protected abstract void OnUpdate(float factor, bool isFinished);
 
-	public void Reset() { factor = forward ? 0f : 1f; OnUpdate(factor, false); }
+	public void Reset() { factor = forward ? 0f : 1f; OnUpdate(animationCurve.Evaluate(factor), false); }
 
 	public void Play(bool forward)
 	{
@@ -71,5 +72,28 @@ public class TweenScale : UITweener
 	protected override void OnUpdate(float factor, bool isFinished)
 	{
 		transform.localScale = from * (1f - factor) + to * factor;
+	}
+}
+
+public class TweenPosition : UITweener
+{
+	public Vector3 from;
+	public Vector3 to;
+
+	protected override void OnUpdate(float factor, bool isFinished)
+	{
+		transform.localPosition = from * (1f - factor) + to * factor;
+	}
+}
+
+public class TweenColor : UITweener
+{
+	public Color from = Color.white;
+	public Color to = Color.white;
+
+	protected override void OnUpdate(float factor, bool isFinished)
+	{
+		UIWidget widget = GetComponent<UIWidget>();
+		if (widget != null) widget.color = Color.Lerp(from, to, factor);
 	}
 }
