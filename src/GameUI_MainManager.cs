@@ -10,4 +10,9 @@ public class GameUI_MainManager : MonoBehaviour
 	{
 		lobby.SetActive(true);
 	}
+
+	public void HideAllLobby()
+	{
+		lobby.SetActive(false);
+	}
 }

@@ -43,7 +43,7 @@ public class LandFrame : MonoBehaviour {
 		if(HxSingleMono<LandController>.Ins!=null){
 			if(HxSingleMono<LandController>.Ins.IsLightMapped==false){
 				HxSingleMono<LandController>.Ins.IsLightMapped=true;
-				StartCoroutine(HHC_Helper.YieldLoadCurrentSceneLightMap(NameStr));
+				StartCoroutine(PELTERIA_Helper.YieldLoadCurrentSceneLightMap(NameStr));
 			}
 		}
 	}

@@ -1,0 +1,27 @@
+// Stand-in for Unity's rendering data: no geometry is drawn; a renderer only holds its materials and
+// the lightmap settings only hold the lightmaps set.
+namespace UnityEngine
+{
+	public class Material : Object
+	{
+	}
+
+	public class MeshFilter : Component
+	{
+	}
+
+	public class MeshRenderer : Component
+	{
+		public Material[] sharedMaterials = new Material[0];
+	}
+
+	public class LightmapData
+	{
+		public Texture2D lightmapFar;
+	}
+
+	public static class LightmapSettings
+	{
+		public static LightmapData[] lightmaps = new LightmapData[0];
+	}
+}
