@@ -47,18 +47,10 @@ namespace Game.Tests
 			return HxSingleton<BattleMonster>.Ins.MakeGhost(f);
 		}
 
-		[Fact]
-		public void PartiesFromFightDataTradeASkillAndABasicAttackAndTheBuffWearsOffAfterItsRounds()
+		// As a battle joins them: the hero with the skill against slime and bat, built from FightData rows.
+		static Ghost[] Battle(params GameSkillEffectCtrl[] effects)
 		{
-			GameSkillCtrl skill = new GameSkillCtrl
-			{
-				skillid = "S1", name = "S1", isActive = 1, prob = 10000, cooldown = 2,
-				effects = new[]
-				{
-					new GameSkillEffectCtrl { fc_id = 20, targetType = SkillEffectTarget.Primary, currentDamage = 100 },
-					new GameSkillEffectCtrl { fc_id = 10, targetType = SkillEffectTarget.Self, currentDamage = 3, fc_duration = 2 },
-				}
-			};
+			GameSkillCtrl skill = new GameSkillCtrl { skillid = "S1", name = "S1", isActive = 1, prob = 10000, cooldown = 2, effects = effects };
 			Fighter hero = Pet("hero", 800);
 			hero.allSkills = new List<GameSkillCtrl> { skill };
 			HxSingleton<FightData>.Ins.playerFightDatas = Team(hero, null);
@@ -79,7 +71,16 @@ namespace Game.Tests
 			Field(caster);
 			Field(slime);
 			Field(bat);
+			return new[] { caster, slime, bat };
+		}
 
+		[Fact]
+		public void PartiesFromFightDataTradeASkillAndABasicAttackAndTheBuffWearsOffAfterItsRounds()
+		{
+			Ghost[] g = Battle(
+				new GameSkillEffectCtrl { fc_id = 20, targetType = SkillEffectTarget.Primary, currentDamage = 100 },
+				new GameSkillEffectCtrl { fc_id = 10, targetType = SkillEffectTarget.Self, currentDamage = 3, fc_duration = 2 });
+			Ghost caster = g[0], slime = g[1], bat = g[2];
 			skDt dt = caster.ABILITY.GetActiveAbility();
 			Assert.Same(caster.ABILITY.TotalAbility[0], dt);
 			int over = 0;
@@ -109,6 +110,34 @@ namespace Game.Tests
 			Assert.Equal(0, caster.Copy.tenacityLevel);
 			Assert.Empty(caster.STATE.TotalEff);
 			Assert.Equal(0, dt.CD);
+		}
+
+		[Fact]
+		public void ABurnAHealOverTimeAndADodgeBuffFromOneSkillTickEachRoundAndEnd()
+		{
+			Ghost[] g = Battle(
+				new GameSkillEffectCtrl { fc_id = 2, targetType = SkillEffectTarget.Primary, currentDamage = 50, fc_duration = 2 },
+				new GameSkillEffectCtrl { fc_id = 1, targetType = SkillEffectTarget.Self, currentDamage = 40, fc_duration = 2, buffid = "治疗" },
+				new GameSkillEffectCtrl { fc_id = 12, targetType = SkillEffectTarget.Self, currentDamage = 4, fc_duration = 2 });
+			Ghost caster = g[0], slime = g[1];
+			caster.Copy.hp = 600;
+			caster.ABILITY.GetActiveAbility().Run();
+			Engine.Run(1f);
+			Assert.Equal(500, slime.Copy.hp);
+			Assert.Equal(600, caster.Copy.hp);
+			Assert.Equal(4, caster.Copy.dodgeLevel);
+
+			int[] slimeHp = { 450, 400, 400 }, casterHp = { 640, 680, 680 }, dodge = { 4, 0, 0 };
+			for (int round = 0; round < 3; round++)
+			{
+				slime.RoundOver();
+				caster.RoundOver();
+				Assert.Equal(slimeHp[round], slime.Copy.hp);
+				Assert.Equal(casterHp[round], caster.Copy.hp);
+				Assert.Equal(dodge[round], caster.Copy.dodgeLevel);
+			}
+			Assert.Empty(slime.STATE.TotalEff);
+			Assert.Empty(caster.STATE.TotalEff);
 		}
 
 		[Fact]

@@ -1,0 +1,22 @@
+/// <summary>
+/// Poison: a LogicHedge skill hit dealt again at each of the target's round ends for Round rounds (Eff_24).
+/// </summary>
+public class Fc_24 : Fc
+{
+	public override void Go()
+	{
+		HxSingleton<BattleRadar>.Ins.FindPrimary(LogicSKDT);
+		SearchThirdlyTarget();
+		for (int i = 0; i < LogicSKDT.ThirdlyTarget.Count; i++)
+		{
+			Eff_24 eff = new Eff_24();
+			eff.from = LogicSKDT.SKCaster;
+			eff.to = LogicSKDT.ThirdlyTarget[i];
+			eff.GS_EFF = GS_EFF;
+			eff.Trigger = Eff.TRIGGER.Debuff;
+			eff.Round = Round;
+			eff.damage = HxSingleton<LogicHedge>.Ins.SkillAttack(eff.from, eff.to, GS_EFF);
+			SaveEff(eff);
+		}
+	}
+}
