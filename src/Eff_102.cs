@@ -28,14 +28,14 @@ public class Eff_102 : Eff
         // 100.
         if (roll < GS_EFF.coefficient * 100f)
         {
-            // Reads from, not to. It removes enhance from the damage value and passes the
+            // It removes enhance from the damage value and passes the
             // attacker's pe negated. The attacker must not be null whenever a current damage
             // exists.
-            DAMAGE currentDam = from.CurrentDamage;
+            DAMAGE currentDam = to.CurrentDamage;
             Ghost attacker = null;
             if (currentDam != null)
             {
-                attacker = from.CurrentDamage.From;
+                attacker = to.CurrentDamage.From;
                 currentDam.Value -= currentDam.enhance;
                 attacker.DamEnhance(-attacker.Copy.pe);
                 CurrentEffx.Explow();

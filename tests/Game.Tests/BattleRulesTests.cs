@@ -141,6 +141,20 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void AMagicShellOnAnotherPetTakesTheEnhanceOffTheHitOnThatPet()
+		{
+			Ghost[] g = Battle(
+				new GameSkillEffectCtrl { fc_id = 102, targetType = SkillEffectTarget.Primary, coefficient = 1, fc_duration = 2 },
+				new GameSkillEffectCtrl { fc_id = 20, targetType = SkillEffectTarget.Primary, currentDamage = 100 });
+			Ghost caster = g[0], slime = g[1];
+			caster.Copy.pe = 30;
+			caster.ABILITY.GetActiveAbility().Run();
+			Engine.Run(1f);
+			Assert.Equal(400, slime.Copy.hp);
+			Assert.Equal(0, caster.Copy.pe);
+		}
+
+		[Fact]
 		public void NormalAttackRollsNormalCriticalBlockAndDodgeAndCapsAtTheTargetsHp()
 		{
 			Ghost att = Make(Pet("a", 1000)), def = Make(Pet("d", 1000));
