@@ -6,18 +6,12 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-	public class AndroidJavaObject : IDisposable
+	public class AndroidJavaObject
 	{
 		internal object target;
 		internal Type type;
 
 		internal AndroidJavaObject(object target) { this.target = target; type = target?.GetType(); }
-
-		public AndroidJavaObject(string className, params object[] args)
-		{
-			type = Resolve(className);
-			target = Activator.CreateInstance(type, args);
-		}
 
 		internal static Type Resolve(string className)
 		{
@@ -39,17 +33,13 @@ namespace UnityEngine
 		}
 
 		public void Call(string methodName, params object[] args) { Invoke(methodName, args, false); }
-		public T Call<T>(string methodName, params object[] args) { return Wrap<T>(Invoke(methodName, args, false)); }
 		public void CallStatic(string methodName, params object[] args) { Invoke(methodName, args, true); }
-		public T CallStatic<T>(string methodName, params object[] args) { return Wrap<T>(Invoke(methodName, args, true)); }
 
 		public T GetStatic<T>(string fieldName)
 		{
 			FieldInfo f = type.GetField(fieldName, BindingFlags.Static | BindingFlags.Public);
 			return Wrap<T>(f != null ? f.GetValue(null) : type.GetProperty(fieldName, BindingFlags.Static | BindingFlags.Public).GetValue(null));
 		}
-
-		public void Dispose() { }
 	}
 
 	public class AndroidJavaClass : AndroidJavaObject

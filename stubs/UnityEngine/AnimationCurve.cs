@@ -28,8 +28,6 @@ namespace UnityEngine
 
 		public Keyframe[] keys { get { return (Keyframe[])k.Clone(); } set { k = (Keyframe[])value.Clone(); } }
 
-		public int length { get { return k.Length; } }
-
 		public float Evaluate(float t)
 		{
 			if (k.Length == 0) return 0f;
@@ -43,12 +41,6 @@ namespace UnityEngine
 			float s = (t - a.time) / dt, s2 = s * s, s3 = s2 * s;
 			return (2 * s3 - 3 * s2 + 1) * a.value + (s3 - 2 * s2 + s) * a.outTangent * dt
 				+ (-2 * s3 + 3 * s2) * b.value + (s3 - s2) * b.inTangent * dt;
-		}
-
-		public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
-		{
-			float tangent = (valueEnd - valueStart) / (timeEnd - timeStart);
-			return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, tangent), new Keyframe(timeEnd, valueEnd, tangent, 0f));
 		}
 	}
 }

@@ -13,8 +13,6 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal MonoBehaviour owner;
-		internal string name;
-		internal IEnumerator root;
 		internal Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal bool done;
 		object waitFor;
@@ -55,8 +53,6 @@ namespace UnityEngine
 	{
 		public bool isDone;
 		public float progress;
-		public int priority;
-		public bool allowSceneActivation = true;
 
 		internal override bool KeepWaiting(float since) { return !isDone; }
 	}

@@ -104,7 +104,7 @@ namespace UnityEngine
 			MethodInfo mi = Find(m.GetType(), name);
 			if (mi == null) return false;
 			object result = Invoke(mi, m, value);
-			if (result is IEnumerator routine && mi.ReturnType == typeof(IEnumerator)) StartCoroutine(m, routine, name);
+			if (result is IEnumerator routine && mi.ReturnType == typeof(IEnumerator)) StartCoroutine(m, routine);
 			return true;
 		}
 
@@ -154,7 +154,7 @@ namespace UnityEngine
 			foreach (Component c in go.components.ToArray())
 			{
 				if (!(c is MonoBehaviour m) || !m.awoken || m.destroyed) continue;
-				StopCoroutines(m, null);
+				StopCoroutines(m);
 				if (m.enabledValue) Call(m, "OnDisable", null, false);
 			}
 		}
@@ -199,8 +199,8 @@ namespace UnityEngine
 			{
 				if (m.enabledValue && m.gameObject.activeInHierarchy) Call(m, "OnDisable", null, false);
 				Call(m, "OnDestroy", null, false);
-				StopCoroutines(m, null);
-				CancelInvoke(m, null);
+				StopCoroutines(m);
+				CancelInvoke(m);
 				behaviours.Remove(m);
 			}
 			c.destroyed = true;
@@ -208,25 +208,19 @@ namespace UnityEngine
 
 		// Coroutines.
 
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string name)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
-			Coroutine co = new Coroutine { owner = owner, name = name, root = routine };
+			Coroutine co = new Coroutine { owner = owner };
 			co.stack.Push(routine);
 			coroutines.Add(co);
 			Advance(co);
 			return co;
 		}
 
-		internal static void StopCoroutines(MonoBehaviour owner, string name)
+		internal static void StopCoroutines(MonoBehaviour owner)
 		{
 			foreach (Coroutine co in coroutines)
-				if (co.owner == (object)owner && (name == null || co.name == name)) co.done = true;
-		}
-
-		internal static void StopCoroutine(MonoBehaviour owner, IEnumerator routine)
-		{
-			foreach (Coroutine co in coroutines)
-				if (co.owner == (object)owner && co.root == routine) co.done = true;
+				if (co.owner == (object)owner) co.done = true;
 		}
 
 		static void RunCoroutines()
@@ -263,22 +257,17 @@ namespace UnityEngine
 		{
 			public MonoBehaviour owner;
 			public string name;
-			public float due, repeat;
+			public float due;
 		}
 
-		internal static void AddInvoke(MonoBehaviour owner, string name, float time, float repeat)
+		internal static void AddInvoke(MonoBehaviour owner, string name, float time)
 		{
-			invokes.Add(new InvokeEntry { owner = owner, name = name, due = Time.time + time, repeat = repeat });
+			invokes.Add(new InvokeEntry { owner = owner, name = name, due = Time.time + time });
 		}
 
-		internal static void CancelInvoke(MonoBehaviour owner, string name)
+		internal static void CancelInvoke(MonoBehaviour owner)
 		{
-			invokes.RemoveAll(e => e.owner == (object)owner && (name == null || e.name == name));
-		}
-
-		internal static bool IsInvoking(MonoBehaviour owner, string name)
-		{
-			return invokes.Exists(e => e.owner == (object)owner && (name == null || e.name == name));
+			invokes.RemoveAll(e => e.owner == (object)owner);
 		}
 
 		static void RunInvokes()
@@ -287,7 +276,7 @@ namespace UnityEngine
 			{
 				if (!invokes.Contains(e) || e.due > Time.time + 0.0001f) continue;
 				if (e.owner.destroyed) { invokes.Remove(e); continue; }
-				if (e.repeat > 0f) e.due += e.repeat; else invokes.Remove(e);
+				invokes.Remove(e);
 				Invoke(e.owner, e.name, null);
 			}
 		}
@@ -314,7 +303,6 @@ namespace UnityEngine
 					foreach (GameObject go in Objects.ToArray())
 						if (!go.destroyed && go.transform.parent == null && !go.keepOnLoad) DestroyNow(go);
 					Application.loadedLevelName = name;
-					Time.LevelLoaded();
 				}
 				Debug.Log("[engine] level loaded: " + name + (additive ? " (additive)" : ""));
 				LevelLoaded?.Invoke(name, additive);

@@ -14,10 +14,7 @@ namespace UnityEngine
 		internal bool keepOnLoad;
 		// A template (a loaded view or prefab) is not in the scene: it gets no messages.
 		internal bool template;
-		public string tag = "Untagged";
 		public int layer;
-
-		public GameObject() : this("New Game Object") { }
 
 		public GameObject(string name) : this(name, true) { }
 
@@ -45,8 +42,6 @@ namespace UnityEngine
 			}
 		}
 
-		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
-
 		public void SetActive(bool value)
 		{
 			if (activeSelfValue == value) return;
@@ -54,12 +49,6 @@ namespace UnityEngine
 			if (!value) { if (was) Engine.Deactivate(this); activeSelfValue = false; return; }
 			activeSelfValue = true;
 			if (activeInHierarchy) Engine.Activate(this);
-		}
-
-		public void SetActiveRecursively(bool value)
-		{
-			foreach (Transform t in transform.children.ToArray()) t.gameObject.SetActiveRecursively(value);
-			SetActive(value);
 		}
 
 		internal Component AddComponentSilently(Type type)
@@ -79,8 +68,6 @@ namespace UnityEngine
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
-		public Component AddComponent(string className) { return AddComponent(Engine.FindType(className)); }
-
 		public Component GetComponent(Type type)
 		{
 			foreach (Component c in components)
@@ -89,13 +76,6 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T>() where T : Component { return GetComponent(typeof(T)) as T; }
-
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in components)
-				if (!c.destroyed && c.GetType().Name == type) return c;
-			return null;
-		}
 
 		public Component[] GetComponents(Type type)
 		{
@@ -156,18 +136,6 @@ namespace UnityEngine
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
 
-		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-
-		public void BroadcastMessage(string methodName, object value) { BroadcastMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-
-		public void BroadcastMessage(string methodName, object value, SendMessageOptions options)
-		{
-			if (!activeInHierarchy) return;
-			SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
-			foreach (Transform child in transform.children.ToArray())
-				child.gameObject.BroadcastMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
-		}
-
 		public static GameObject Find(string name)
 		{
 			foreach (GameObject go in Engine.Objects.ToArray())
@@ -184,14 +152,5 @@ namespace UnityEngine
 				if (!go.destroyed && !go.template && go.name == name && go.activeInHierarchy) return go;
 			return null;
 		}
-
-		public static GameObject FindWithTag(string tag)
-		{
-			foreach (GameObject go in Engine.Objects.ToArray())
-				if (!go.destroyed && !go.template && go.tag == tag && go.activeInHierarchy) return go;
-			return null;
-		}
-
-		public bool CompareTag(string value) { return tag == value; }
 	}
 }

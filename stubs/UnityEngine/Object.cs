@@ -14,8 +14,6 @@ namespace UnityEngine
 		internal bool destroyed;
 		public string name = string.Empty;
 
-		public int GetInstanceID() { return id; }
-
 		public override string ToString() { return name + " (" + GetType().Name + ")"; }
 
 		static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.destroyed; }
@@ -42,18 +40,11 @@ namespace UnityEngine
 			Engine.ScheduleDestroy(obj, t);
 		}
 
-		public static void DestroyImmediate(Object obj)
-		{
-			if (!IsNull(obj)) Engine.DestroyNow(obj);
-		}
-
 		public static void DontDestroyOnLoad(Object target)
 		{
 			GameObject go = target as GameObject ?? (target as Component)?.gameObject;
 			if (go != null) go.transform.root.gameObject.keepOnLoad = true;
 		}
-
-		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
 
 		public static Object FindObjectOfType(Type type)
 		{
@@ -74,17 +65,9 @@ namespace UnityEngine
 			return found.ToArray();
 		}
 
-		public static Object Instantiate(Object original) { return Clone(original, null); }
+		public static Object Instantiate(Object original) { return Clone(original); }
 
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			Object clone = Clone(original, t => { t.position = position; t.rotation = rotation; });
-			return clone;
-		}
-
-		public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
-
-		static Object Clone(Object original, Action<Transform> place)
+		static Object Clone(Object original)
 		{
 			if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
 			GameObject source = original as GameObject ?? (original as Component)?.gameObject;
@@ -94,7 +77,6 @@ namespace UnityEngine
 			copy.name = source.name + "(Clone)";
 			foreach (KeyValuePair<Object, Object> pair in map)
 				if (pair.Key is Component from && !(from is Transform)) CopyFields(from, (Component)pair.Value, map);
-			place?.Invoke(copy.transform);
 			Engine.Activate(copy);
 			return map[original];
 		}
@@ -103,7 +85,6 @@ namespace UnityEngine
 		{
 			GameObject copy = new GameObject(source.name);
 			copy.activeSelfValue = source.activeSelf;
-			copy.tag = source.tag;
 			copy.layer = source.layer;
 			map[source] = copy;
 			Transform st = source.transform, ct = copy.transform;

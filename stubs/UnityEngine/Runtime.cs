@@ -9,29 +9,21 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		static float levelStart;
 		public static float timeScale = 1f;
 		public static float deltaTime { get; private set; }
 		public static float time { get; private set; }
-		public static float unscaledTime { get; private set; }
-		public static float realtimeSinceStartup { get { return unscaledTime; } }
-		public static float timeSinceLevelLoad { get { return time - levelStart; } }
-		public static float fixedDeltaTime = Engine.FrameTime;
 		public static int frameCount { get; private set; }
 
 		internal static void Advance()
 		{
 			deltaTime = Engine.FrameTime * timeScale;
 			time += deltaTime;
-			unscaledTime += Engine.FrameTime;
 			frameCount++;
 		}
 
-		internal static void LevelLoaded() { levelStart = time; }
-
 		internal static void Reset()
 		{
-			time = unscaledTime = levelStart = deltaTime = 0f;
+			time = deltaTime = 0f;
 			frameCount = 0;
 			timeScale = 1f;
 		}
@@ -94,19 +86,12 @@ namespace UnityEngine
 			return Values.TryGetValue(key, out JsonElement e) && e.ValueKind == JsonValueKind.Number ? (int)e.GetDouble() : defaultValue;
 		}
 
-		public static float GetFloat(string key, float defaultValue = 0f)
-		{
-			return Values.TryGetValue(key, out JsonElement e) && e.ValueKind == JsonValueKind.Number ? (float)e.GetDouble() : defaultValue;
-		}
-
 		public static string GetString(string key, string defaultValue = "")
 		{
 			return Values.TryGetValue(key, out JsonElement e) && e.ValueKind == JsonValueKind.String ? e.GetString() : defaultValue;
 		}
 
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
-		public static void DeleteKey(string key) { Values.Remove(key); Save(); }
-		public static void DeleteAll() { Values.Clear(); Save(); }
 
 		public static void Save()
 		{

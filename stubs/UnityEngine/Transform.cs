@@ -5,8 +5,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum Space { World, Self }
-
 	public class Transform : Component, IEnumerable
 	{
 		internal List<Transform> children = new List<Transform>();
@@ -16,8 +14,6 @@ namespace UnityEngine
 		public Vector3 localScale = Vector3.one;
 
 		public Transform parent { get { return parentValue; } set { SetParent(value, true); } }
-
-		public void SetParent(Transform newParent) { SetParent(newParent, true); }
 
 		public void SetParent(Transform newParent, bool worldPositionStays)
 		{
@@ -30,8 +26,6 @@ namespace UnityEngine
 		}
 
 		public Transform root { get { Transform t = this; while (t.parentValue != null) t = t.parentValue; return t; } }
-
-		public int childCount { get { return children.Count; } }
 
 		public Transform GetChild(int index) { return children[index]; }
 
@@ -51,16 +45,6 @@ namespace UnityEngine
 			return t;
 		}
 
-		public Transform FindChild(string path) { return Find(path); }
-
-		public bool IsChildOf(Transform other)
-		{
-			for (Transform t = this; t != null; t = t.parentValue) if (t == other) return true;
-			return false;
-		}
-
-		public void DetachChildren() { foreach (Transform c in children.ToArray()) c.SetParent(null, true); }
-
 		public Vector3 position
 		{
 			get { return parentValue == null ? localPosition : parentValue.TransformPoint(localPosition); }
@@ -73,17 +57,9 @@ namespace UnityEngine
 			set { localRotation = parentValue == null ? value : Quaternion.Inverse(parentValue.rotation) * value; }
 		}
 
-		public Vector3 lossyScale { get { return parentValue == null ? localScale : Vector3.Scale(parentValue.lossyScale, localScale); } }
-
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 
-		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
-
-		public Vector3 right { get { return rotation * Vector3.right; } }
-
 		public Vector3 up { get { return rotation * Vector3.up; } }
-
-		public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
 
 		public Vector3 TransformPoint(Vector3 p)
 		{
@@ -100,26 +76,9 @@ namespace UnityEngine
 
 		static float Div(float a, float b) { return b == 0f ? 0f : a / b; }
 
-		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-
-		public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
-
-		public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
-
-		public void Translate(Vector3 translation, Space relativeTo)
+		public void Rotate(Vector3 eulers)
 		{
-			position += relativeTo == Space.World ? translation : TransformDirection(translation);
-		}
-
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-
-		public void Rotate(Vector3 eulers) { Rotate(eulers, Space.Self); }
-
-		public void Rotate(Vector3 eulers, Space relativeTo)
-		{
-			Quaternion q = Quaternion.Euler(eulers);
-			if (relativeTo == Space.Self) localRotation = localRotation * q;
-			else rotation = q * rotation;
+			localRotation = localRotation * Quaternion.Euler(eulers);
 		}
 
 		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }

@@ -20,13 +20,10 @@ namespace UnityEngine
 		string err;
 		bool finished;
 
-		public string url { get; private set; }
-
 		public WWW(string url) : this(url, null, null) { }
 
 		public WWW(string url, byte[] postData, Dictionary<string, string> headers)
 		{
-			this.url = url;
 			if (url.StartsWith("file://"))
 			{
 				string path = url.Substring(7);
@@ -49,11 +46,9 @@ namespace UnityEngine
 		{
 			byte[] hash = MD5.HashData(Encoding.UTF8.GetBytes(url));
 			string file = Path.Combine(Application.persistentDataPath, "WWWCache", Convert.ToHexString(hash) + "_" + version);
-			if (File.Exists(file)) return new WWW("file://" + file) { url = url };
+			if (File.Exists(file)) return new WWW("file://" + file);
 			return new WWW(url, file);
 		}
-
-		public static string UnEscapeURL(string s) { return Uri.UnescapeDataString(s.Replace('+', ' ')); }
 
 		void Finish()
 		{
@@ -75,8 +70,6 @@ namespace UnityEngine
 
 		internal override bool KeepWaiting(float since) { Finish(); return false; }
 
-		public bool isDone { get { return finished || request.IsCompleted; } }
-		public float progress { get { return isDone ? 1f : 0f; } }
 		public string error { get { Finish(); return err; } }
 		public byte[] bytes { get { Finish(); return data ?? new byte[0]; } }
 		public string text { get { return Encoding.UTF8.GetString(bytes); } }

@@ -36,7 +36,7 @@ namespace Game.Tests
 			if (template == null)
 			{
 				GameObject bare = new GameObject(view);
-				bare.AddComponent(view);
+				bare.AddComponent(Engine.FindType(view));
 				return bare;
 			}
 			GameObject go = (GameObject)UnityEngine.Object.Instantiate(template);

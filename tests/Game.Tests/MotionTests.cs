@@ -7,7 +7,7 @@ namespace Game.Tests
 	{
 		static AnimationCurve Line()
 		{
-			return AnimationCurve.Linear(0f, 0f, 1f, 1f);
+			return new AnimationCurve(new Keyframe(0f, 0f, 1f, 1f), new Keyframe(1f, 1f, 1f, 1f));
 		}
 
 		[Fact]

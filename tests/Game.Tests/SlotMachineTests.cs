@@ -40,7 +40,7 @@ namespace Game.Tests
 		public void PullingTheLeverSpinsTheReelsOntoTheRolledSymbolsChargesTheBetAndPaysTheWinningLines()
 		{
 			HxSlotMachine sm = Machine();
-			sm.transform.Find("OneBet").SendMessage("OnClick");
+			sm.transform.Find("OneBet").gameObject.SendMessage("OnClick");
 			int coin = Logic.Coin;
 			Logic.SetSimulateSlotResult(Reels(
 				new[] { 1, 2, 3, 4, 5 },
@@ -58,7 +58,7 @@ namespace Game.Tests
 				Assert.Equal(Reel2D.ReelState.STOP, sm.SlotReel[reel].NowState);
 				foreach (SlotChip chip in sm.SlotReel[reel].Chips)
 				{
-					int row = 2 - Mathf.RoundToInt(chip.transform.localPosition.y / 85f);
+					int row = 2 - (int)System.Math.Round(chip.transform.localPosition.y / 85f);
 					if (row >= 0)
 						Assert.Equal("Chip_" + result[reel][row], chip.Chip.spriteName);
 				}
@@ -104,7 +104,7 @@ namespace Game.Tests
 		public void ASpinThatCannotBePaidShowsTheMessageUnlocksAndDoesNotSpin()
 		{
 			HxSlotMachine sm = Machine();
-			sm.transform.Find("GemBet").SendMessage("OnClick");
+			sm.transform.Find("GemBet").gameObject.SendMessage("OnClick");
 			Logic.Gem = 49;
 			int coin = Logic.Coin;
 			Logic.SetSimulateSlotResult(Reels(
@@ -122,7 +122,7 @@ namespace Game.Tests
 			Assert.Equal(coin, Logic.Coin);
 			Assert.Equal(1049, Logic.Gem);
 
-			sm.SMM.SendMessage("OnClick");
+			sm.SMM.gameObject.SendMessage("OnClick");
 			Assert.False(sm.SMM.gameObject.activeSelf);
 			Assert.Equal("C:" + coin + "\nG:1049", sm.NowCoin.text);
 		}
@@ -132,9 +132,9 @@ namespace Game.Tests
 		{
 			HxSlotMachine sm = Machine();
 			Assert.Equal("Use: 200", sm.NowBet.text);
-			sm.transform.Find("TwoBet").SendMessage("OnClick");
+			sm.transform.Find("TwoBet").gameObject.SendMessage("OnClick");
 			Assert.Equal("Use: 400", sm.NowBet.text);
-			sm.transform.Find("GemBet").SendMessage("OnClick");
+			sm.transform.Find("GemBet").gameObject.SendMessage("OnClick");
 			Assert.Equal("Use: ◆ x50", sm.NowBet.text);
 			Assert.Equal(LogicSlot.BETTYPE.GEM, Logic.BetType);
 

@@ -3,5 +3,4 @@ using UnityEngine;
 
 public class UIPanel : MonoBehaviour
 {
-	public float alpha = 1f;
 }

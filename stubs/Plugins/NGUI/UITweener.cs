@@ -5,11 +5,9 @@ using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour
 {
-	public enum Method { Linear, EaseIn, EaseOut, EaseInOut, BounceIn, BounceOut }
 	public enum Style { Once, Loop, PingPong }
 	public delegate void OnFinished(UITweener tween);
 
-	public Method method;
 	public Style style;
 	public float duration = 1f;
 	public AnimationCurve animationCurve = new AnimationCurve(new Keyframe(0f, 0f), new Keyframe(1f, 1f));

@@ -16,12 +16,10 @@ public static class TalkingDataGA
 
 public class TDGAAccount
 {
-	public string accountId;
-
 	public static TDGAAccount SetAccount(string accountId)
 	{
 		Debug.Log("[talkingdata] account " + accountId);
-		return new TDGAAccount { accountId = accountId };
+		return new TDGAAccount();
 	}
 
 	public void SetLevel(int level) { Debug.Log("[talkingdata] level " + level); }
