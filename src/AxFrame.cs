@@ -1,9 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The frame an action is played in (Energy.MainFrame, StageData.FrameAction): its root object.
+/// The frame an action is played in (Energy.MainFrame, StageData.FrameAction).
 /// </summary>
 public class AxFrame : MonoBehaviour
 {
-	public GameObject TRoot;
 }

@@ -1,5 +1,4 @@
 public class ClientBattleCtrl
 {
-	public string name;
 	public string imageId;
 }

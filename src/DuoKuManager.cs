@@ -2,8 +2,6 @@ public class DuoKuManager : SDKPlatformBase
 {
 	private string appId = "YOUR_APP_ID";
 
-	private string appKey = "YOUR_APP_KEY";
-
 	private string channelId = "100005";
 
 	private void Awake()

@@ -33,15 +33,6 @@ public class GameThread
 		thread.Start();
 	}
 
-	public void Add(Action work, Action done)
-	{
-		works.Add(delegate
-		{
-			work();
-			MainThread.Run(done);
-		});
-	}
-
 	private void Work()
 	{
 		foreach (Action work in works.GetConsumingEnumerable())

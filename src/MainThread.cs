@@ -1,11 +1,7 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 public class MainThread : MonoBehaviour
 {
-	private static readonly Queue<Action> actions = new Queue<Action>();
-
 	private static MainThread ins;
 
 	public static void Init()
@@ -15,31 +11,6 @@ public class MainThread : MonoBehaviour
 			GameObject go = new GameObject("MainThread");
 			DontDestroyOnLoad(go);
 			ins = go.AddComponent<MainThread>();
-		}
-	}
-
-	public static void Run(Action action)
-	{
-		lock (actions)
-		{
-			actions.Enqueue(action);
-		}
-	}
-
-	private void Update()
-	{
-		while (true)
-		{
-			Action action;
-			lock (actions)
-			{
-				if (actions.Count == 0)
-				{
-					return;
-				}
-				action = actions.Dequeue();
-			}
-			action();
 		}
 	}
 }

@@ -2,8 +2,6 @@ public class XXManager : SDKPlatformBase
 {
 	private string appId = "YOUR_APP_ID";
 
-	private string appKey = "YOUR_APP_KEY";
-
 	private string channelId = "100014";
 
 	private void Awake()
