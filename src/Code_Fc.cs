@@ -94,6 +94,27 @@ public class Fc
     {
         ExpectEffect.Clear();
     }
+
+    /// <summary>
+    /// Saves a new T from the caster on each target of TargetType, under the trigger, and returns them.
+    /// </summary>
+    public List<T> SaveEffOnTargets<T>(Eff.TRIGGER trigger) where T : Eff, new()
+    {
+        HxSingleton<BattleRadar>.Ins.FindPrimary(LogicSKDT);
+        SearchThirdlyTarget();
+        List<T> effs = new List<T>();
+        for (int i = 0; i < LogicSKDT.ThirdlyTarget.Count; i++)
+        {
+            T eff = new T();
+            eff.from = LogicSKDT.SKCaster;
+            eff.to = LogicSKDT.ThirdlyTarget[i];
+            eff.GS_EFF = GS_EFF;
+            eff.Trigger = trigger;
+            SaveEff(eff);
+            effs.Add(eff);
+        }
+        return effs;
+    }
 }
 
 /// <summary>

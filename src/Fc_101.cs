@@ -5,17 +5,9 @@ public class Fc_101 : Fc
 {
 	public override void Go()
 	{
-		HxSingleton<BattleRadar>.Ins.FindPrimary(LogicSKDT);
-		SearchThirdlyTarget();
-		for (int i = 0; i < LogicSKDT.ThirdlyTarget.Count; i++)
+		foreach (Eff_101 eff in SaveEffOnTargets<Eff_101>(Eff.TRIGGER.TakeDamage))
 		{
-			Eff_101 eff = new Eff_101();
-			eff.from = LogicSKDT.SKCaster;
-			eff.to = LogicSKDT.ThirdlyTarget[i];
-			eff.GS_EFF = GS_EFF;
-			eff.Trigger = Eff.TRIGGER.TakeDamage;
 			eff.Round = Round;
-			SaveEff(eff);
 		}
 	}
 }

@@ -5,18 +5,10 @@ public class Fc_14 : Fc
 {
 	public override void Go()
 	{
-		HxSingleton<BattleRadar>.Ins.FindPrimary(LogicSKDT);
-		SearchThirdlyTarget();
-		for (int i = 0; i < LogicSKDT.ThirdlyTarget.Count; i++)
+		foreach (Eff_14 eff in SaveEffOnTargets<Eff_14>(Eff.TRIGGER.Buff))
 		{
-			Eff_14 eff = new Eff_14();
-			eff.from = LogicSKDT.SKCaster;
-			eff.to = LogicSKDT.ThirdlyTarget[i];
-			eff.GS_EFF = GS_EFF;
-			eff.Trigger = Eff.TRIGGER.Buff;
 			eff.Round = Round;
 			eff.HitLv = (int)FcValue;
-			SaveEff(eff);
 		}
 	}
 }

@@ -5,17 +5,9 @@ public class Fc_20 : Fc
 {
 	public override void Go()
 	{
-		HxSingleton<BattleRadar>.Ins.FindPrimary(LogicSKDT);
-		SearchThirdlyTarget();
-		for (int i = 0; i < LogicSKDT.ThirdlyTarget.Count; i++)
+		foreach (Eff_20 eff in SaveEffOnTargets<Eff_20>(Eff.TRIGGER.Function))
 		{
-			Eff_20 eff = new Eff_20();
-			eff.from = LogicSKDT.SKCaster;
-			eff.to = LogicSKDT.ThirdlyTarget[i];
-			eff.GS_EFF = GS_EFF;
-			eff.Trigger = Eff.TRIGGER.Function;
 			eff.damage = HxSingleton<LogicHedge>.Ins.SkillAttack(eff.from, eff.to, GS_EFF);
-			SaveEff(eff);
 		}
 	}
 }

@@ -5,18 +5,10 @@ public class Fc_25 : Fc
 {
 	public override void Go()
 	{
-		HxSingleton<BattleRadar>.Ins.FindPrimary(LogicSKDT);
-		SearchThirdlyTarget();
-		for (int i = 0; i < LogicSKDT.ThirdlyTarget.Count; i++)
+		foreach (Eff_25 eff in SaveEffOnTargets<Eff_25>(Eff.TRIGGER.TakeDamage))
 		{
-			Eff_25 eff = new Eff_25();
-			eff.from = LogicSKDT.SKCaster;
-			eff.to = LogicSKDT.ThirdlyTarget[i];
-			eff.GS_EFF = GS_EFF;
-			eff.Trigger = Eff.TRIGGER.TakeDamage;
 			eff.Round = Round;
 			eff.value = FcValue;
-			SaveEff(eff);
 		}
 	}
 }

@@ -5,16 +5,6 @@ public class Fc_29 : Fc
 {
 	public override void Go()
 	{
-		HxSingleton<BattleRadar>.Ins.FindPrimary(LogicSKDT);
-		SearchThirdlyTarget();
-		for (int i = 0; i < LogicSKDT.ThirdlyTarget.Count; i++)
-		{
-			Eff_29 eff = new Eff_29();
-			eff.from = LogicSKDT.SKCaster;
-			eff.to = LogicSKDT.ThirdlyTarget[i];
-			eff.GS_EFF = GS_EFF;
-			eff.Trigger = Eff.TRIGGER.Function;
-			SaveEff(eff);
-		}
+		SaveEffOnTargets<Eff_29>(Eff.TRIGGER.Function);
 	}
 }

@@ -5,17 +5,9 @@ public class Fc_31 : Fc
 {
 	public override void Go()
 	{
-		HxSingleton<BattleRadar>.Ins.FindPrimary(LogicSKDT);
-		SearchThirdlyTarget();
-		for (int i = 0; i < LogicSKDT.ThirdlyTarget.Count; i++)
+		foreach (Eff_31 eff in SaveEffOnTargets<Eff_31>(Eff.TRIGGER.Debuff))
 		{
-			Eff_31 eff = new Eff_31();
-			eff.from = LogicSKDT.SKCaster;
-			eff.to = LogicSKDT.ThirdlyTarget[i];
-			eff.GS_EFF = GS_EFF;
-			eff.Trigger = Eff.TRIGGER.Debuff;
 			eff.Round = Round;
-			SaveEff(eff);
 		}
 	}
 }

@@ -5,17 +5,9 @@ public class Fc_32 : Fc
 {
 	public override void Go()
 	{
-		HxSingleton<BattleRadar>.Ins.FindPrimary(LogicSKDT);
-		SearchThirdlyTarget();
-		for (int i = 0; i < LogicSKDT.ThirdlyTarget.Count; i++)
+		foreach (Eff_32 eff in SaveEffOnTargets<Eff_32>(Eff.TRIGGER.Buff))
 		{
-			Eff_32 eff = new Eff_32();
-			eff.from = LogicSKDT.SKCaster;
-			eff.to = LogicSKDT.ThirdlyTarget[i];
-			eff.GS_EFF = GS_EFF;
-			eff.Trigger = Eff.TRIGGER.Buff;
 			eff.Round = Round;
-			SaveEff(eff);
 		}
 	}
 }

@@ -5,18 +5,10 @@ public class Fc_38 : Fc
 {
 	public override void Go()
 	{
-		HxSingleton<BattleRadar>.Ins.FindPrimary(LogicSKDT);
-		SearchThirdlyTarget();
-		for (int i = 0; i < LogicSKDT.ThirdlyTarget.Count; i++)
+		foreach (Eff_38 eff in SaveEffOnTargets<Eff_38>(Eff.TRIGGER.Debuff))
 		{
-			Eff_38 eff = new Eff_38();
-			eff.from = LogicSKDT.SKCaster;
-			eff.to = LogicSKDT.ThirdlyTarget[i];
-			eff.GS_EFF = GS_EFF;
-			eff.Trigger = Eff.TRIGGER.Debuff;
 			eff.Round = Round;
 			eff.DodgeLv = (int)FcValue;
-			SaveEff(eff);
 		}
 	}
 }

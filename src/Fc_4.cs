@@ -5,18 +5,10 @@ public class Fc_4 : Fc
 {
 	public override void Go()
 	{
-		HxSingleton<BattleRadar>.Ins.FindPrimary(LogicSKDT);
-		SearchThirdlyTarget();
-		for (int i = 0; i < LogicSKDT.ThirdlyTarget.Count; i++)
+		foreach (Eff_4 eff in SaveEffOnTargets<Eff_4>(Eff.TRIGGER.Buff))
 		{
-			Eff_4 eff = new Eff_4();
-			eff.from = LogicSKDT.SKCaster;
-			eff.to = LogicSKDT.ThirdlyTarget[i];
-			eff.GS_EFF = GS_EFF;
-			eff.Trigger = Eff.TRIGGER.Buff;
 			eff.Round = Round;
 			eff.enhance = (int)FcValue;
-			SaveEff(eff);
 		}
 	}
 }

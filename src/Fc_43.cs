@@ -5,19 +5,11 @@ public class Fc_43 : Fc
 {
 	public override void Go()
 	{
-		HxSingleton<BattleRadar>.Ins.FindPrimary(LogicSKDT);
-		SearchThirdlyTarget();
-		for (int i = 0; i < LogicSKDT.ThirdlyTarget.Count; i++)
+		foreach (Eff_43 eff in SaveEffOnTargets<Eff_43>(Eff.TRIGGER.RoundOver))
 		{
-			Eff_43 eff = new Eff_43();
-			eff.from = LogicSKDT.SKCaster;
-			eff.to = LogicSKDT.ThirdlyTarget[i];
-			eff.GS_EFF = GS_EFF;
-			eff.Trigger = Eff.TRIGGER.RoundOver;
 			eff.Round = Round;
 			eff.damage = HxSingleton<LogicHedge>.Ins.SkillAttack(eff.from, eff.to, GS_EFF);
 			eff.heal = HxSingleton<LogicHeal>.Ins.Calculus(eff.from, eff.from, eff.from, GS_EFF);
-			SaveEff(eff);
 		}
 	}
 }

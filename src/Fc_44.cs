@@ -5,17 +5,9 @@ public class Fc_44 : Fc
 {
 	public override void Go()
 	{
-		HxSingleton<BattleRadar>.Ins.FindPrimary(LogicSKDT);
-		SearchThirdlyTarget();
-		for (int i = 0; i < LogicSKDT.ThirdlyTarget.Count; i++)
+		foreach (Eff_44 eff in SaveEffOnTargets<Eff_44>(Eff.TRIGGER.Function))
 		{
-			Eff_44 eff = new Eff_44();
-			eff.from = LogicSKDT.SKCaster;
-			eff.to = LogicSKDT.ThirdlyTarget[i];
-			eff.GS_EFF = GS_EFF;
-			eff.Trigger = Eff.TRIGGER.Function;
 			eff.enhance = (int)FcValue;
-			SaveEff(eff);
 		}
 	}
 }

@@ -5,17 +5,9 @@ public class Fc_49 : Fc
 {
 	public override void Go()
 	{
-		HxSingleton<BattleRadar>.Ins.FindPrimary(LogicSKDT);
-		SearchThirdlyTarget();
-		for (int i = 0; i < LogicSKDT.ThirdlyTarget.Count; i++)
+		foreach (Eff_49 eff in SaveEffOnTargets<Eff_49>(Eff.TRIGGER.Buff))
 		{
-			Eff_49 eff = new Eff_49();
-			eff.from = LogicSKDT.SKCaster;
-			eff.to = LogicSKDT.ThirdlyTarget[i];
-			eff.GS_EFF = GS_EFF;
-			eff.Trigger = Eff.TRIGGER.Buff;
 			eff.Round = Round;
-			SaveEff(eff);
 		}
 	}
 }

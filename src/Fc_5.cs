@@ -5,18 +5,10 @@ public class Fc_5 : Fc
 {
 	public override void Go()
 	{
-		HxSingleton<BattleRadar>.Ins.FindPrimary(LogicSKDT);
-		SearchThirdlyTarget();
-		for (int i = 0; i < LogicSKDT.ThirdlyTarget.Count; i++)
+		foreach (Eff_5 eff in SaveEffOnTargets<Eff_5>(Eff.TRIGGER.Buff))
 		{
-			Eff_5 eff = new Eff_5();
-			eff.from = LogicSKDT.SKCaster;
-			eff.to = LogicSKDT.ThirdlyTarget[i];
-			eff.GS_EFF = GS_EFF;
-			eff.Trigger = Eff.TRIGGER.Buff;
 			eff.Round = Round;
 			eff.enhance = (int)FcValue;
-			SaveEff(eff);
 		}
 	}
 }

@@ -5,17 +5,9 @@ public class Fc_8 : Fc
 {
 	public override void Go()
 	{
-		HxSingleton<BattleRadar>.Ins.FindPrimary(LogicSKDT);
-		SearchThirdlyTarget();
-		for (int i = 0; i < LogicSKDT.ThirdlyTarget.Count; i++)
+		foreach (Eff_8 eff in SaveEffOnTargets<Eff_8>(Eff.TRIGGER.Debuff))
 		{
-			Eff_8 eff = new Eff_8();
-			eff.from = LogicSKDT.SKCaster;
-			eff.to = LogicSKDT.ThirdlyTarget[i];
-			eff.GS_EFF = GS_EFF;
-			eff.Trigger = Eff.TRIGGER.Debuff;
 			eff.Round = Round;
-			SaveEff(eff);
 		}
 	}
 }
