@@ -1,4 +1,4 @@
-// Stand-in for Unity's ParticleSystem: draws nothing, counts its plays.
+// Stand-in for Unity's ParticleSystem: draws nothing, keeps whether it plays.
 namespace UnityEngine
 {
 	public class ParticleSystem : Component
