@@ -14,7 +14,7 @@ namespace Start
 		const string FirstScene = "GameUI_Ctrl_Story";
 
 		// Scene name -> the class Unity's scene would start.
-		static readonly Dictionary<string, string> Scenes = new Dictionary<string, string>
+		public static readonly Dictionary<string, string> Scenes = new Dictionary<string, string>
 		{
 			{ "Title", "GameUI_Title" },
 			{ "LoadScene", "LoadSceneCtrl" },
@@ -27,10 +27,7 @@ namespace Start
 			GameServerStandIn.GameServer server = new GameServerStandIn.GameServer();
 			Environment.SetEnvironmentVariable("GAME_SERVER", server.Url);
 			Console.WriteLine("Game server stand-in at " + server.Url);
-			Engine.LevelLoaded += (name, additive) =>
-			{
-				if (Scenes.TryGetValue(name, out string cls)) Create(cls);
-			};
+			Engine.LevelLoaded += (name, additive) => LoadScene(name);
 			if (Create(startClass) == null) return 1;
 			Engine.Run(seconds);
 			string line;
@@ -39,6 +36,12 @@ namespace Start
 				if (!Command(line.Trim())) break;
 			}
 			return 0;
+		}
+
+		/// <summary>Answers a loaded level: creates its scene's start class, when the table names one.</summary>
+		public static void LoadScene(string name)
+		{
+			if (Scenes.TryGetValue(name, out string cls)) Create(cls);
 		}
 
 		/// <summary>Creates a start class: from its view when there is one, else on a bare GameObject.</summary>

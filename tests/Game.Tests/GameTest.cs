@@ -6,15 +6,9 @@ using UnityEngine;
 namespace Game.Tests
 {
 	/// <summary>A test of the game's own start: the server stand-in runs beside it and loaded levels
-	/// create their scene's start class, as the start program does.</summary>
+	/// create their scene's start class through the start program.</summary>
 	public abstract class GameTest : EngineTest, IDisposable
 	{
-		static readonly Dictionary<string, string> Scenes = new Dictionary<string, string>
-		{
-			{ "Title", "GameUI_Title" },
-			{ "LoadScene", "LoadSceneCtrl" },
-		};
-
 		protected readonly GameServer Server = new GameServer();
 		protected readonly List<string> Levels = new List<string>();
 
@@ -27,21 +21,12 @@ namespace Game.Tests
 		void OnLevel(string name, bool additive)
 		{
 			Levels.Add(name);
-			if (Scenes.TryGetValue(name, out string cls)) Create(cls);
+			global::Start.Program.LoadScene(name);
 		}
 
 		protected static GameObject Create(string view)
 		{
-			GameObject template = (GameObject)Resources.Load(view);
-			if (template == null)
-			{
-				GameObject bare = new GameObject(view);
-				bare.AddComponent(Engine.FindType(view));
-				return bare;
-			}
-			GameObject go = (GameObject)UnityEngine.Object.Instantiate(template);
-			go.name = template.name;
-			return go;
+			return global::Start.Program.Create(view);
 		}
 
 		protected static GameObject Find(string path)
