@@ -1,9 +1,10 @@
 // Stand-in for Unity's rendering data: no geometry is drawn; a renderer only holds its materials and
-// the lightmap settings only hold the lightmaps set.
+// the lightmap settings only hold the lightmaps set; a material holds its colour.
 namespace UnityEngine
 {
 	public class Material : Object
 	{
+		public Color color = Color.white;
 	}
 
 	public class MeshFilter : Component

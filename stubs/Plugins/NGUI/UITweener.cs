@@ -95,3 +95,14 @@ public class TweenColor : UITweener
 		if (widget != null) widget.color = Color.Lerp(from, to, factor);
 	}
 }
+
+public class TweenRotation : UITweener
+{
+	public Vector3 from;
+	public Vector3 to;
+
+	protected override void OnUpdate(float factor, bool isFinished)
+	{
+		transform.localEulerAngles = from * (1f - factor) + to * factor;
+	}
+}

@@ -1,0 +1,7 @@
+// Stand-in for NGUI's UISlider: the value the game sets (0 to 1); nothing is drawn.
+using UnityEngine;
+
+public class UISlider : MonoBehaviour
+{
+	public float sliderValue;
+}
