@@ -20,7 +20,7 @@ public static class AssetBundleTools
 
 	public static string GetModelSavePath()
 	{
-		return GetConfigPath() + "Model/";
+		return GetConfigPath();
 	}
 
 	public static void WriteFileWithBytes(byte[] bytes, string name)
@@ -42,6 +42,10 @@ public static class AssetBundleTools
 			return null;
 		}
 		Texture2D texture = new Texture2D(1, 1);
+		if (!texture.LoadImage(File.ReadAllBytes(GetUISavePath(name) + name)))
+		{
+			return null;
+		}
 		texture.name = name;
 		return texture;
 	}

@@ -837,7 +837,7 @@ public class InitData : MonoBehaviour
 
 	private void CheckMD5Over()
 	{
-		AssetBundleDownLoadFinishCallBack();
+		AssetManager.Ins.CheckAssetBundle();
 	}
 
 	public void AssetBundleDownLoadFinishCallBack()

@@ -18,7 +18,7 @@ using Newtonsoft.Json.Linq;
 
 namespace GameServerStandIn
 {
-	public class GameServer : IDisposable
+	public partial class GameServer : IDisposable
 	{
 		public readonly string Url;
 		public readonly JObject State;
@@ -108,6 +108,7 @@ namespace GameServerStandIn
 				case "/cardfrontendpayserver/kn/finishknadorder":
 					return Encoding.UTF8.GetBytes(Paid((string)req["order"], (string)req["product"]));
 			}
+			if (path.StartsWith("/cdn/")) return Asset(path.Substring(5));
 			if (!path.StartsWith("/logic/")) return null;
 			return Logic(path.Substring(7), req, sessions[session]);
 		}

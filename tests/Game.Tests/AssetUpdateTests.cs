@@ -1,0 +1,54 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	public class AssetUpdateTests : GameTest
+	{
+		const string UIBundle = "/cdn/Android_Assets.Resources.Belvano.Texture.Download.assetbundle";
+
+		[Fact]
+		public void StartUpDownloadsWhatTheDataFolderLacksOnceThenLoginGoesOn()
+		{
+			Start(15f);
+
+			Assert.Contains(UIBundle, Server.Requests);
+			Assert.Contains("/cdn/Model.Mon_1.assetbundle", Server.Requests);
+			Assert.Equal("Mon_1", HxSingleton<HxIO>.Ins.LoadPetIcon("Mon_1").name);
+			Assert.Equal("Mon_1(Clone)", HxSingleton<HxIO>.Ins.LoadPet("Mon_1").name);
+			Assert.Equal("Guide", Levels.Last());
+
+			Server.Requests.Clear();
+			Engine.Reset();
+			Start(15f);
+			Assert.Contains("/cdn/2DUIVersionConfig.txt", Server.Requests);
+			Assert.DoesNotContain(Server.Requests, r => r.EndsWith(".assetbundle") && !r.Contains("GameDatas"));
+			Assert.Equal("Guide", Levels.Last());
+
+			Server.Cdn["UI/Sk10002.png"] = new byte[0];
+			Engine.Reset();
+			Start(15f);
+			Assert.Contains(UIBundle, Server.Requests);
+			Assert.NotNull(AssetBundleTools.GetTextureFormAssetBundle("Sk10002"));
+			Assert.DoesNotContain("/cdn/Model.Mon_1.assetbundle", Server.Requests);
+		}
+
+		[Fact]
+		public void AFailedDownloadSavesNothingAndStillRaisesTheFinish()
+		{
+			AssetManager manager = new GameObject("Assets").AddComponent<AssetManager>();
+			int finished = 0;
+			manager.assetBundleDownLoadFinishCallBack += () => finished++;
+			NetBase.CDNUrl = Server.Url + "/gone";
+
+			manager.CheckAssetBundle();
+			Engine.Run(3f);
+
+			Assert.Equal(1, finished);
+			Assert.False(Directory.Exists(AssetBundleTools.GetUISavePath("Mon_1")));
+			Assert.Null(AssetBundleTools.GetTextureFormAssetBundle("Mon_1"));
+		}
+	}
+}
