@@ -13,7 +13,7 @@ public class ApplyServer : HxSingleton<ApplyServer>
 
     /// <summary>
     /// Lists every player and enemy creature model not yet in ModPrefab as a Pet bundle to fetch.
-    /// PetMod is cleared on each call but ApplyBD is not, so requests add up across calls.
+    /// PetMod is cleared on each call; ApplyBD is handed on and started anew by SendApply.
     /// </summary>
     public void ApplyPet(PetMaker.TYPE type)
     {
@@ -94,10 +94,13 @@ public class ApplyServer : HxSingleton<ApplyServer>
     }
 
     /// <summary>
-    /// Starts loading with a new empty list; neither ApplyBD nor type is used here.
+    /// Applies for the fight's pets and map, hands the list to the loader and starts a new one.
     /// </summary>
     public void SendApply(PetMaker.TYPE type)
     {
-        DownloadAssetAndScene.ins.StartLoad(new List<BundleData>());
+        ApplyPet(type);
+        ApplyMap();
+        DownloadAssetAndScene.ins.StartLoad(ApplyBD);
+        ApplyBD = new List<BundleData>();
     }
 }
