@@ -29,6 +29,13 @@ public static class NetBase
 		return serverList[serverList.Count - 1].serverId;
 	}
 
+	public static void SetServerIndex(int index)
+	{
+		PlayerPrefs.SetInt(ServerIndexKey, index);
+		PlayerPrefs.Save();
+		InitServerData();
+	}
+
 	public static void InitServerData()
 	{
 		int index = GetServerIndex();

@@ -56,6 +56,10 @@ namespace UnityEngine
 		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 
 		public static Color white { get { return new Color(1, 1, 1, 1); } }
+		public static Color red { get { return new Color(1, 0, 0, 1); } }
+		public static Color green { get { return new Color(0, 1, 0, 1); } }
+		public static Color yellow { get { return new Color(1, 0.921568632f, 0.0156862754f, 1); } }
+		public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f, 1); } }
 
 		public static Color Lerp(Color a, Color b, float t)
 		{

@@ -1,0 +1,8 @@
+public enum ServerStateType
+{
+	New,
+	Normal,
+	Full,
+	Wait,
+	Stop
+}
