@@ -99,7 +99,7 @@ public class Camera3D : HxSingleMono<Camera3D>
     /// Checks against SearchPos even though the move ends there, so it does nothing if already in
     /// search view. mTime is not used.
     /// </summary>
-    public void OpMode(float mTime)
+    public void OpMode(float mTime = 0f)
     {
         if (CameraTRoot.localPosition != SearchPos)
         {
@@ -124,7 +124,7 @@ public class Camera3D : HxSingleMono<Camera3D>
     /// <summary>
     /// Starts from SearchPos whatever the handle's current position.
     /// </summary>
-    public void ContactMode(float mTime)
+    public void ContactMode(float mTime = 0f)
     {
         if (CameraTRoot.localPosition != ContactPos)
         {
@@ -136,7 +136,7 @@ public class Camera3D : HxSingleMono<Camera3D>
     /// <summary>
     /// Unlike the other modes, this has no guard and moves from wherever the handle is.
     /// </summary>
-    public void BattleMode(float mTime)
+    public void BattleMode(float mTime = 0f)
     {
         CameraMoveHandle.MoveTo(CameraTRoot, BattlePos, 50);
     }  

@@ -6,6 +6,8 @@ public class FightResultManager : HxSingleton<FightResultManager>
 
 	public int stars;
 
+	public bool ifNeedShowFightResult = true;
+
 	public void SetResult(FightType type, bool result, int star)
 	{
 		types = type;

@@ -4,9 +4,18 @@ public class GameBattles : GameBase
 {
 	public delegate void GameEnterBattleCallBack(string fieldId, int battleType);
 
+	public delegate void GameBattleEndCallBack(int addGold, int addExp, int addLevel, string finishField, int star, List<DropCtrl> drops);
+
 	public static readonly GameBattles Instance = new GameBattles();
 
 	public event GameEnterBattleCallBack gameEnterBattleCallBack;
+
+	public event GameBattleEndCallBack gameBattleEndCallBack;
+
+	public GameBattles()
+	{
+		ServerBattle.Instance.serverBattleEndCallBack += BattleEndHandler;
+	}
 
 	public void EnterBattle(string battleId, string fieldId)
 	{
@@ -16,12 +25,28 @@ public class GameBattles : GameBase
 		ServerHelper.Instance.SendLogic("battle/enter", body, EnterBattleHandler);
 	}
 
+	/// <summary>
+	/// The answer holds the teams of the fight: they go to FightData and the stage is made before
+	/// the caller loads the fight scene.
+	/// </summary>
 	private void EnterBattleHandler(Response res)
 	{
-		Dictionary<string, string> value = JsonUtil.DeserializeObject<Dictionary<string, string>>(res.value);
+		Dictionary<string, object> value = JsonUtil.DeserializeObject<Dictionary<string, object>>(res.value);
+		FightData fight = HxSingleton<FightData>.Ins;
+		fight.playerFightDatas = JsonUtil.DeserializeObject<FightDataCtrl>(value["player"].ToString());
+		fight.enemyPVEFightDatas = JsonUtil.DeserializeObject<List<FightDataCtrl>>(value["enemies"].ToString());
+		Stage.Ins.MakeStage((string)value["battleId"], (string)value["fieldId"]);
 		if (gameEnterBattleCallBack != null)
 		{
-			gameEnterBattleCallBack(value["fieldId"], int.Parse(value["battleType"]));
+			gameEnterBattleCallBack((string)value["fieldId"], int.Parse(value["battleType"].ToString()));
+		}
+	}
+
+	private void BattleEndHandler(List<GameDropCtrl> drop, int gold, int exp, int level, string nowFieldId, int star, bool isNew, List<DropCtrl> drops)
+	{
+		if (gameBattleEndCallBack != null)
+		{
+			gameBattleEndCallBack(gold, exp, level, nowFieldId, star, drops);
 		}
 	}
 }

@@ -1,4 +1,20 @@
+using System.Collections.Generic;
+
 public class GameTeam : GameBase
 {
 	public static readonly GameTeam Instance = new GameTeam();
+
+	/// <summary>
+	/// The attack value of the team: the strength, intelligence and artifice of its cards added up.
+	/// </summary>
+	public int GetTotalAttackVal()
+	{
+		int total = 0;
+		foreach (string cardId in JsonUtil.DeserializeObject<List<string>>(gameData))
+		{
+			ClientCardCtrl card = ClientCardData.Instance.GetClientCardCtrl(cardId);
+			total += card.strength + card.intelligence + card.artifice;
+		}
+		return total;
+	}
 }

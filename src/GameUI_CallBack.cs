@@ -2,9 +2,13 @@ public class GameUI_CallBack
 {
 	public delegate void GetIosGuidCallBack(string guid);
 
+	public delegate void OpenFightSceneOverCallBack();
+
 	private static GameUI_CallBack instance;
 
 	public event GetIosGuidCallBack getIosGuidCallBack;
+
+	public event OpenFightSceneOverCallBack openFightSceneOverCallBack;
 
 	public static GameUI_CallBack Instance
 	{
@@ -23,6 +27,14 @@ public class GameUI_CallBack
 		if (getIosGuidCallBack != null)
 		{
 			getIosGuidCallBack(guid);
+		}
+	}
+
+	public void SendOpenFightSceneOverCallBack()
+	{
+		if (openFightSceneOverCallBack != null)
+		{
+			openFightSceneOverCallBack();
 		}
 	}
 }

@@ -1,4 +1,3 @@
-using GameUtils;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;

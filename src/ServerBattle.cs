@@ -2,7 +2,15 @@ using System.Collections.Generic;
 
 public class ServerBattle
 {
+	public delegate void ServerBattleEndCallBack(List<GameDropCtrl> drop, int gold, int exp, int level, string nowFieldId, int star, bool isNew, List<DropCtrl> drops);
+
+	public delegate void ServerEliteBattleOverCallBack(List<DropCtrl> drops, int addExp, int addGold, int addLevel, int tili);
+
 	public static readonly ServerBattle Instance = new ServerBattle();
+
+	public event ServerBattleEndCallBack serverBattleEndCallBack;
+
+	public event ServerEliteBattleOverCallBack serverEliteBattleOverCallBack;
 
 	public void BattleOver(string battleId, string fieldId, int star)
 	{
@@ -18,7 +26,7 @@ public class ServerBattle
 		Dictionary<string, object> body = new Dictionary<string, object>();
 		body["battleId"] = Stage.Ins.BattleID;
 		body["star"] = result;
-		ServerHelper.Instance.SendLogic("battle/over", body, BattleOverHandler);
+		ServerHelper.Instance.SendLogic("battle/over", body, EliteBattleOverHandler);
 	}
 
 	public void EndGoldBattle(bool result)
@@ -31,6 +39,35 @@ public class ServerBattle
 
 	private void BattleOverHandler(Response res)
 	{
-		GamePlayer.Instance.data = JsonUtil.DeserializeObject<GamePlayerCtrl>(res.value);
+		ServerBattleOverCtrl over = UpdatePlayer(res);
+		List<GameDropCtrl> drop = new List<GameDropCtrl>();
+		foreach (DropCtrl d in over.drops)
+		{
+			drop.Add(new GameDropCtrl { type = (DropType)d.type, count = d.count, id = d.id });
+		}
+		if (serverBattleEndCallBack != null)
+		{
+			serverBattleEndCallBack(drop, over.addGold, over.addExp, over.addLevel, over.fieldId, over.star, over.isNew, over.drops);
+		}
+	}
+
+	private void EliteBattleOverHandler(Response res)
+	{
+		ServerBattleOverCtrl over = UpdatePlayer(res);
+		if (serverEliteBattleOverCallBack != null)
+		{
+			serverEliteBattleOverCallBack(over.drops, over.addExp, over.addGold, over.addLevel, over.tili);
+		}
+	}
+
+	/// <summary>
+	/// The player's data after the battle goes to both copies the screens read.
+	/// </summary>
+	private ServerBattleOverCtrl UpdatePlayer(Response res)
+	{
+		ServerBattleOverCtrl over = JsonUtil.DeserializeObject<ServerBattleOverCtrl>(res.value);
+		GamePlayer.Instance.data = over.player;
+		ServerPlayer.Instance.data = over.player;
+		return over;
 	}
 }

@@ -3,11 +3,13 @@ using UnityEngine;
 /// <summary>
 /// Moves TRoot along the three curves: Launch sends it from where it is to a world point (the
 /// curves give the share of the way per axis); Go plays the curves times mValue as a local offset
-/// (a shake).
+/// (a shake). Go(Transform) launches it to the transform; CallBack is raised when a move ends.
 /// </summary>
 public class TrackMovement : Movment
 {
 	public Transform TRoot;
+	public Transform Anchor;
+	public Evn CallBack = new Evn();
 	private float mTime = 0f;
 	private bool World = false;
 	private Vector3 StartPos = Vector3.zero;
@@ -39,6 +41,11 @@ public class TrackMovement : Movment
 		IsAction = true;
 	}
 
+	public override void Go(Transform Target)
+	{
+		Launch(Target.position);
+	}
+
 	public override void Stop()
 	{
 		IsAction = false;
@@ -62,6 +69,10 @@ public class TrackMovement : Movment
 			else
 			{
 				TRoot.localPosition = pos;
+			}
+			if (!IsAction)
+			{
+				CallBack.Go();
 			}
 		}
 	}

@@ -4,6 +4,10 @@ namespace UnityEngine
 {
 	public class Camera : Behaviour
 	{
+		public float orthographicSize = 1f;
+		public float pixelWidth { get { return Screen.width; } }
+		public float pixelHeight { get { return Screen.height; } }
+
 		public Vector3 WorldToScreenPoint(Vector3 position)
 		{
 			Vector3 local = position - transform.position;

@@ -303,6 +303,7 @@ namespace UnityEngine
 					foreach (GameObject go in Objects.ToArray())
 						if (!go.destroyed && go.transform.parent == null && !go.keepOnLoad) DestroyNow(go);
 					Application.loadedLevelName = name;
+					Time.levelLoadTime = Time.time;
 				}
 				Debug.Log("[engine] level loaded: " + name + (additive ? " (additive)" : ""));
 				LevelLoaded?.Invoke(name, additive);

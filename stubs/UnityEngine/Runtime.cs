@@ -13,6 +13,9 @@ namespace UnityEngine
 		public static float deltaTime { get; private set; }
 		public static float time { get; private set; }
 		public static int frameCount { get; private set; }
+		public static float fixedDeltaTime { get { return Engine.FrameTime; } }
+		public static float timeSinceLevelLoad { get { return time - levelLoadTime; } }
+		internal static float levelLoadTime;
 
 		internal static void Advance()
 		{
@@ -23,7 +26,7 @@ namespace UnityEngine
 
 		internal static void Reset()
 		{
-			time = deltaTime = 0f;
+			time = deltaTime = levelLoadTime = 0f;
 			frameCount = 0;
 			timeScale = 1f;
 		}

@@ -18,6 +18,7 @@ public class UIWidget : MonoBehaviour
 public class UILabel : UIWidget
 {
 	public string text = string.Empty;
+	public Vector2 relativeSize = new Vector2(1f, 1f);
 }
 
 public class UISprite : UIWidget

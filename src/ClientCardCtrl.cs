@@ -1,0 +1,9 @@
+public class ClientCardCtrl
+{
+	public string name;
+	public string icon;
+	public int quality;
+	public int strength;
+	public int intelligence;
+	public int artifice;
+}

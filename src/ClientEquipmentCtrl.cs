@@ -1,0 +1,6 @@
+public class ClientEquipmentCtrl
+{
+	public string name;
+	public string icon;
+	public string desc;
+}

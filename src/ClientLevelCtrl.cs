@@ -1,0 +1,4 @@
+public class ClientLevelCtrl
+{
+	public int levelExp;
+}

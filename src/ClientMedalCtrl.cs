@@ -1,0 +1,6 @@
+public class ClientMedalCtrl
+{
+	public string name;
+	public string icon;
+	public string desc;
+}

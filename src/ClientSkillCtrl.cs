@@ -1,0 +1,7 @@
+public class ClientSkillCtrl
+{
+	public string name;
+	public int quality;
+	public string icon;
+	public string desc;
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// A card the player owns, by its instance id in GameCards.dic, with its table row.
+/// </summary>
+public class GameCardCtrl
+{
+	public ClientCardCtrl data;
+}

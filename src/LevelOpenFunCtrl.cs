@@ -1,0 +1,5 @@
+public class LevelOpenFunCtrl
+{
+	public string functionName;
+	public string functionIcon;
+}
