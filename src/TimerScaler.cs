@@ -131,7 +131,7 @@ public class TimerScaler : HxSingleMono<TimerScaler>
 
     public void Clear()
     {
-        LV = 1;
+        LV = 0;
         Time.timeScale = 1;
     }
 

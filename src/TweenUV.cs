@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Scrolls a texture's UV offset from one value to another, as the NGUI tweeners do.
+/// Scrolls the UV offset of its texture's material from one value to another, as the NGUI tweeners do.
 /// </summary>
 public class TweenUV : UITweener
 {
@@ -12,5 +12,6 @@ public class TweenUV : UITweener
 	protected override void OnUpdate(float factor, bool isFinished)
 	{
 		offset = from * (1f - factor) + to * factor;
+		GetComponent<UITexture>().material.SetTextureOffset("_MainTex", offset);
 	}
 }

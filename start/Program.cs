@@ -18,6 +18,8 @@ namespace Start
 		{
 			{ "Title", "GameUI_Title" },
 			{ "LoadScene", "LoadSceneCtrl" },
+			{ "Battle_PVE", "PVEGame" },
+			{ "Battle_Elite", "PVEGame" },
 		};
 
 		public static int Main(string[] args)
@@ -80,6 +82,9 @@ namespace Start
 				case "show":
 					Show(p.Length > 1 ? Find(p[1]) : null);
 					return true;
+				case "battle":
+					Battle((SceneManager.SCENE)Enum.Parse(typeof(SceneManager.SCENE), p[1]), (FightType)Enum.Parse(typeof(FightType), p[2]), p[3], p[4]);
+					return true;
 				case "key":
 					Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), p[1]));
 					Engine.Step();
@@ -116,6 +121,20 @@ namespace Start
 			}
 			Engine.Step();
 			return true;
+		}
+
+		/// <summary>Enters a battle as the game's screens do: the server's enter, then the fight scene's load.</summary>
+		static void Battle(SceneManager.SCENE scene, FightType type, string battleId, string fieldId)
+		{
+			GameBattles.GameEnterBattleCallBack entered = null;
+			entered = (field, battleType) =>
+			{
+				GameBattles.Instance.gameEnterBattleCallBack -= entered;
+				PELTERIA_SceneManager.Ins.BeginLoadFightScene(scene, type);
+			};
+			GameBattles.Instance.gameEnterBattleCallBack += entered;
+			GameBattles.Instance.EnterBattle(battleId, fieldId);
+			Engine.Step();
 		}
 
 		/// <summary>Finds an object by its path from a scene root, as "Root/Child/Leaf".</summary>

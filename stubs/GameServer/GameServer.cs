@@ -18,7 +18,7 @@ using Newtonsoft.Json.Linq;
 
 namespace GameServerStandIn
 {
-	public class GameServer : IDisposable
+	public partial class GameServer : IDisposable
 	{
 		public readonly string Url;
 		public readonly JObject State;
@@ -145,12 +145,8 @@ namespace GameServerStandIn
 					player["avatar"] = req["roleId"];
 					return Ok(player);
 				case "battle/enter":
-					account["battle"] = req;
-					return Ok(new { fieldId = (string)req["fieldId"], battleType = "0" });
 				case "battle/over":
-					JObject stars = (JObject)(account["stars"] ?? (account["stars"] = new JObject()));
-					stars[(string)req["battleId"]] = Math.Max((int?)stars[(string)req["battleId"]] ?? 0, (int)req["star"]);
-					return Ok(player);
+					return Ok(Battle(action, req, account));
 				case "capture/over":
 					return Ok(new { result = (bool)req["win"] ? "1" : "0", petId = (string)req["fieldId"] });
 				case "infect/over":

@@ -1,10 +1,16 @@
 // Stand-in for Unity's rendering data: no geometry is drawn; a renderer only holds its materials and
-// the lightmap settings only hold the lightmaps set; a material holds its colour.
+// the lightmap settings only hold the lightmaps set; a material holds its colour and texture offsets.
 namespace UnityEngine
 {
 	public class Material : Object
 	{
 		public Color color = Color.white;
+		public readonly System.Collections.Generic.Dictionary<string, Vector2> textureOffsets = new System.Collections.Generic.Dictionary<string, Vector2>();
+
+		public void SetTextureOffset(string propertyName, Vector2 offset)
+		{
+			textureOffsets[propertyName] = offset;
+		}
 	}
 
 	public class MeshFilter : Component

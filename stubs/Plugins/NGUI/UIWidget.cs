@@ -30,6 +30,7 @@ public class UISprite : UIWidget
 public class UITexture : UIWidget
 {
 	public Texture mainTexture;
+	public Material material = new Material();
 
 	public void MakePixelPerfect() { }
 }

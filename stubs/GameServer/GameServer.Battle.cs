@@ -1,0 +1,104 @@
+// Stand-in for the game's server: a battle's enter and end. The enter answers the teams of the fight
+// from the player's team and the battle row's waves; the end records the stars and, on a win, credits
+// the row's gold, exp and drops, raises the level when the exp passes the level table, and advances
+// the quest the battle belongs to.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Newtonsoft.Json.Linq;
+
+namespace GameServerStandIn
+{
+	public partial class GameServer
+	{
+		static JObject Table(string name)
+		{
+			return JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "GameDatas", name + ".json")));
+		}
+
+		object Battle(string action, JObject req, JObject account)
+		{
+			JObject player = (JObject)account["GamePlayer"];
+			if (action == "battle/enter")
+			{
+				account["battle"] = req;
+				JObject row = (JObject)Table("ClientBattleData")[(string)req["battleId"]];
+				JArray team = new JArray();
+				foreach (JToken cardId in (JArray)account["GameTeam"] ?? new JArray())
+				{
+					JToken card = ((JArray)account["GameCards"]).First(c => (string)c["cardId"] == (string)cardId);
+					team.Add(Fighter((string)cardId, (int)card["level"]));
+				}
+				JArray enemies = new JArray();
+				JObject monsters = Table("ClientMonsterData");
+				foreach (JToken wave in (JArray)row["waves"] ?? new JArray())
+				{
+					JArray fighters = new JArray();
+					foreach (JToken id in wave)
+						fighters.Add(id.Type == JTokenType.Null ? null : Fighter((string)monsters[(string)id]["cardId"], (int)monsters[(string)id]["level"]));
+					enemies.Add(new JObject { { "fighters", Slots(fighters) } });
+				}
+				return new JObject { { "battleId", req["battleId"] }, { "fieldId", req["fieldId"] }, { "battleType", (int?)row["type"] ?? 0 }, { "player", new JObject { { "fighters", Slots(team) } } }, { "enemies", enemies } };
+			}
+			JObject entered = (JObject)account["battle"];
+			string battleId = (string)req["battleId"];
+			string fieldId = (string)req["fieldId"] ?? (string)entered["fieldId"];
+			int star = (int)req["star"];
+			JObject stars = (JObject)(account["stars"] ?? (account["stars"] = new JObject()));
+			bool isNew = star > 0 && stars[fieldId] == null;
+			JObject over = new JObject { { "fieldId", fieldId }, { "star", star }, { "isNew", isNew }, { "addGold", 0 }, { "addExp", 0 }, { "addLevel", 0 }, { "tili", 0 }, { "drops", new JArray() } };
+			if (star > 0)
+			{
+				stars[fieldId] = Math.Max((int?)stars[fieldId] ?? 0, star);
+				JObject battle = (JObject)Table("ClientBattleData")[battleId];
+				int gold = (int?)battle["gold"] ?? 0, exp = (int?)battle["exp"] ?? 0;
+				foreach (JToken drop in (JArray)battle["drops"] ?? new JArray())
+				{
+					if ((int)drop["type"] == 10) gold += (int)drop["count"];
+					else
+					{
+						JObject items = (JObject)(account["items"] ?? (account["items"] = new JObject()));
+						items[(string)drop["id"]] = ((int?)items[(string)drop["id"]] ?? 0) + (int)drop["count"];
+					}
+					((JArray)over["drops"]).Add(drop.DeepClone());
+				}
+				player["gold"] = (int)player["gold"] + gold;
+				player["exp"] = (int)player["exp"] + exp;
+				JObject levels = Table("ClientLevelData");
+				int level = (int)player["playerLevel"];
+				while (levels[(level + 1).ToString()] != null && (int)player["exp"] >= (int)levels[(level + 1).ToString()]["levelExp"]) level++;
+				over["addLevel"] = level - (int)player["playerLevel"];
+				player["playerLevel"] = player["level"] = level;
+				over["addGold"] = (int?)battle["gold"] ?? 0;
+				over["addExp"] = exp;
+				JObject quests = (JObject)account["GameQuestData"];
+				string quest = (string)battle["questId"];
+				if (quest != null && quests[quest] != null) quests[quest] = (int)quests[quest] + 1;
+			}
+			over["player"] = player;
+			return over;
+		}
+
+		/// <summary>A team fills the six board slots of its side, empty ones null.</summary>
+		static JArray Slots(JArray fighters)
+		{
+			while (fighters.Count < 6) fighters.Add(JValue.CreateNull());
+			return fighters;
+		}
+
+		/// <summary>A card's battle stats at a level, from its row's strength, intelligence and artifice.</summary>
+		static JObject Fighter(string cardId, int level)
+		{
+			JObject card = (JObject)Table("ClientCardData")[cardId];
+			int strength = (int)card["strength"] * level, intelligence = (int)card["intelligence"] * level, artifice = (int)card["artifice"] * level;
+			int hp = 30 * (strength + intelligence + artifice);
+			return new JObject
+			{
+				{ "name", card["name"] }, { "monsterName", card["model"] }, { "icon", card["icon"] }, { "level", level }, { "quality", card["quality"] },
+				{ "nature", card["nature"] }, { "hp", hp }, { "curHp", hp }, { "attack", 10 * strength }, { "strength", strength },
+				{ "intelligence", intelligence }, { "artifice", artifice }, { "pa", 2100 }, { "hit", 100 }, { "initStar", 1 }, { "FightPower", strength + intelligence + artifice },
+			};
+		}
+	}
+}
