@@ -6,6 +6,8 @@ public class GameUI_MainManager : MonoBehaviour
 
 	public GameObject lobby;
 
+	void Awake() { uiManager = this; }
+
 	public void AppearLobby()
 	{
 		lobby.SetActive(true);
