@@ -18,6 +18,7 @@ public class UIWidget : MonoBehaviour
 public class UILabel : UIWidget
 {
 	public string text = string.Empty;
+	public Vector2 relativeSize = new Vector2(1f, 1f);
 }
 
 public class UISprite : UIWidget
@@ -29,6 +30,7 @@ public class UISprite : UIWidget
 public class UITexture : UIWidget
 {
 	public Texture mainTexture;
+	public Material material = new Material();
 
 	public void MakePixelPerfect() { }
 }
