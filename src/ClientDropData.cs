@@ -1,4 +1,25 @@
+using System.Collections.Generic;
+using UnityEngine;
+
 public class ClientDropData : ClientDataBase
 {
 	public static readonly ClientDropData Instance = new ClientDropData();
+
+	public Dictionary<string, ClientDropCtrl[]> dic = new Dictionary<string, ClientDropCtrl[]>();
+
+	protected override void LoadData(string text)
+	{
+		dic = JsonUtil.DeserializeObject<Dictionary<string, ClientDropCtrl[]>>(text);
+	}
+
+	/// <summary>The icon of each entry of a drop, in the drop's order.</summary>
+	public List<Texture> GetDropIcon(string dropId)
+	{
+		List<Texture> list = new List<Texture>();
+		foreach (ClientDropCtrl drop in dic[dropId])
+		{
+			list.Add(HxSingleton<HxIO>.Ins.LoadOther(drop.icon));
+		}
+		return list;
+	}
 }

@@ -53,7 +53,7 @@ public class GameHeart : MonoBehaviour
 	private void HeartHandler(Response res)
 	{
 		List<PayNotify> pays = JsonUtil.DeserializeObject<List<PayNotify>>(res.value);
-		if (pays != null && pays.Count > 0 && payNotifyCallBack != null)
+		if (payNotifyCallBack != null)
 		{
 			payNotifyCallBack(pays);
 		}

@@ -2,9 +2,13 @@ public class GameUI_CallBack
 {
 	public delegate void GetIosGuidCallBack(string guid);
 
+	public delegate void GameUIAppearCallBack();
+
 	private static GameUI_CallBack instance;
 
 	public event GetIosGuidCallBack getIosGuidCallBack;
+
+	public event GameUIAppearCallBack gameUIAppearCallBack;
 
 	public static GameUI_CallBack Instance
 	{
@@ -23,6 +27,15 @@ public class GameUI_CallBack
 		if (getIosGuidCallBack != null)
 		{
 			getIosGuidCallBack(guid);
+		}
+	}
+
+	/// <summary>A screen has closed: the lobby shows its menu again.</summary>
+	public void GameUIAppear()
+	{
+		if (gameUIAppearCallBack != null)
+		{
+			gameUIAppearCallBack();
 		}
 	}
 }

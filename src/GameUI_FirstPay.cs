@@ -1,15 +1,22 @@
 using UnityEngine;
 
 /// <summary>
-/// The first-pay panel of the recharge screens (job 24, not built yet). SDKManager
-/// refreshes it after a pay notice while it is open; until then it only reports what it would show.
+/// The first-pay panel of the recharge screen: its award shows once the first pay is made.
 /// </summary>
 public class GameUI_FirstPay : MonoBehaviour
 {
 	public static GameUI_FirstPay Ins;
 
+	public GameObject awardObj;
+
+	void Awake()
+	{
+		Ins = this;
+		InitData();
+	}
+
 	public void InitData()
 	{
-		Debug.Log("first pay screen: " + ServerVIP.Ins.GetFirstPayState);
+		awardObj.SetActive(ServerVIP.Ins.GetFirstPayState == FirstPayState.NOGETAWARD);
 	}
 }

@@ -1,15 +1,27 @@
 using UnityEngine;
 
 /// <summary>
-/// The week/month card panel of the recharge screens (job 24, not built yet). SDKManager
-/// refreshes it after a pay notice while it is open; until then it only reports what it would show.
+/// The week/month card panel of the recharge screen: the days left on each card.
 /// </summary>
 public class GameUI_PayCard : MonoBehaviour
 {
 	public static GameUI_PayCard Ins;
 
+	public UILabel cardLabel;
+
+	void Awake()
+	{
+		Ins = this;
+		Init();
+	}
+
 	public void Init()
 	{
-		Debug.Log("pay card screen: " + ServerMall.Instance.payCard.payCardList.Count + " cards");
+		string text = "";
+		foreach (PayCardCtrl card in ServerMall.Instance.payCard.payCardList)
+		{
+			text += (card.type == 1 ? "WEEK " : "MONTH ") + card.heaptime + "\n";
+		}
+		cardLabel.text = text.TrimEnd('\n');
 	}
 }

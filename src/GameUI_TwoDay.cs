@@ -202,7 +202,7 @@ public class GameUI_TwoDay : GameUI
 
     void Instance_gameTwoDayAwardOkCallBack()
     {
-        getBtObj.SetActive(true);
+        getBtObj.SetActive(false);
     }
     #endregion
 

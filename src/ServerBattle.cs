@@ -32,5 +32,6 @@ public class ServerBattle
 	private void BattleOverHandler(Response res)
 	{
 		GamePlayer.Instance.data = JsonUtil.DeserializeObject<GamePlayerCtrl>(res.value);
+		ServerPlayer.Instance.UpdatePlayerLevel(GamePlayer.Instance.data.playerLevel);
 	}
 }

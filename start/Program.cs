@@ -18,6 +18,7 @@ namespace Start
 		{
 			{ "Title", "GameUI_Title" },
 			{ "LoadScene", "LoadSceneCtrl" },
+			{ "City", "GameUI_MainManager" },
 		};
 
 		public static int Main(string[] args)

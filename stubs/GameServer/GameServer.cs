@@ -18,7 +18,7 @@ using Newtonsoft.Json.Linq;
 
 namespace GameServerStandIn
 {
-	public class GameServer : IDisposable
+	public partial class GameServer : IDisposable
 	{
 		public readonly string Url;
 		public readonly JObject State;
@@ -165,6 +165,7 @@ namespace GameServerStandIn
 				case "heart/notify":
 					return Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(new { error = 0, msg = Uri.EscapeDataString((string)State["notice"]) }));
 			}
+			if (Screens(action, req, account) is byte[] answer) return answer;
 			if (action.StartsWith("game/")) return Ok(account[action.Substring(5)] ?? new JObject());
 			return null;
 		}

@@ -67,6 +67,15 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original) { return Clone(original); }
 
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+		{
+			Object clone = Clone(original);
+			Transform t = (clone as GameObject)?.transform ?? (clone as Component)?.transform;
+			t.position = position;
+			t.rotation = rotation;
+			return clone;
+		}
+
 		static Object Clone(Object original)
 		{
 			if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");

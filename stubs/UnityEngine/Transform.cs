@@ -29,6 +29,10 @@ namespace UnityEngine
 
 		public Transform GetChild(int index) { return children[index]; }
 
+		public int childCount { get { return children.Count; } }
+
+		public Transform FindChild(string name) { return Find(name); }
+
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
 		public Transform Find(string path)

@@ -1,0 +1,6 @@
+public enum BtnState
+{
+	active,
+	inactive,
+	hide
+}

@@ -1,0 +1,7 @@
+public class ClientDropCtrl
+{
+	public int type;
+	public string id;
+	public int count;
+	public string icon;
+}

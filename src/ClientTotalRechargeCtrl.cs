@@ -1,0 +1,4 @@
+public class ClientTotalRechargeCtrl
+{
+	public int val;
+}

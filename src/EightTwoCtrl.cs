@@ -1,0 +1,5 @@
+public class EightTwoCtrl
+{
+	public bool awardTwoDayBonus;
+	public int twoDayCount;
+}

@@ -1,0 +1,7 @@
+public class GameLevelItemCtrl
+{
+	public eDrop type;
+	public string iconName;
+	public string name;
+	public int count;
+}

@@ -1,0 +1,6 @@
+public class GameLevelUpCtrl
+{
+	public int level;
+	public bool haveGot;
+	public GameLevelItemCtrl[] items;
+}

@@ -1,0 +1,7 @@
+public class GameSignItem
+{
+	public string dropId;
+	public int count;
+	public bool haveGot;
+	public bool canGet;
+}

@@ -1,0 +1,12 @@
+/// <summary>
+/// The screens the lobby opens; ClientLevelUpData keys their open levels and icons by these names.
+/// </summary>
+public enum GameUIType
+{
+	NONE,
+	SIGN,
+	TWODAY,
+	VIP,
+	CHARGE,
+	LEVELUP
+}

@@ -1,0 +1,6 @@
+public enum RemindCtrlType
+{
+	Other,
+	Sign,
+	LevelUp
+}

@@ -1,0 +1,10 @@
+public enum RemindType
+{
+	Activity,
+	Team,
+	Award,
+	FuBen,
+	Other,
+	Mall,
+	PetEducate
+}

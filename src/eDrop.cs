@@ -1,0 +1,11 @@
+public enum eDrop
+{
+	eCard,
+	eEquip,
+	eItem,
+	eSkill,
+	eStone,
+	eMoney,
+	eGem,
+	eTrp
+}
