@@ -18,8 +18,9 @@ namespace Game.Tests
 			Assert.Equal(100, ServerPlayer.Instance.data.gem);
 			Assert.Empty(ServerMall.Instance.payCard.payCardList);
 
+			// The beat after the pay found no notice and put the heartbeat back to 30 s.
 			Assert.Equal("success", UnityPlayer.currentActivity.ConfirmPay("month"));
-			Engine.Run(4f);
+			Engine.Run(31f);
 			Assert.Equal(400, ServerPlayer.Instance.data.gem);
 			Assert.Equal(30, GamePlayer.Instance.data.vipCharge);
 			Assert.Equal(1, GamePlayer.Instance.data.vipLevel);

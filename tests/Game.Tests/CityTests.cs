@@ -1,0 +1,138 @@
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>The City lobby: each screen opened from its lobby button, as a returning player.</summary>
+	public class CityTests : GameTest
+	{
+		const string Root = "GameUI_MainManager/";
+
+		JObject Account { get { return (JObject)Server.State["accounts"]["test-account"]; } }
+
+		void StartCity(int level = 1)
+		{
+			Account["GameQuestData"] = new JObject { { "Rw10020", 0 } };
+			Account["GamePlayer"]["playerLevel"] = level;
+			Start(15f);
+		}
+
+		/// <summary>A click as NGUI gives it: nothing when the object's collider is off.</summary>
+		bool Click(string path)
+		{
+			GameObject go = Find(Root + path);
+			Collider collider = go.GetComponent<Collider>();
+			if (collider != null && !collider.enabled) return false;
+			go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			Engine.Run(1f);
+			return true;
+		}
+
+		static string Label(string path) { return Find(Root + path).GetComponent<UILabel>().text; }
+
+		[Fact]
+		public void SignInMarksTodayShowsItsRewardAndClearsTheRedDot()
+		{
+			StartCity();
+			Assert.True(Find(Root + "Lobby/Menu/Sign/Remind").activeSelf);
+
+			Assert.True(Click("Lobby/Menu/Sign"));
+			Assert.False(Click("UI/SIGN/GameUI_GameSign/Day3/Btn"));
+			Assert.True(Click("UI/SIGN/GameUI_GameSign/Day2/Btn"));
+
+			Assert.Equal("gem X20", Label("GetItem/Label"));
+			Assert.Equal(120, (int)Account["GamePlayer"]["gem"]);
+			Assert.True((bool)Account["GameSign"]["sign"]);
+			Assert.True(Find(Root + "UI/SIGN/GameUI_GameSign/Day2/Signed").activeSelf);
+			Assert.False(Find(Root + "Lobby/Menu/Sign/Remind").activeSelf);
+
+			// A day already signed: the reopened screen shows it signed and its button does nothing.
+			Click("UI/SIGN/GameUI_GameSign/Close");
+			Click("Lobby/Menu/Sign");
+			Assert.True(Find(Root + "UI/SIGN/GameUI_GameSign/Day2/Signed").activeSelf);
+			Assert.False(Click("UI/SIGN/GameUI_GameSign/Day2/Btn"));
+			GameSign.Instance.SignIn();
+			Engine.Run(1f);
+			Assert.Equal(120, (int)Account["GamePlayer"]["gem"]);
+		}
+
+		[Fact]
+		public void TheSecondDayRewardCreditsItsPetOnce()
+		{
+			StartCity();
+			Click("Lobby/Menu/TwoDay");
+			Assert.Equal("X5000", Label("UI/TWODAY/GameUI_TwoDay/Drop1/Count"));
+
+			Assert.True(Click("UI/TWODAY/GameUI_TwoDay/Get"));
+
+			Assert.Equal(new[] { "Ca10001", "Ca10002" }, Account["GameCards"].Select(c => (string)c["cardId"]));
+			Assert.False(Find(Root + "UI/TWODAY/GameUI_TwoDay/Get").activeSelf);
+			Assert.False(ServerEight.Instance.twoDayBonus.awardTwoDayBonus);
+		}
+
+		[Fact]
+		public void APackBoughtOnTheChargeScreenStaysUnpaidUntilTheStorePays()
+		{
+			StartCity();
+			Click("Lobby/Menu/Charge");
+			Assert.Equal("30台币月卡", Label("UI/CHARGE/GameUI_GameCharge/Charge/List/0/Name"));
+			Assert.Equal("再充值6钻您将成为", Label("UI/CHARGE/GameUI_GameCharge/Charge/NextVip/Info"));
+
+			int beats = Server.Requests.Count(r => r == "/logic/heart/beat");
+			Click("UI/CHARGE/GameUI_GameCharge/Charge/List/1");
+			Engine.Run(10f);
+			Assert.Equal(100, ServerPlayer.Instance.data.gem);
+			Assert.Equal(0, GamePlayer.Instance.data.vipLevel);
+			// The beat after the pay answers with no notice and puts the heartbeat back to 30 s.
+			Assert.Equal(beats + 1, Server.Requests.Count(r => r == "/logic/heart/beat"));
+
+			Find(Root + "UI/CHARGE/GameUI_GameCharge/Charge/List/1").SendMessage("OnClick");
+			Assert.Equal("success", UnityPlayer.currentActivity.ConfirmPay("gem60"));
+			Engine.Run(4f);
+			Assert.Equal(160, ServerPlayer.Instance.data.gem);
+			Assert.Equal(1, GamePlayer.Instance.data.vipLevel);
+			Assert.Equal("1", Label("UI/CHARGE/GameUI_GameCharge/Charge/VipNow"));
+			Assert.Equal("6/60", Label("UI/CHARGE/GameUI_GameCharge/Charge/Progress"));
+
+			Click("UI/CHARGE/GameUI_GameCharge/Close");
+			Click("Lobby/Menu/Vip");
+			Assert.Equal("1", Label("UI/VIP/GameUI_VIP/Vip/Level"));
+		}
+
+		[Fact]
+		public void ALockedButtonOpensWhenTheLevelUpArrives()
+		{
+			StartCity();
+			Assert.Equal("2级开放", Label("Lobby/Menu/LevelUp/Open"));
+			Assert.False(Click("Lobby/Menu/LevelUp"));
+
+			Account["GamePlayer"]["playerLevel"] = 2;
+			ServerBattle.Instance.BattleOver("Ba10000", "Ba10000_1", 3);
+			Engine.Run(1f);
+
+			Assert.True(Find(Root + "Lobby/Menu/LevelUp").GetComponent<BoxCollider>().enabled);
+			Assert.True(Click("Lobby/Menu/LevelUp"));
+		}
+
+		[Fact]
+		public void ALevelUpAwardIsClaimedOnce()
+		{
+			StartCity(2);
+			Click("Lobby/Menu/LevelUp");
+			Assert.Equal("2", Label("UI/LEVELUP/Panel/List/002/LabelLevel"));
+			Assert.Equal("2000", Label("UI/LEVELUP/Panel/List/002/Card0/Label"));
+			Assert.True(Find(Root + "UI/LEVELUP/Panel/List/005/Get").activeSelf);
+
+			Assert.True(Click("UI/LEVELUP/Panel/List/002/Get"));
+			Assert.Equal(7000, ServerPlayer.Instance.data.gold);
+			Assert.True(GameLevelUp.Instance.datas[0].haveGot);
+
+			Click("UI/LEVELUP/Panel/List/002/Get");
+			Click("UI/LEVELUP/Panel/List/005/Get");
+			Assert.Equal(7000, (int)Account["GamePlayer"]["gold"]);
+			Assert.Equal(100, (int)Account["GamePlayer"]["gem"]);
+		}
+	}
+}
