@@ -6,4 +6,7 @@ public class ClientCardCtrl
 	public int strength;
 	public int intelligence;
 	public int artifice;
+	public string model;
+	public int tinySpot;
+	public string secondDayDrop;
 }

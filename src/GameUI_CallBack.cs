@@ -4,11 +4,15 @@ public class GameUI_CallBack
 
 	public delegate void OpenFightSceneOverCallBack();
 
+	public delegate void GameUIAppearCallBack();
+
 	private static GameUI_CallBack instance;
 
 	public event GetIosGuidCallBack getIosGuidCallBack;
 
 	public event OpenFightSceneOverCallBack openFightSceneOverCallBack;
+
+	public event GameUIAppearCallBack gameUIAppearCallBack;
 
 	public static GameUI_CallBack Instance
 	{
@@ -35,6 +39,15 @@ public class GameUI_CallBack
 		if (openFightSceneOverCallBack != null)
 		{
 			openFightSceneOverCallBack();
+		}
+	}
+
+	/// <summary>A screen has closed: the lobby shows its menu again.</summary>
+	public void GameUIAppear()
+	{
+		if (gameUIAppearCallBack != null)
+		{
+			gameUIAppearCallBack();
 		}
 	}
 }

@@ -66,6 +66,7 @@ public class ServerBattle
 	private ServerBattleOverCtrl UpdatePlayer(Response res)
 	{
 		ServerBattleOverCtrl over = JsonUtil.DeserializeObject<ServerBattleOverCtrl>(res.value);
+		ServerPlayer.Instance.UpdatePlayerLevel(over.player.playerLevel);
 		GamePlayer.Instance.data = over.player;
 		ServerPlayer.Instance.data = over.player;
 		return over;

@@ -20,6 +20,7 @@ namespace Start
 			{ "LoadScene", "LoadSceneCtrl" },
 			{ "Battle_PVE", "PVEGame" },
 			{ "Battle_Elite", "PVEGame" },
+			{ "City", "GameUI_MainManager" },
 		};
 
 		public static int Main(string[] args)

@@ -162,6 +162,7 @@ namespace GameServerStandIn
 				case "heart/notify":
 					return Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(new { error = 0, msg = Uri.EscapeDataString((string)State["notice"]) }));
 			}
+			if (Screens(action, req, account) is byte[] answer) return answer;
 			if (action.StartsWith("game/")) return Ok(account[action.Substring(5)] ?? new JObject());
 			return null;
 		}

@@ -93,7 +93,7 @@ namespace Game.Tests
 			Assert.Equal(2, ServerPlayer.Instance.data.level);
 			GameObject panel = Find("RewardManager/Win/Content/LevelUp(Clone)");
 			Assert.Equal("2", panel.transform.Find("Level").GetComponent<UILabel>().text);
-			Assert.Equal("技能升段", panel.transform.Find("New/Name1").GetComponent<UILabel>().text);
+			Assert.Equal("等级奖励", panel.transform.Find("New/Name1").GetComponent<UILabel>().text);
 			Assert.False(HxSingleMono<RewardManager>.Ins.Box.enabled);
 
 			panel.transform.Find("Confirm").gameObject.SendMessage("OnClick");
