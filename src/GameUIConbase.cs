@@ -10,6 +10,7 @@ public class GameUIConbase : MonoBehaviour
 	{
 		InitObj();
 		uiObj = (GameObject)Instantiate((GameObject)Resources.Load(uiObjName));
+		uiObj.name = uiObjName;
 		uiObj.transform.parent = gameObject.transform;
 		uiObj.SetActive(true);
 		InitData();
@@ -26,6 +27,5 @@ public class GameUIConbase : MonoBehaviour
 
 	public virtual void InitData()
 	{
-		uiObj.name = uiObjName;
 	}
 }

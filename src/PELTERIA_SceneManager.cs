@@ -17,4 +17,23 @@ public class PELTERIA_SceneManager : HxSingleton<PELTERIA_SceneManager>
 		SceneManager.Ins.FightSceneReset();
 		Application.LoadLevelAsync(SceneManager.Ins.NowScene);
 	}
+
+	/// <summary>
+	/// Plays the field map's music through the scene's MusicPlayer, when the scene has one.
+	/// </summary>
+	public void PlayFieldMapBGM()
+	{
+		if (MusicPlayer.Ins != null)
+		{
+			MusicPlayer.Ins.Main.Play();
+		}
+	}
+
+	/// <summary>
+	/// Fades the scene camera in, then sends completeMsg to ob; nothing is drawn, so the fade ends at once.
+	/// </summary>
+	public void SceneCameraFadeIn(string completeMsg, GameObject ob, float time)
+	{
+		ob.SendMessage(completeMsg, SendMessageOptions.DontRequireReceiver);
+	}
 }

@@ -18,6 +18,7 @@ namespace Start
 		{
 			{ "Title", "GameUI_Title" },
 			{ "LoadScene", "LoadSceneCtrl" },
+			{ "CreatRole", "CreatRoleSystem" },
 		};
 
 		public static int Main(string[] args)
@@ -79,6 +80,10 @@ namespace Start
 					return true;
 				case "show":
 					Show(p.Length > 1 ? Find(p[1]) : null);
+					return true;
+				case "create":
+					Create(p[1]);
+					Engine.Step();
 					return true;
 				case "key":
 					Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), p[1]));

@@ -6,9 +6,12 @@ using UnityEngine;
 public abstract class UITweener : MonoBehaviour
 {
 	public enum Style { Once, Loop, PingPong }
+	/// <summary>The easing NGUI puts on the factor; kept as state, since a tween's ends do not depend on it.</summary>
+	public enum Method { Linear, EaseIn, EaseOut, EaseInOut, BounceIn, BounceOut }
 	public delegate void OnFinished(UITweener tween);
 
 	public Style style;
+	public Method method;
 	public float duration = 1f;
 	public AnimationCurve animationCurve = new AnimationCurve(new Keyframe(0f, 0f), new Keyframe(1f, 1f));
 	public GameObject eventReceiver;

@@ -1,0 +1,5 @@
+public class ClientRoleNameCtrl
+{
+	public string name;
+	public int sex;
+}

@@ -1,0 +1,6 @@
+public class ClientSkillCtrl
+{
+	public string name;
+	public int quality;
+	public string icon;
+}
