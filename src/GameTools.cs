@@ -65,4 +65,12 @@ public static class GameTools
 			tex.mainTexture = null;
 		}
 	}
+
+	/// <summary>
+	/// The shown name of a nature, from the language table's row "Nature_" + its number.
+	/// </summary>
+	public static string GetNatureName(eCardNature nature)
+	{
+		return ClientLanguageData.Instance.dic["Nature_" + (int)nature];
+	}
 }

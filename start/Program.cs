@@ -21,6 +21,7 @@ namespace Start
 			{ "Battle_PVE", "PVEGame" },
 			{ "Battle_Elite", "PVEGame" },
 			{ "City", "GameUI_MainManager" },
+			{ "CreatRole", "CreatRoleSystem" },
 		};
 
 		public static int Main(string[] args)
@@ -85,6 +86,10 @@ namespace Start
 					return true;
 				case "battle":
 					Battle((SceneManager.SCENE)Enum.Parse(typeof(SceneManager.SCENE), p[1]), (FightType)Enum.Parse(typeof(FightType), p[2]), p[3], p[4]);
+					return true;
+				case "create":
+					Create(p[1]);
+					Engine.Step();
 					return true;
 				case "key":
 					Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), p[1]));
