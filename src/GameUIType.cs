@@ -8,5 +8,6 @@ public enum GameUIType
 	TWODAY,
 	VIP,
 	CHARGE,
-	LEVELUP
+	LEVELUP,
+	CHAT
 }

@@ -1,12 +1,12 @@
 using UnityEngine;
-using LitJsonGT;
+using LitJson;
 
 /// <summary>
 /// Polls the server for the board notice and writes it to the player info panel.
 /// </summary>
 public class GameUpBoard:MonoBehaviour
 {
-    private float allTime;
+    private float allTime = 30f;
     private float nowTime = 0f;
     private bool check = false;
     private WWW www;
@@ -33,7 +33,7 @@ public class GameUpBoard:MonoBehaviour
             {
                 check = false;
                 JsonData jsondata = JsonMapper.ToObject(www.text);
-                string msg = WWW.UnEscapeURL(JsonMapper.ToJson(jsondata["msg"]));
+                string msg = WWW.UnEscapeURL((string)jsondata["msg"]);
                 // The error field holds a numeric code, and only the success code updates the
                 // board text.
                 int code = int.Parse(JsonMapper.ToJson(jsondata["error"]));

@@ -109,6 +109,7 @@ namespace GameServerStandIn
 					return Encoding.UTF8.GetBytes(Paid((string)req["order"], (string)req["product"]));
 			}
 			if (path.StartsWith("/cdn/")) return Asset(path.Substring(5));
+			if (path.StartsWith("/chat/")) return Chat(path.Substring(6), req);
 			if (!path.StartsWith("/logic/")) return null;
 			return Logic(path.Substring(7), req, sessions[session]);
 		}

@@ -70,6 +70,8 @@ namespace UnityEngine
 
 		internal override bool KeepWaiting(float since) { Finish(); return false; }
 
+		/// <summary>Waits for the answer, so a poll sees it in the frame it asks, as the coroutines do.</summary>
+		public bool isDone { get { Finish(); return true; } }
 		public string error { get { Finish(); return err; } }
 		public byte[] bytes { get { Finish(); return data ?? new byte[0]; } }
 		public string text { get { return Encoding.UTF8.GetString(bytes); } }
@@ -82,6 +84,8 @@ namespace UnityEngine
 				return err == null ? AssetBundle.FromZip(data) : null;
 			}
 		}
+
+		public static string UnEscapeURL(string s) { return Uri.UnescapeDataString(s); }
 
 		public void Dispose() { }
 	}
