@@ -6,6 +6,11 @@ public class ClientItemData : ClientDataBase
 
 	public Dictionary<string, ClientItemCtrl> datas = new Dictionary<string, ClientItemCtrl>();
 
+	public ClientItemCtrl GetClientItemCtrl(string id)
+	{
+		return datas[id];
+	}
+
 	protected override void LoadData(string text)
 	{
 		datas = JsonUtil.DeserializeObject<Dictionary<string, ClientItemCtrl>>(text);

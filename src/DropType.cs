@@ -11,4 +11,6 @@ public enum DropType
 	EquipmentChip = 11,
 	SkillChip = 12,
 	CardChip = 13,
+	GEM = 9,
+	GOLD = 10,
 }

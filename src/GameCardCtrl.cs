@@ -3,5 +3,7 @@
 /// </summary>
 public class GameCardCtrl
 {
+	public string id;
+	public int level;
 	public ClientCardCtrl data;
 }

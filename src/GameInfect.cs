@@ -16,6 +16,13 @@ public class GameInfect : GameBase
 		return infect["ownerId"] == GamePlayer.Instance.data.playerId;
 	}
 
+	/// <summary>Whether the realm's prestige award waits to be taken (the server's prestigeAward).</summary>
+	public bool JudgeCanGetPrestigeAward()
+	{
+		Dictionary<string, object> infect = JsonUtil.DeserializeObject<Dictionary<string, object>>(gameData);
+		return infect.ContainsKey("prestigeAward") && (bool)infect["prestigeAward"];
+	}
+
 	public void InfectOverFight(int score, bool win)
 	{
 		Dictionary<string, object> body = new Dictionary<string, object>();

@@ -4,6 +4,22 @@ public class GameTeam : GameBase
 {
 	public static readonly GameTeam Instance = new GameTeam();
 
+	/// <summary>The team's slots in order, each with the player's card in it.</summary>
+	public List<GameTeamCtrl> teams
+	{
+		get
+		{
+			List<GameTeamCtrl> list = new List<GameTeamCtrl>();
+			foreach (string cardId in JsonUtil.DeserializeObject<List<string>>(gameData))
+			{
+				GameTeamCtrl team = new GameTeamCtrl();
+				GameCards.Instance.dic.TryGetValue(cardId, out team.card);
+				list.Add(team);
+			}
+			return list;
+		}
+	}
+
 	/// <summary>
 	/// The attack value of the team: the strength, intelligence and artifice of its cards added up.
 	/// </summary>

@@ -65,4 +65,38 @@ public static class GameTools
 			tex.mainTexture = null;
 		}
 	}
+	/// <summary>The colour of a quality: white, green, blue, purple, orange.</summary>
+	public static Color GetSkillColor(QuType quality)
+	{
+		switch (quality)
+		{
+			case QuType.LV: return Color.green;
+			case QuType.LAN: return new Color(0f, 0.5f, 1f, 1f);
+			case QuType.ZI: return new Color(0.6f, 0.2f, 0.8f, 1f);
+			case QuType.CHENG: return new Color(1f, 0.5f, 0f, 1f);
+		}
+		return Color.white;
+	}
+
+	/// <summary>The attribute a stone raises, as its label text ("力量+").</summary>
+	public static string GetStoneAttributeDesc(GameProType type)
+	{
+		GameLanguage[] names = { GameLanguage.LANG_1, GameLanguage.LANG_2, GameLanguage.LANG_3, GameLanguage.LANG_21, GameLanguage.LANG_12, GameLanguage.LANG_14, GameLanguage.LANG_13 };
+		return ClientLanguageData.Instance.GetLanguage(names[(int)type]) + "+";
+	}
+
+	/// <summary>The server's drops as the reward pop-up lists them.</summary>
+	public static List<GetItemCtrl> GetShowList(List<GameDropCtrl> drops)
+	{
+		List<GetItemCtrl> list = new List<GetItemCtrl>();
+		foreach (GameDropCtrl drop in drops)
+		{
+			GetItemCtrl item = new GetItemCtrl();
+			item.type = (int)drop.type;
+			item.id = drop.id;
+			item.count = drop.count;
+			list.Add(item);
+		}
+		return list;
+	}
 }

@@ -260,6 +260,8 @@ public class GameUI_ZhuanPan : GameUI
 
     public override void CloseUI(GameUIType type)
     {
+        // The draw callbacks go with the screen, so a reopened wheel gets its results alone.
+        UnitCallBack();
         Close();
         // Destroys this screen first and then cancels the countdown, so no CheckTime fires on the
         // destroyed object.
@@ -280,11 +282,11 @@ public class GameUI_ZhuanPan : GameUI
     }
     public void ClickOne()
     {
-        // The waiting overlay opens before any confirm dialog is shown. On the paid path it is
-        // only closed again by a draw result.
-        GameUI_Neting.Ins.OpenUI();
+        // The waiting overlay opens when a draw is sent, as for ten draws, so a cancelled confirm
+        // leaves none open.
         if (GameActivities.Instance.remainFreeTime > 0)
         {
+            GameUI_Neting.Ins.OpenUI();
             ServerActivities.Instance.ServerLuckyOne();
         }
         else
@@ -302,6 +304,7 @@ public class GameUI_ZhuanPan : GameUI
     private void HandleclickOneConfirmCallBacks()
     {
         GameUI_Confirm.Ins.clickConfirmCallBack -= new GameUI_Confirm.ClickConfirmCallBack(HandleclickOneConfirmCallBacks);
+        GameUI_Neting.Ins.OpenUI();
         ServerActivities.Instance.ServerLuckyOne();
     }
     public void ClickTen()

@@ -8,4 +8,10 @@ public class ServerActivities
 	{
 		chargeVal += val;
 	}
+
+	/// <summary>One prize wheel draw; the answer goes to GameActivities' one-draw listeners.</summary>
+	public void ServerLuckyOne()
+	{
+		ServerHelper.Instance.SendLogic("activities/luckyOne", null, GameActivities.Instance.LuckyOneHandler);
+	}
 }

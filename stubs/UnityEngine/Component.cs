@@ -64,5 +64,7 @@ namespace UnityEngine
 		}
 
 		public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time); }
+
+		public void CancelInvoke(string methodName) { Engine.CancelInvoke(this, methodName); }
 	}
 }

@@ -270,6 +270,11 @@ namespace UnityEngine
 			invokes.RemoveAll(e => e.owner == (object)owner);
 		}
 
+		internal static void CancelInvoke(MonoBehaviour owner, string name)
+		{
+			invokes.RemoveAll(e => e.owner == (object)owner && e.name == name);
+		}
+
 		static void RunInvokes()
 		{
 			foreach (InvokeEntry e in invokes.ToArray())

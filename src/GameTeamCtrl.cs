@@ -1,0 +1,7 @@
+/// <summary>
+/// A team slot: the player's card in it, or null.
+/// </summary>
+public class GameTeamCtrl
+{
+	public GameCardCtrl card;
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// A panel of the god realm hub (GameUI_God), which swaps its panels through Ins.
+/// </summary>
+public class GameUI_GameGodExchangMerit : GameUI
+{
+	public static GameUI_GameGodExchangMerit Ins;
+
+	void Awake()
+	{
+		Ins = this;
+	}
+
+	void OnDestroy()
+	{
+		Ins = null;
+	}
+
+	public override void CloseUI(GameUIType type)
+	{
+		base.CloseUI(type);
+		Destroy(gameObject);
+	}
+}
