@@ -57,6 +57,8 @@ public class GameUI_Ctrl_StoneItem : DynamicListItemBase
         }
         else
         {
+            chooseTagObj.SetActive(true);
+
             // Only one stone is chosen at a time; the previous one is deselected by id.
             GameStoneCtrl s = GameUI_Ctrl_StoneManager.instance.choosenStone;
 
@@ -76,7 +78,6 @@ public class GameUI_Ctrl_StoneItem : DynamicListItemBase
             }
 
             // Clicking the already chosen stone clears it above and sets it again here.
-            chooseTagObj.SetActive(true);
             stone.isChoose = true;
             GameUI_Ctrl_StoneManager.instance.choosenStone = stone;
         }

@@ -260,8 +260,6 @@ public class GameUI_ZhuanPan : GameUI
 
     public override void CloseUI(GameUIType type)
     {
-        // The draw callbacks go with the screen, so a reopened wheel gets its results alone.
-        UnitCallBack();
         Close();
         // Destroys this screen first and then cancels the countdown, so no CheckTime fires on the
         // destroyed object.

@@ -1,0 +1,227 @@
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>The rune stone, guild, god realm, prize wheel, rebirth, contest and mail screens, each
+	/// opened from its City lobby button as a returning player.</summary>
+	public class CityScreensTests : GameTest
+	{
+		const string Root = "GameUI_MainManager/";
+
+		JObject Account { get { return (JObject)Server.State["accounts"]["test-account"]; } }
+
+		int Gem { get { return (int)Account["GamePlayer"]["gem"]; } set { Account["GamePlayer"]["gem"] = value; } }
+
+		void StartCity()
+		{
+			Account["GameQuestData"] = new JObject { { "Rw10020", 0 } };
+			Start(15f);
+		}
+
+		/// <summary>A click as NGUI gives it: nothing when the object's collider is off.</summary>
+		bool Click(string path)
+		{
+			GameObject go = Find(path.StartsWith("GameUI_Con") ? path : Root + path);
+			Collider collider = go.GetComponent<Collider>();
+			if (collider != null && !collider.enabled) return false;
+			go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			Engine.Run(1f);
+			return true;
+		}
+
+		static string Label(string path) { return Find(Root + path).GetComponent<UILabel>().text; }
+
+		static bool Active(string path) { return Find(Root + path).activeInHierarchy; }
+
+		[Fact]
+		public void AStoneDrawnShowsInTheBagAndAnUpgradeRaisesIt()
+		{
+			StartCity();
+			const string S = "UI/STONE/GameUI_GameStone/Panel/Ctrl/";
+			Click("Lobby/Menu/Stone");
+			Assert.Equal("30", Label(S + "Gacha/Cost"));
+
+			Click(S + "Gacha/Draw");
+			Assert.Equal("智力符文", Label(S + "Gacha/Result/Name"));
+			Assert.Equal(70, Gem);
+			Click(S + "Gacha/Result");
+			Assert.Equal("智力+", Label("UI/STONEDETAIL/GameUI_Detail_Stone/Stone/ProName").Substring(0, 2) + "+");
+
+			// The detail's upgrade opens the upgrade panel on the stone; its close reopens the screen on the bag.
+			Click("UI/STONEDETAIL/GameUI_Detail_Stone/Upgrade");
+			const string U = "UI/UPGRADESTONE/GameUI_UpgradeStone/Panel/Ctrl/";
+			Assert.False(Active("UI/STONE/GameUI_GameStone/Panel"));
+			Click(U + "Upgrade");
+			Assert.Equal("2", Label(U + "Stone/Level"));
+			Assert.Equal(4000, (int)Account["GamePlayer"]["gold"]);
+			Assert.Equal(2, (int)Account["GameStone"]["stones"][1]["level"]);
+
+			Click(U + "Close");
+			Assert.True(Active(S + "Gacha"));
+			Click(S + "Tab1");
+			Assert.Equal("智力符文", Label(S + "Bag/item1/Name"));
+			Assert.Equal("LV.2", Label(S + "Bag/item1/Level"));
+			Assert.Equal("智力+18", Label(S + "Bag/item1/Skill"));
+			Assert.Equal("力量符文", Label(S + "Bag/item2/Name"));
+		}
+
+		[Fact]
+		public void TheGuildListShowsTheServersGuildsAndFoundingOneTakesItsGems()
+		{
+			Account["GamePlayer"]["gem"] = 500;
+			StartCity();
+			const string G = "UI/UNION/GameUI_GameUnion/Panel/";
+			Click("Lobby/Menu/Union");
+			Assert.Equal("龙之谷", Label(G + "List/g1/Name"));
+			Assert.Equal("星辰阁", Label(G + "List/g2/Name"));
+			Assert.False(Active("Neting/Overlay"));
+
+			Click(G + "List/g2/Apply");
+			Assert.True(Active(G + "List/g2/Cancel"));
+			Assert.Equal("g2", (string)Account["GameGuild"]["applies"][0]);
+
+			Click(G + "Tabs/Find");
+			Find(Root + G + "Find/Name").GetComponent<UILabel>().text = "龙";
+			Click(G + "Find/Search");
+			Assert.Equal("龙之谷", Label(G + "Find/List/g1/Name"));
+			Assert.Null(Find(Root + G + "Find/List").transform.Find("g2"));
+
+			Click(G + "Tabs/Build");
+			Assert.Equal("300", Label(G + "Build/Cost"));
+			Click(G + "Build/Found");
+			Assert.Equal(200, Gem);
+			Assert.Equal(200, ServerPlayer.Instance.data.gem);
+			Assert.Equal("新公会", ServerGuild.Instance.myGuild.name);
+			Assert.NotNull(Find(Root + "UI/MYUNION/GameUI_MyUnion"));
+			Assert.Null(Find(Root + "UI/UNION").transform.Find("GameUI_GameUnion"));
+		}
+
+		[Fact]
+		public void FoundingAGuildWithoutTheGemsAsksNothing()
+		{
+			StartCity();
+			Click("Lobby/Menu/Union");
+			Click("UI/UNION/GameUI_GameUnion/Panel/Tabs/Build");
+			Assert.Equal(Color.red, Find(Root + "UI/UNION/GameUI_GameUnion/Panel/Build/Cost").GetComponent<UILabel>().color);
+			Click("UI/UNION/GameUI_GameUnion/Panel/Build/Found");
+			Assert.Equal(100, Gem);
+			Assert.Equal(2, Server.State["guilds"].Count());
+			Assert.DoesNotContain("/logic/guild/create", Server.Requests);
+		}
+
+		[Fact]
+		public void TheGodRealmOpensTheMainPanelAndSwapsPanels()
+		{
+			StartCity();
+			Click("Lobby/Menu/God");
+			Assert.Equal(Find(Root + "UI/GOD/GameUI_God/Panels").transform, GameUI_GameGodMainUI.Ins.transform.parent);
+
+			Click("UI/GOD/GameUI_God/Menu/Merit");
+			Assert.True(GameUI_GameGodExchangMerit.Ins.uiCtrl.activeSelf);
+			Assert.False(GameUI_GameGodMainUI.Ins.uiCtrl.activeSelf);
+
+			// Back from the merit exchange: main again, the exchange closed; back from main closes the realm.
+			Click("UI/GOD/GameUI_God/Menu/Close");
+			Assert.True(GameUI_GameGodMainUI.Ins.uiCtrl.activeSelf);
+			Assert.Null(GameUI_GameGodExchangMerit.Ins);
+			Click("UI/GOD/GameUI_God/Menu/Close");
+			Assert.Null(GameUI_God.Ins);
+		}
+
+		[Fact]
+		public void AfterALostHitTheGodRealmOpensThePrestigeAwardOrThePendingMonsterList()
+		{
+			StartCity();
+			GameUI_Con_GodMain.Ins.HitLose = true;
+			GameUI_Con_GodMain.Ins.OpenMonsterList = true;
+			Click("Lobby/Menu/God");
+			Assert.NotNull(GameUI_GameGodMonsterList.Ins);
+			Assert.False(GameUI_Con_GodMain.Ins.OpenMonsterList);
+
+			// The list's close goes to main and closes the list; a second realm now opens the attack panel.
+			Click("UI/GOD/GameUI_God/Menu/Close");
+			Assert.True(GameUI_GameGodMainUI.Ins.uiCtrl.activeSelf);
+			Assert.Null(GameUI_GameGodMonsterList.Ins);
+			Click("Lobby/Menu/God");
+			Assert.NotNull(Find(Root + "UI/GOD/GameUI_God/Panels").GetComponentInChildren<GameUI_GameGodAttack>());
+
+			GameInfect.Instance.gameData = "{\"prestigeAward\":true}";
+			Click("Lobby/Menu/God");
+			Assert.NotNull(GameUI_GameGodExchangPrestige.Ins);
+		}
+
+		[Fact]
+		public void AWheelDrawTakesGemsAndLandsOnTheServersResult()
+		{
+			Account["GameActivities"]["remainFreeTime"] = 0;
+			StartCity();
+			const string W = "UI/ZHUANPAN/GameUI_ZhuanPan/";
+			Click("Lobby/Menu/ZhuanPan");
+			Assert.Equal("X100", Label(W + "Items/5/Count"));
+
+			Click(W + "One");
+			Assert.Equal("您確定花費50鑽石抽壹次嗎？", Find("GameUI_Con_Other_Confirm/GameUI_Confirm/Info").GetComponent<UILabel>().text);
+			Click("GameUI_Con_Other_Confirm/GameUI_Confirm/Confirm");
+			Assert.True(Active(W + "Collider"));
+			Engine.Run(15f);
+
+			Assert.Equal(Find(Root + W + "Items/5").transform.localPosition, Find(Root + W + "Choose").transform.localPosition);
+			Assert.False(Active(W + "Collider"));
+			Assert.Equal("gem X100", Label("GetItem/Label"));
+			Assert.Equal(150, Gem);
+			Assert.Equal("10", Label(W + "Score"));
+			Assert.False(Active("Neting/Overlay"));
+		}
+
+		[Fact]
+		public void AWheelDrawCancelledOrABoxNotReachedTakesNothing()
+		{
+			Account["GameActivities"]["remainFreeTime"] = 0;
+			StartCity();
+			const string W = "UI/ZHUANPAN/GameUI_ZhuanPan/";
+			Click("Lobby/Menu/ZhuanPan");
+			Click(W + "Ten");
+			Assert.Equal("您確定花費500鑽石抽十次嗎？\n(其中免費0次)", Find("GameUI_Con_Other_Confirm/GameUI_Confirm/Info").GetComponent<UILabel>().text);
+			Click("GameUI_Con_Other_Confirm/GameUI_Confirm/Cancel");
+			Click(W + "One");
+			Click("GameUI_Con_Other_Confirm/GameUI_Confirm/Cancel");
+			Assert.False(Active("Neting/Overlay"));
+			Assert.Equal(100, Gem);
+			Assert.DoesNotContain(Server.Requests, r => r.StartsWith("/logic/activities/lucky"));
+
+			Click(W + "Boxes/0");
+			Assert.Equal("gold X2000", Label(W + "Dialog/Drops"));
+			Assert.False(Click(W + "Dialog/Get"));
+			GameActivities.Instance.GetLuckyAward("box1");
+			Engine.Run(1f);
+			Assert.Equal(5000, (int)Account["GamePlayer"]["gold"]);
+		}
+
+		[Fact]
+		public void TheRebirthScreenShowsItsPetAndTheContestAndMailPopUpsOpenAndClose()
+		{
+			StartCity();
+			Click("Lobby/Menu/ZhuanShen");
+			Assert.Equal("小志兽", Label("UI/ZHUANSHEN/Pet/Name"));
+			Assert.Equal("LV.1", Label("UI/ZHUANSHEN/Pet/Level"));
+			Assert.Equal(1f, Find(Root + "UI/ZHUANSHEN").transform.localScale.x, 3);
+			Find(Root + "UI/ZHUANSHEN").GetComponent<GameUI>().CloseUI(GameUIType.NONE);
+			Engine.Run(1f);
+			Assert.False(Active("UI/ZHUANSHEN/Pet"));
+
+			Click("Lobby/Menu/ZhengBa");
+			Assert.True(Active("UI/ZHENGBA/Kuang/Rank"));
+			Assert.Equal(425f, Find(Root + "UI/ZHENGBA/Kuang").transform.localScale.x, 1);
+			Click("Lobby/Menu/ZhengBa");
+			Assert.False(Active("UI/ZHENGBA/Kuang"));
+			Assert.False(Find(Root + "UI/ZHENGBA/Kuang/Rank").activeSelf);
+
+			Find(Root + "UI/YOUJIAN/Kuang").transform.localScale = Vector3.zero;
+			Click("Lobby/Menu/YouJian");
+			Assert.Equal(1f, Find(Root + "UI/YOUJIAN/Kuang").transform.localScale.x, 3);
+		}
+	}
+}
