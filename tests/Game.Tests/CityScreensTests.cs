@@ -48,7 +48,7 @@ namespace Game.Tests
 			Assert.Equal("智力符文", Label(S + "Gacha/Result/Name"));
 			Assert.Equal(70, Gem);
 			Click(S + "Gacha/Result");
-			Assert.Equal("智力+", Label("UI/STONEDETAIL/GameUI_Detail_Stone/Stone/ProName").Substring(0, 2) + "+");
+			Assert.Equal("智力", Label("UI/STONEDETAIL/GameUI_Detail_Stone/Stone/ProName"));
 
 			// The detail's upgrade opens the upgrade panel on the stone; its close reopens the screen on the bag.
 			Click("UI/STONEDETAIL/GameUI_Detail_Stone/Upgrade");
