@@ -9,5 +9,12 @@ public enum GameUIType
 	VIP,
 	CHARGE,
 	LEVELUP,
-	CHAT
+	CHAT,
+	STONE,
+	UNION,
+	GOD,
+	ZHUANPAN,
+	ZHUANSHEN,
+	ZHENGBA,
+	YOUJIAN
 }

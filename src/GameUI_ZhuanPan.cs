@@ -280,11 +280,11 @@ public class GameUI_ZhuanPan : GameUI
     }
     public void ClickOne()
     {
-        // The waiting overlay opens before any confirm dialog is shown. On the paid path it is
-        // only closed again by a draw result.
-        GameUI_Neting.Ins.OpenUI();
+        // The waiting overlay opens when a draw is sent, as for ten draws, so a cancelled confirm
+        // leaves none open.
         if (GameActivities.Instance.remainFreeTime > 0)
         {
+            GameUI_Neting.Ins.OpenUI();
             ServerActivities.Instance.ServerLuckyOne();
         }
         else
@@ -302,6 +302,7 @@ public class GameUI_ZhuanPan : GameUI
     private void HandleclickOneConfirmCallBacks()
     {
         GameUI_Confirm.Ins.clickConfirmCallBack -= new GameUI_Confirm.ClickConfirmCallBack(HandleclickOneConfirmCallBacks);
+        GameUI_Neting.Ins.OpenUI();
         ServerActivities.Instance.ServerLuckyOne();
     }
     public void ClickTen()
