@@ -4,4 +4,5 @@ public class ClientDropCtrl
 	public string id;
 	public int count;
 	public string icon;
+	public string name;
 }

@@ -22,4 +22,17 @@ public class ClientDropData : ClientDataBase
 		}
 		return list;
 	}
+
+	/// <summary>A tower reward is a drop of the table: each entry's name, count and icon.</summary>
+	public TowerAwardInfoCtrl GetTowerAwardCtrl(string dropId)
+	{
+		TowerAwardInfoCtrl info = new TowerAwardInfoCtrl();
+		foreach (ClientDropCtrl drop in dic[dropId])
+		{
+			info.names.Add(drop.name);
+			info.counts.Add(drop.count);
+			info.iconTexs.Add(HxSingleton<HxIO>.Ins.LoadOther(drop.icon));
+		}
+		return info;
+	}
 }

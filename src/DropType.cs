@@ -8,6 +8,7 @@ public enum DropType
 	ITEM = 3,
 	SKILL = 4,
 	MEDLCHIP = 5,
+	GOLD = 10,
 	EquipmentChip = 11,
 	SkillChip = 12,
 	CardChip = 13,

@@ -17,6 +17,13 @@ public class GameBattles : GameBase
 		ServerBattle.Instance.serverBattleEndCallBack += BattleEndHandler;
 	}
 
+	/// <summary>The game data is the player's best star on each field.</summary>
+	protected override void InitGameDataHandler(Response res)
+	{
+		base.InitGameDataHandler(res);
+		ServerBattle.Instance.fieldStars = JsonUtil.DeserializeObject<Dictionary<string, int>>(res.value);
+	}
+
 	public void EnterBattle(string battleId, string fieldId)
 	{
 		Dictionary<string, string> body = new Dictionary<string, string>();
@@ -29,12 +36,14 @@ public class GameBattles : GameBase
 	/// The answer holds the teams of the fight: they go to FightData and the stage is made before
 	/// the caller loads the fight scene.
 	/// </summary>
-	private void EnterBattleHandler(Response res)
+	public void EnterBattleHandler(Response res)
 	{
 		Dictionary<string, object> value = JsonUtil.DeserializeObject<Dictionary<string, object>>(res.value);
 		FightData fight = HxSingleton<FightData>.Ins;
 		fight.playerFightDatas = JsonUtil.DeserializeObject<FightDataCtrl>(value["player"].ToString());
 		fight.enemyPVEFightDatas = JsonUtil.DeserializeObject<List<FightDataCtrl>>(value["enemies"].ToString());
+		// The tower and the arena fight one team: the first of the battle's waves.
+		fight.enemyTowerFightDatas = fight.enemyPVPFightDatas = fight.enemyPVEFightDatas.Count > 0 ? fight.enemyPVEFightDatas[0] : null;
 		Stage.Ins.MakeStage((string)value["battleId"], (string)value["fieldId"]);
 		if (gameEnterBattleCallBack != null)
 		{

@@ -16,6 +16,13 @@ public class GameInfect : GameBase
 		return infect["ownerId"] == GamePlayer.Instance.data.playerId;
 	}
 
+	/// <summary>Asks the server to tell the player's friends about this boss.</summary>
+	public void SendFriendThisMessageId()
+	{
+		Dictionary<string, string> infect = JsonUtil.DeserializeObject<Dictionary<string, string>>(gameData);
+		ServerInfect.Instance.SendFriend(infect["messageId"]);
+	}
+
 	public void InfectOverFight(int score, bool win)
 	{
 		Dictionary<string, object> body = new Dictionary<string, object>();

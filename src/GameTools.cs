@@ -27,8 +27,21 @@ public static class GameTools
 				return HxSingleton<HxIO>.Ins.LoadSkill(ClientSkillData.Instance.GetClientSkillCtrl(id).icon);
 			case DropType.MEDLCHIP:
 				return HxSingleton<HxIO>.Ins.LoadMedal(ClientMedalData.Instance.GetMedalChipIcon(id), false);
+			case DropType.GOLD:
+				return HxSingleton<HxIO>.Ins.LoadOther("gold");
 		}
 		return null;
+	}
+
+	/// <summary>The lobby's reward pop-up lists the drops.</summary>
+	public static void ShowDrops(List<GameDropCtrl> drops, Transform parent)
+	{
+		List<GetItemCtrl> list = new List<GetItemCtrl>();
+		foreach (GameDropCtrl drop in drops)
+		{
+			list.Add(new GetItemCtrl { type = (int)drop.type, id = drop.id, count = drop.count });
+		}
+		GameUI_MainManager.uiManager.OpenGetItem(list, parent);
 	}
 
 	public static void ReleaseUI(UISprite[] sprites)

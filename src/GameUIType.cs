@@ -8,5 +8,7 @@ public enum GameUIType
 	TWODAY,
 	VIP,
 	CHARGE,
-	LEVELUP
+	LEVELUP,
+	GOLDBATTLE,
+	MEDAL
 }

@@ -106,12 +106,12 @@ public class GameUI_Ctrl_GrabResult : MonoBehaviour
                 // first drop is shown.
                 if (ServerMedal.Instance.tempDropList == null || ServerMedal.Instance.tempDropList.Count == 0)
                 {
-                    cardMaterials[i].mainTexture = GameTools.GetDropTexture(DropType.GOLD, string.Empty);
+                    cardMaterials[i].mainTexture = GameTools.GetDropTextureClient(DropType.GOLD, string.Empty);
                 }
                 else
                 {
                     GameDropCtrl ctrl = ServerMedal.Instance.tempDropList[0];
-                    cardMaterials[i].mainTexture = GameTools.GetDropTexture(ctrl.type, ctrl.id);                    
+                    cardMaterials[i].mainTexture = GameTools.GetDropTextureClient(ctrl.type, ctrl.id);                    
                 }
                 rotations[i].transform.eulerAngles = new Vector3(0f, 0f, 0f);
                 rotations[i].from = new Vector3(0f, 0f, 0f);

@@ -149,6 +149,7 @@ public class InitData : MonoBehaviour
 		ClientSystemBoardData.Instance.Init();
 		ClientSkillLimit.Instance.Init();
 		ClientGuildData.Instance.Init();
+		ClientGoldBattle.Instance.Init();
 	}
 
 	private void InitClientData()

@@ -129,6 +129,10 @@ public class PVEGame : MonoBehaviour
 			HxSingleMono<BattleArea>.Ins.ENEMY.MonsterLaunch(NextStep);
 			HxSingleMono<PVEController>.Ins.WashCard();	
 			HxSingleMono<RoundManager>.Ins.NewWave();
+			// The catch battle's pets are left weak, to be caught, instead of dying.
+			if(SceneManager.Ins.NowScene.Equals("Battle_Catch")){
+				HxSingleton<CatchFormation>.Ins.StartFormat(HxSingleMono<BattleArea>.Ins.ENEMY.MEMBER);
+			}
 		}else{
 			DelaySystem.Add(Win,1.0f);
 		}
@@ -223,6 +227,7 @@ public class PVEGame : MonoBehaviour
 	void Win()
 	{
 		HxSingleMono<TimerScaler>.Ins.Clear ();
+		if(ModeOver(true)) return;
 		HxSingleton<Stage>.Ins.PVEBattleOver (true,HxSingleMono<PVEScore>.Ins.FinalScore());
 		HxSingleMono<RewardManager>.Ins.Open ();
 	}
@@ -231,11 +236,29 @@ public class PVEGame : MonoBehaviour
 	{
 		Debug.Log ("Battle,Lose");
 		HxSingleMono<TimerScaler>.Ins.Clear ();
+		if(ModeOver(false)) return;
 		// A loss always reports a score of 0.
 		HxSingleton<Stage>.Ins.PVEBattleOver (false,0);
 		HxSingleMono<RewardManager>.Ins.Open ();
 	}
 	
+	/// <summary>
+	/// The gold and the catch battles run this flow in their own scenes and end on their own calls,
+	/// which open their own result screens.
+	/// </summary>
+	bool ModeOver(bool result)
+	{
+		switch(SceneManager.Ins.NowScene){
+			case "Battle_Gold":
+				HxSingleton<Stage>.Ins.GoldGameOver(result);
+				return true;
+			case "Battle_Catch":
+				HxSingleton<Stage>.Ins.CatchGameOver(result);
+				return true;
+		}
+		return false;
+	}
+
 	void NextStep()
 	{
 		CallSystem.Go();

@@ -6,11 +6,25 @@ public class ServerBattle
 
 	public delegate void ServerEliteBattleOverCallBack(List<DropCtrl> drops, int addExp, int addGold, int addLevel, int tili);
 
+	public delegate void EndGoldBattleOKCallBack(int addGold, int addLingJing);
+
 	public static readonly ServerBattle Instance = new ServerBattle();
 
 	public event ServerBattleEndCallBack serverBattleEndCallBack;
 
 	public event ServerEliteBattleOverCallBack serverEliteBattleOverCallBack;
+
+	public event EndGoldBattleOKCallBack endGoldBattleOKCallBack;
+
+	/// <summary>The player's best star on each field, as the server counts them.</summary>
+	public Dictionary<string, int> fieldStars = new Dictionary<string, int>();
+
+	public int GetFieldStar(string battleId, string fieldId)
+	{
+		int star;
+		fieldStars.TryGetValue(fieldId, out star);
+		return star;
+	}
 
 	public void BattleOver(string battleId, string fieldId, int star)
 	{
@@ -34,12 +48,25 @@ public class ServerBattle
 		Dictionary<string, object> body = new Dictionary<string, object>();
 		body["battleId"] = Stage.Ins.BattleID;
 		body["star"] = result ? 1 : 0;
-		ServerHelper.Instance.SendLogic("battle/over", body, BattleOverHandler);
+		ServerHelper.Instance.SendLogic("battle/over", body, EndGoldBattleHandler);
+	}
+
+	private void EndGoldBattleHandler(Response res)
+	{
+		ServerBattleOverCtrl over = UpdatePlayer(res);
+		if (endGoldBattleOKCallBack != null)
+		{
+			endGoldBattleOKCallBack(over.addGold, over.addLingJing);
+		}
 	}
 
 	private void BattleOverHandler(Response res)
 	{
 		ServerBattleOverCtrl over = UpdatePlayer(res);
+		if (over.star > GetFieldStar(null, over.fieldId))
+		{
+			fieldStars[over.fieldId] = over.star;
+		}
 		List<GameDropCtrl> drop = new List<GameDropCtrl>();
 		foreach (DropCtrl d in over.drops)
 		{

@@ -7,6 +7,7 @@ public class ServerBattleOverCtrl
 {
 	public GamePlayerCtrl player;
 	public int addGold;
+	public int addLingJing;
 	public int addExp;
 	public int addLevel;
 	public int tili;

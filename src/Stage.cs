@@ -155,6 +155,7 @@ public class Stage : HxSingleton<Stage>
     {
         Result = result;
         ServerBattle.Instance.EndGoldBattle(result);
+        GoldBattleResult.Ins.Open(result);
         ClearMemory();
     }
 

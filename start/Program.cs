@@ -21,6 +21,12 @@ namespace Start
 			{ "Battle_PVE", "PVEGame" },
 			{ "Battle_Elite", "PVEGame" },
 			{ "City", "GameUI_MainManager" },
+			{ "Battle_PVP", "PVPGame" },
+			{ "Battle_Medal", "PVPGame" },
+			{ "Battle_PVB", "PVBGame" },
+			{ "Battle_Tower", "TowerGame" },
+			{ "Battle_Gold", "Battle_Gold" },
+			{ "Battle_Catch", "PVEGame" },
 		};
 
 		public static int Main(string[] args)
@@ -85,6 +91,10 @@ namespace Start
 					return true;
 				case "battle":
 					Battle((SceneManager.SCENE)Enum.Parse(typeof(SceneManager.SCENE), p[1]), (FightType)Enum.Parse(typeof(FightType), p[2]), p[3], p[4]);
+					return true;
+				case "touch":
+					Input.Touch();
+					Engine.Step();
 					return true;
 				case "key":
 					Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), p[1]));

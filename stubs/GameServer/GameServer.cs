@@ -137,6 +137,7 @@ namespace GameServerStandIn
 			}
 			JObject account = Account(accountName);
 			JObject player = (JObject)account["GamePlayer"];
+			if (Modes(action, req, account) is byte[] mode) return mode;
 			switch (action)
 			{
 				case "login/player":
@@ -148,13 +149,6 @@ namespace GameServerStandIn
 				case "battle/enter":
 				case "battle/over":
 					return Ok(Battle(action, req, account));
-				case "capture/over":
-					return Ok(new { result = (bool)req["win"] ? "1" : "0", petId = (string)req["fieldId"] });
-				case "infect/over":
-					JObject infect = (JObject)account["GameInfect"];
-					int score = (int)req["score"];
-					infect["hp"] = Math.Max(0, (int)infect["hp"] - score);
-					return Ok(new { rankPrestige = 1, gainPrestige = score / 10, leftHp = (int)infect["hp"] });
 				case "heart/beat":
 					JArray pays = (JArray)(account["pays"] ?? new JArray());
 					account["pays"] = new JArray();

@@ -5,6 +5,7 @@ namespace UnityEngine
 	public class Material : Object
 	{
 		public Color color = Color.white;
+		public Texture mainTexture;
 		public readonly System.Collections.Generic.Dictionary<string, Vector2> textureOffsets = new System.Collections.Generic.Dictionary<string, Vector2>();
 
 		public void SetTextureOffset(string propertyName, Vector2 offset)

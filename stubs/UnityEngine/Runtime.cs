@@ -49,7 +49,12 @@ namespace UnityEngine
 
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
 
-		internal static void EndFrame() { down.Clear(); }
+		/// <summary>Fingers on the screen: the host touches for one frame.</summary>
+		public static int touchCount { get; private set; }
+
+		public static void Touch() { touchCount = 1; }
+
+		internal static void EndFrame() { down.Clear(); touchCount = 0; }
 	}
 
 	public static class Debug

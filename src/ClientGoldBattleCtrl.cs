@@ -1,0 +1,6 @@
+public class ClientGoldBattleCtrl
+{
+	public string eliteBattleId;
+	public string opencon;
+	public string name;
+}

@@ -1,0 +1,94 @@
+// Stand-in for the game's server: the other battle modes. The boss fight's enter gives the boss the
+// HP the player's boss has left and its hit takes the HP off, credits prestige by the battle row's
+// rate and ranks the player among all accounts; a gold battle's end credits the row's crystal too;
+// a won capture adds the field's pet to the player's cards; the medal grab lists the row's
+// opponents holding a chip, fights one of them and on a win gives the chip, exp and coin.
+using System;
+using System.Linq;
+using Newtonsoft.Json.Linq;
+
+namespace GameServerStandIn
+{
+	public partial class GameServer
+	{
+		const int GoldBattle = 2, BossBattle = 6;
+
+		byte[] Modes(string action, JObject req, JObject account)
+		{
+			JObject player = (JObject)account["GamePlayer"];
+			JObject infect = (JObject)account["GameInfect"];
+			switch (action)
+			{
+				case "game/GameBattles":
+					return Ok(account["stars"] ?? new JObject());
+				case "battle/enter":
+					JObject row = (JObject)Table("ClientBattleData")[(string)req["battleId"]];
+					if ((int?)row["type"] != BossBattle) return null;
+					JObject boss = (JObject)Battle(action, req, account);
+					foreach (JToken f in boss["enemies"].SelectMany(w => w["fighters"]).Where(f => f.Type != JTokenType.Null))
+					{
+						f["curHp"] = infect["hp"];
+						f["monstType"] = row["monstType"];
+					}
+					return Ok(boss);
+				case "battle/over":
+					string battleId = (string)req["battleId"] ?? (string)account["battle"]["battleId"];
+					JObject battle = (JObject)Table("ClientBattleData")[battleId];
+					if ((int?)battle["type"] != GoldBattle) return null;
+					JObject over = (JObject)Battle(action, req, account);
+					over["addLingJing"] = (int)req["star"] > 0 ? (int)battle["lingJing"] : 0;
+					player["lingJing"] = ((int?)player["lingJing"] ?? 0) + (int)over["addLingJing"];
+					return Ok(over);
+				case "infect/over":
+					JObject infectRow = (JObject)Table("ClientInfectData")[(string)account["battle"]["battleId"]];
+					int score = (int)req["score"];
+					infect["hp"] = Math.Max(0, (int)infect["hp"] - score);
+					int gain = score / (int)infectRow["hpPerPrestige"];
+					infect["prestige"] = ((int?)infect["prestige"] ?? 0) + gain;
+					int rank = 1 + ((JObject)State["accounts"]).Properties().Count(a => ((int?)a.Value["GameInfect"]?["prestige"] ?? 0) > (int)infect["prestige"]);
+					return Ok(new JObject { { "rankPrestige", rank }, { "gainPrestige", gain }, { "leftHp", infect["hp"] } });
+				case "infect/sendFriend":
+					JArray told = (JArray)(infect["told"] ?? (infect["told"] = new JArray()));
+					told.Add(req["messageId"]);
+					return Ok((string)req["messageId"]);
+				case "capture/over":
+					string cardId = (string)Table("ClientPetCaptrue")[(string)req["fieldId"]]["cardId"];
+					if ((bool)req["win"]) ((JArray)account["GameCards"]).Add(new JObject { { "cardId", cardId }, { "level", 1 } });
+					return Ok(new JObject { { "result", (bool)req["win"] ? "1" : "0" }, { "petId", cardId } });
+				case "medal/list":
+					return Ok(Medal((string)req["chipId"])["robots"]);
+				case "medal/grab":
+					JToken robot = Medal((string)req["chipId"])["robots"].First(r => (string)r["roleId"] == (string)req["roleId"]);
+					JArray team = new JArray(robot["cardIds"].Select(c => Fighter((string)c, (int)robot["level"])));
+					JObject fight = (JObject)Battle("battle/enter", new JObject { { "battleId", "Ba50001" }, { "fieldId", req["chipId"] } }, account);
+					fight["enemies"] = new JArray(new JObject { { "fighters", Slots(team) } });
+					player["sp"] = (int)player["sp"] - 1;
+					return Ok(fight);
+				case "medal/over":
+					string chipId = (string)account["battle"]["fieldId"];
+					JObject medal = Medal(chipId);
+					bool win = (bool)req["win"];
+					JObject result = new JObject { { "star", win ? 1 : 0 }, { "addExp", 0 }, { "addGold", 0 }, { "drops", new JArray() } };
+					if (win)
+					{
+						JToken held = ((JArray)account["GameMedal"]).First(m => (string)m["id"] == chipId.Split('_')[0]);
+						int n = int.Parse(chipId.Split('_')[1]) - 1;
+						held["chips"][n] = (int)held["chips"][n] + 1;
+						result["addExp"] = medal["grabExp"];
+						result["addGold"] = medal["grabGold"];
+						player["exp"] = (int)player["exp"] + (int)medal["grabExp"];
+						player["gold"] = (int)player["gold"] + (int)medal["grabGold"];
+						((JArray)result["drops"]).Add(new JObject { { "type", 5 }, { "id", chipId }, { "count", 1 } });
+					}
+					result["player"] = player;
+					return Ok(result);
+			}
+			return null;
+		}
+
+		static JObject Medal(string chipId)
+		{
+			return (JObject)Table("ClientMedalData")[chipId.Split('_')[0]];
+		}
+	}
+}
