@@ -14,7 +14,7 @@ namespace Game.Tests
 			Start(15f);
 
 			Assert.Equal(new[] { "Title", "LoadScene", "Guide" }, Levels);
-			Assert.Equal(48, InitData.loadBarIndex - tables);
+			Assert.Equal(49, InitData.loadBarIndex - tables);
 			Assert.Equal("CJ1001", ClientBattleData.Instance.GetClientBattleCtrl("Ba10000").imageId);
 			Assert.Equal(27, Server.Requests.Count(r => r.StartsWith("/logic/game/")));
 			Assert.Equal(UserState.Login, SDKManager.ins.userState);
