@@ -99,6 +99,11 @@ namespace Game.Tests
 			Engine.Step();
 			Assert.False(Find(City + "UI/COPTER/Failure").activeSelf);
 			Assert.True(Find(City + "UI/COPTER/Start").activeSelf);
+
+			// The tower's rewards: the point tab lists each reward row's drops.
+			Click(City + "UI/COPTER/Start/ChengJiu/1");
+			Assert.Equal("试炼之塔5层奖励", Text(City + "UI/COPTER/Start/ChengJiu/Item(Clone)/Name"));
+			Assert.Equal("金币*500", Text(City + "UI/COPTER/Start/ChengJiu/Item(Clone)/Drop1/Label"));
 		}
 
 		[Fact]
