@@ -8,9 +8,9 @@ public enum DropType
 	ITEM = 3,
 	SKILL = 4,
 	MEDLCHIP = 5,
+	GEM = 9,
+	GOLD = 10,
 	EquipmentChip = 11,
 	SkillChip = 12,
 	CardChip = 13,
-	GEM = 9,
-	GOLD = 10,
 }

@@ -22,6 +22,12 @@ namespace Start
 			{ "Battle_Elite", "PVEGame" },
 			{ "City", "GameUI_MainManager" },
 			{ "CreatRole", "CreatRoleSystem" },
+			{ "Battle_PVP", "PVPGame" },
+			{ "Battle_Medal", "PVPGame" },
+			{ "Battle_PVB", "PVBGame" },
+			{ "Battle_Tower", "TowerGame" },
+			{ "Battle_Gold", "Battle_Gold" },
+			{ "Battle_Catch", "PVEGame" },
 		};
 
 		public static int Main(string[] args)
@@ -89,6 +95,10 @@ namespace Start
 					return true;
 				case "create":
 					Create(p[1]);
+					Engine.Step();
+					return true;
+				case "touch":
+					Input.Touch();
 					Engine.Step();
 					return true;
 				case "key":
