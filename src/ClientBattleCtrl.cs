@@ -1,4 +1,5 @@
 public class ClientBattleCtrl
 {
 	public string imageId;
+	public System.Collections.Generic.Dictionary<string, ClientFieldInfo> fields;
 }

@@ -15,4 +15,10 @@ public class ClientBattleData : ClientDataBase
 	{
 		return dic[id];
 	}
+
+	/// <summary>A field of a battle row by its id (the battle's id, an underscore and its number).</summary>
+	public ClientFieldInfo GetClientFieldCtrl(string fieldId)
+	{
+		return dic[fieldId.Split('_')[0]].fields[fieldId];
+	}
 }

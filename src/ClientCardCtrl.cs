@@ -9,4 +9,12 @@ public class ClientCardCtrl
 	public string model;
 	public int tinySpot;
 	public string secondDayDrop;
+	public string desc;
+	public int attack;
+	public int hp;
+	public int attackType;
+	public int nature;
+	public int maxLevel;
+	public string[] skillId = new string[0];
+	public string[] luck = new string[0];
 }

@@ -3,4 +3,5 @@ public class ClientEquipmentCtrl
 	public string name;
 	public string icon;
 	public string desc;
+	public EquipmentPositionType position;
 }

@@ -12,6 +12,9 @@ public class GameBattles : GameBase
 
 	public event GameBattleEndCallBack gameBattleEndCallBack;
 
+	/// <summary>The fields won, with their best stars.</summary>
+	public Dictionary<string, int> stars = new Dictionary<string, int>();
+
 	public GameBattles()
 	{
 		ServerBattle.Instance.serverBattleEndCallBack += BattleEndHandler;
@@ -42,8 +45,24 @@ public class GameBattles : GameBase
 		}
 	}
 
+	protected override void InitGameDataHandler(Response res)
+	{
+		base.InitGameDataHandler(res);
+		stars = JsonUtil.DeserializeObject<Dictionary<string, int>>(res.value);
+	}
+
+	/// <summary>Whether the field has been won.</summary>
+	public bool BattleWasClear(string fieldId)
+	{
+		return stars.ContainsKey(fieldId);
+	}
+
 	private void BattleEndHandler(List<GameDropCtrl> drop, int gold, int exp, int level, string nowFieldId, int star, bool isNew, List<DropCtrl> drops)
 	{
+		if (star > 0)
+		{
+			stars[nowFieldId] = star;
+		}
 		if (gameBattleEndCallBack != null)
 		{
 			gameBattleEndCallBack(gold, exp, level, nowFieldId, star, drops);

@@ -4,4 +4,14 @@
 public class GameCardCtrl
 {
 	public ClientCardCtrl data;
+	public string id;
+	public string cardId;
+	public int level;
+	public int star;
+	public int strength;
+	public int intelligence;
+	public int artifice;
+	public eCardNature nature;
+	public QuType quality;
+	public GameLuckCtrl[] lucks = new GameLuckCtrl[0];
 }

@@ -4,6 +4,7 @@
 public class GameSkillCtrl
 {
 	public string skillid;
+	public int level;
 	public string name;
 	public string icon;
 	public QuType quality = QuType.BAI;

@@ -8,5 +8,11 @@ public enum GameUIType
 	TWODAY,
 	VIP,
 	CHARGE,
-	LEVELUP
+	LEVELUP,
+	HANDBOOK,
+	PET,
+	LUCKYCAT,
+	ITEM,
+	SKILLDUAN,
+	TRAIN
 }

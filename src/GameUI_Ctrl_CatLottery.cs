@@ -33,6 +33,20 @@ public class GameUI_Ctrl_CatLottery : MonoBehaviour {
     void Awake()
     {
         Init();
+        GameLuckyCat.Instance.gameLuckyCatCallBack += StartBless;
+    }
+
+    void OnDestroy()
+    {
+        GameLuckyCat.Instance.gameLuckyCatCallBack -= StartBless;
+    }
+
+    /// <summary>
+    /// The bless button: the server draws the blessing, and its answer starts the spin.
+    /// </summary>
+    public void ClickBless()
+    {
+        GameLuckyCat.Instance.Bless();
     }
 
     public void Init()

@@ -92,13 +92,13 @@ public class GameUI_Ctrl_GamePetChoose : MonoBehaviour {
     public int refIndex;
 
     /// <summary>
-    /// Reloads the list for a new nature filter; only the default branch of Init (UPDATEMAIN, SELL)
+    /// Rebinds the list's rows for a new nature filter; only the default branch (UPDATEMAIN, SELL)
     /// uses the nature.
     /// </summary>
     public void ChangeNature(eCardNature _nature)
     {
         nature = _nature;
-        Init();
+        Ref();
     }
 
     /// <summary>
@@ -468,6 +468,11 @@ public class GameUI_Ctrl_GamePetChoose : MonoBehaviour {
         //创建指定新排序
         NeedRef = true;
         refIndex = 0;
+        // A list that grew gets its missing rows (up to the pool of seven) built after the rebinding.
+        for (int i = pets.Count + ids.Count; i < gamePetList.Count && i < 7; i++)
+        {
+            ids.Add(gamePetList[i].id);
+        }
 
         // Puts the panel and its clip back at the top so the rebound rows start at index 0 in
         // view.

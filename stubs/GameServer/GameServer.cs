@@ -163,6 +163,7 @@ namespace GameServerStandIn
 					return Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(new { error = 0, msg = Uri.EscapeDataString((string)State["notice"]) }));
 			}
 			if (Screens(action, req, account) is byte[] answer) return answer;
+			if (Screens3(action, account) is byte[] answer3) return answer3;
 			if (action.StartsWith("game/")) return Ok(account[action.Substring(5)] ?? new JObject());
 			return null;
 		}

@@ -80,6 +80,11 @@ namespace UnityEngine
 			Assembly entry = Assembly.GetEntryAssembly();
 			if (entry != null)
 				foreach (AssemblyName a in entry.GetReferencedAssemblies()) Assembly.Load(a);
+			// A test host's entry does not name the game's assembly: it is loaded from whichever
+			// loaded assembly references it.
+			foreach (Assembly loaded in AppDomain.CurrentDomain.GetAssemblies())
+				foreach (AssemblyName a in loaded.GetReferencedAssemblies())
+					if (a.Name == "Game") Assembly.Load(a);
 			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
 			{
 				Type t = a.GetType(name) ?? a.GetType("UnityEngine." + name);

@@ -1,5 +1,6 @@
 // Stand-in for Unity's rendering data: no geometry is drawn; a renderer only holds its materials and
-// the lightmap settings only hold the lightmaps set; a material holds its colour and texture offsets.
+// the lightmap settings only hold the lightmaps set; a material holds its colour and texture offsets;
+// a shader is a name only.
 namespace UnityEngine
 {
 	public class Material : Object
@@ -11,6 +12,10 @@ namespace UnityEngine
 		{
 			textureOffsets[propertyName] = offset;
 		}
+	}
+
+	public class Shader : Object
+	{
 	}
 
 	public class MeshFilter : Component

@@ -1,0 +1,16 @@
+/// <summary>
+/// The game's single row of settings.
+/// </summary>
+public class ClientBaseConfigCtrl
+{
+	/// <summary>The gem prices of the third training option by the times trained (1, 2, 3, more).</summary>
+	public int petTrain_3_Count1;
+	public int petTrain_3_Count2;
+	public int petTrain_3_Count3;
+	public int petTrain_3_Count4;
+	/// <summary>The gem prices of the fourth training option by the times trained.</summary>
+	public int petTrain_4_Count1;
+	public int petTrain_4_Count2;
+	public int petTrain_4_Count3;
+	public int petTrain_4_Count4;
+}

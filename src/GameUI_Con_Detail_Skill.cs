@@ -1,0 +1,28 @@
+using UnityEngine;
+
+/// <summary>
+/// Launcher of the skill detail pop-up: the skill to show and whether to show its change.
+/// </summary>
+public class GameUI_Con_Detail_Skill : GameUIConbase
+{
+	private static GameUI_Con_Detail_Skill ins;
+
+	public static GameSkillCtrl skill;
+
+	public static bool needShowChange;
+
+	public static GameUI_Con_Detail_Skill Ins
+	{
+		get
+		{
+			if (ins == null)
+			{
+				GameObject go = new GameObject("GameUI_Con_Detail_Skill");
+				DontDestroyOnLoad(go);
+				ins = go.AddComponent<GameUI_Con_Detail_Skill>();
+				ins.uiObjName = "GameUI_Detail_Skill";
+			}
+			return ins;
+		}
+	}
+}
