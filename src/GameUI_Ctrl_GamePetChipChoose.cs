@@ -25,7 +25,7 @@ public class GameUI_Ctrl_GamePetChipChoose : MonoBehaviour
 			GameObject row = (GameObject)Instantiate(baseItem);
 			row.transform.parent = tableItem.transform;
 			row.name = chip.Key;
-			row.GetComponentInChildren<UILabel>().text = ClientCardData.Instance.GetClientCardCtrl(chip.Key).name + " X" + chip.Value;
+			row.GetComponent<UILabel>().text = ClientCardData.Instance.GetClientCardCtrl(chip.Key).name + " X" + chip.Value;
 			row.SetActive(true);
 		}
 		emptyTag.enabled = GameCards.Instance.chips.Count == 0;

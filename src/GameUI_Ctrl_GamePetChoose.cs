@@ -551,6 +551,7 @@ public class GameUI_Ctrl_GamePetChoose : MonoBehaviour {
                     pets[refIndex].baseIndex = refIndex;
                     pets[refIndex].gameObject.transform.localPosition = new Vector3(startPosX, startPosY - (offect * pets[refIndex].index), 0f);
                     pets[refIndex].Init();
+                    CheckState(pets[refIndex]);
                     refIndex++;
                 }
                 else
@@ -746,7 +747,7 @@ public class GameUI_Ctrl_GamePetChoose : MonoBehaviour {
                 }
                 else
                 {
-                    nowChooseEducateCtrl.CancelChooseTag();
+                    ctrl.CancelChooseTag();
                 }
                 break;
         }

@@ -176,7 +176,7 @@ namespace Start
 				Console.WriteLine(sb.Append(" [inactive]"));
 				return;
 			}
-			foreach (UILabel l in t.GetComponents<UILabel>()) sb.Append(" label=\"").Append(l.text.Replace("\n", "\\n")).Append('"');
+			foreach (UILabel l in t.GetComponents<UILabel>()) sb.Append(" label=\"").Append((l.text ?? "").Replace("\n", "\\n")).Append('"');
 			foreach (UISprite s in t.GetComponents<UISprite>()) sb.Append(" sprite=").Append(s.spriteName);
 			foreach (UITexture x in t.GetComponents<UITexture>()) sb.Append(" texture=").Append(x.mainTexture != null ? x.mainTexture.name : "none");
 			Console.WriteLine(sb);

@@ -78,6 +78,9 @@ namespace Game.Tests
 			Assert.Equal(new[] { "泥泥怪", "火焰兽", "岩甲兽", "小志兽" }, new[] { "ECard0_Bag_Pet", "ECard1", "ECard2", "ECard3" }.Select(r => Label(List + r + "/Name")));
 			Assert.True(Active(List + "ECard0_Bag_Pet/Chosen"));
 			Assert.Equal("泥泥怪", Label("UI/PET/GameUI_GamePet/Card/Name"));
+			Click("UI/PET/GameUI_GamePet/Manager/TabChip");
+			Assert.Equal("岩甲兽 X6", Label("UI/PET/GameUI_GamePet/Manager/Chips/Table/Ca10003"));
+			Click("UI/PET/GameUI_GamePet/Manager/TabPet");
 
 			// Sold pets: by nature, the team's pets left out; a wider nature builds the rows it lacks.
 			GameUI_Ctrl_GamePetChoose picker = Find(Root + "UI/PET/GameUI_GamePet/Manager/List").GetComponent<GameUI_Ctrl_GamePetChoose>();
