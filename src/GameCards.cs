@@ -6,7 +6,7 @@ public class GameCards : GameBase
 
 	public Dictionary<string, GameCardCtrl> dic = new Dictionary<string, GameCardCtrl>();
 
-	/// <summary>The player's cards by nature; None holds them all.</summary>
+	/// <summary>The player's cards by nature (each nature of the card table, maybe empty); None holds them all.</summary>
 	public Dictionary<eCardNature, List<GameCardCtrl>> allCardDic = new Dictionary<eCardNature, List<GameCardCtrl>>();
 
 	/// <summary>The pet chips the player holds: card id and count.</summary>
@@ -26,6 +26,10 @@ public class GameCards : GameBase
 		dic = new Dictionary<string, GameCardCtrl>();
 		allCardDic = new Dictionary<eCardNature, List<GameCardCtrl>>();
 		allCardDic[eCardNature.None] = new List<GameCardCtrl>();
+		foreach (ClientCardCtrl row in ClientCardData.Instance.dic.Values)
+		{
+			allCardDic[(eCardNature)row.nature] = new List<GameCardCtrl>();
+		}
 		foreach (GameCardCtrl card in JsonUtil.DeserializeObject<List<GameCardCtrl>>(res.value))
 		{
 			card.id = card.cardId;
@@ -45,10 +49,6 @@ public class GameCards : GameBase
 			}
 			dic[card.id] = card;
 			allCardDic[eCardNature.None].Add(card);
-			if (!allCardDic.ContainsKey(card.nature))
-			{
-				allCardDic[card.nature] = new List<GameCardCtrl>();
-			}
 			allCardDic[card.nature].Add(card);
 		}
 	}
@@ -147,7 +147,7 @@ public class GameCards : GameBase
 	/// <summary>Cards that have an advance row.</summary>
 	public List<GameCardCtrl> GetAdvCard()
 	{
-		return SortCardByQualityAndLevelDown(allCardDic[eCardNature.None]).FindAll(c => ClientCardAdvanceData.Instance.rows != null && ClientCardAdvanceData.Instance.rows.ContainsKey(c.cardId));
+		return SortCardByQualityAndLevelDown(allCardDic[eCardNature.None]).FindAll(c => ClientCardAdvanceData.Instance.rows.ContainsKey(c.cardId));
 	}
 
 	private List<GameCardCtrl> NotInTeam()
