@@ -16,7 +16,7 @@ namespace Game.Tests
 		void StartCity()
 		{
 			Account["GameQuestData"] = new JObject { { "Rw10020", 0 } };
-			Account["GameCards"] = JArray.Parse("[{cardId:'Ca10001',level:5},{cardId:'Ca10002',level:3},{cardId:'Ca10003',level:2},{cardId:'Ca10004',level:1}]");
+			Account["GameCards"] = JArray.Parse("[{cardId:'Ca10001',level:5},{cardId:'Ca10002',level:3},{cardId:'Ca10003',level:2},{cardId:'Ca10006',level:1}]");
 			Start(15f);
 		}
 
@@ -86,10 +86,10 @@ namespace Game.Tests
 			GameUI_Ctrl_GamePetChoose picker = Find(Root + "UI/PET/GameUI_GamePet/Manager/List").GetComponent<GameUI_Ctrl_GamePetChoose>();
 			picker.bagType = PetBagType.SELL;
 			Click("UI/PET/GameUI_GamePet/Natures/2");
-			Assert.Equal(new[] { "Ca10004" }, picker.pets.Select(p => p.petId));
+			Assert.Equal(new[] { "Ca10006" }, picker.pets.Select(p => p.petId));
 			Assert.Equal("火焰兽", Label(List + "ECard0_Bag_Pet/Name"));
 			Click("UI/PET/GameUI_GamePet/Natures/0");
-			Assert.Equal(new[] { "Ca10001", "Ca10003", "Ca10004" }, picker.pets.Select(p => p.petId));
+			Assert.Equal(new[] { "Ca10001", "Ca10003", "Ca10006" }, picker.pets.Select(p => p.petId));
 		}
 
 		[Fact]
