@@ -7,8 +7,14 @@ public class ClientCardCtrl
 	public int strength;
 	public int intelligence;
 	public int artifice;
-	public int nature;
-	public string[] skillId;
 	public int tinySpot;
 	public string secondDayDrop;
+	public string desc;
+	public int attack;
+	public int hp;
+	public int attackType;
+	public int nature;
+	public int maxLevel;
+	public string[] skillId = new string[0];
+	public string[] luck = new string[0];
 }

@@ -51,6 +51,12 @@ public class GameBattles : GameBase
 		}
 	}
 
+	/// <summary>Whether the field has been won: the server counts a star on it.</summary>
+	public bool BattleWasClear(string fieldId)
+	{
+		return ServerBattle.Instance.GetFieldStar(null, fieldId) > 0;
+	}
+
 	private void BattleEndHandler(List<GameDropCtrl> drop, int gold, int exp, int level, string nowFieldId, int star, bool isNew, List<DropCtrl> drops)
 	{
 		if (gameBattleEndCallBack != null)

@@ -159,6 +159,7 @@ namespace GameServerStandIn
 			}
 			if (Screens(action, req, account) is byte[] answer) return answer;
 			if (Screens2(action, req, account) is byte[] answer2) return answer2;
+			if (Screens3(action, account) is byte[] answer3) return answer3;
 			if (action.StartsWith("game/")) return Ok(account[action.Substring(5)] ?? new JObject());
 			return null;
 		}
