@@ -9,4 +9,5 @@ public class ClientCardCtrl
 	public string model;
 	public int tinySpot;
 	public string secondDayDrop;
+	public string[] skillId;
 }

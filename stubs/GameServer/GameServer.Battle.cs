@@ -1,5 +1,5 @@
 // Stand-in for the game's server: a battle's enter and end. The enter answers the teams of the fight
-// from the player's team and the battle row's waves; the end records the stars and, on a win, credits
+// from the player's team and the battle row's waves, each fighter with its card row's skills; the end records the stars and, on a win, credits
 // the row's gold, exp and drops, raises the level when the exp passes the level table, and advances
 // the quest the battle belongs to.
 using System;
@@ -98,7 +98,25 @@ namespace GameServerStandIn
 				{ "name", card["name"] }, { "monsterName", card["model"] }, { "icon", card["icon"] }, { "level", level }, { "quality", card["quality"] },
 				{ "nature", card["nature"] }, { "hp", hp }, { "curHp", hp }, { "attack", 10 * strength }, { "strength", strength },
 				{ "intelligence", intelligence }, { "artifice", artifice }, { "pa", 2100 }, { "hit", 100 }, { "initStar", 1 }, { "FightPower", strength + intelligence + artifice },
+				{ "allSkills", Skills((JArray)card["skillId"]) },
 			};
+		}
+
+		/// <summary>The card row's skills: the skill row's name, icon and quality, with its battle use and effects.</summary>
+		static JArray Skills(JArray ids)
+		{
+			JObject rows = Table("ClientSkillData"), uses = Table("ClientSkillEffectData");
+			JArray skills = new JArray();
+			foreach (JToken id in ids ?? new JArray())
+			{
+				JObject skill = (JObject)uses[(string)id].DeepClone();
+				skill["skillid"] = id;
+				skill["name"] = rows[(string)id]["name"];
+				skill["icon"] = rows[(string)id]["icon"];
+				skill["quality"] = rows[(string)id]["quality"];
+				skills.Add(skill);
+			}
+			return skills;
 		}
 	}
 }

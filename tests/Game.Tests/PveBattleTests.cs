@@ -46,6 +46,28 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void ACardDrawnInHandIsPlayedOnAPressAndItsSkillHitsAnEnemy()
+		{
+			EnterFromLobby("Ba10001_1", 8f);
+			PVEController controller = HxSingleMono<PVEController>.Ins;
+			SkillCard card = Assert.Single(controller.pusher.Cards);
+			Assert.Equal("撞击", card.SkillName.text);
+			skDt skill = card.ENCurrent.CurrentSkDt;
+			int over = 0;
+			skill.WhenOverCall.TempLink(() => over++);
+
+			card.OnPress(true);
+			Assert.Single(controller.User.CARD);
+			Engine.Run(3f);
+
+			Assert.Equal(1, over);
+			Assert.Contains(skill.PrimaryTarget, HxSingleMono<BattleArea>.Ins.ENEMY.MEMBER);
+			Assert.True(skill.PrimaryTarget.Copy.hp < skill.PrimaryTarget.Base.hp);
+			Assert.Empty(controller.User.CARD);
+			Assert.Empty(controller.pusher.Cards);
+		}
+
+		[Fact]
 		public void AWeakTeamLosesAndTheDefeatScreenShowsTheHintsOfThePlayersLevelBand()
 		{
 			Account["GamePlayer"]["playerLevel"] = Account["GamePlayer"]["level"] = 18;
