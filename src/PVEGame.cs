@@ -161,7 +161,7 @@ public class PVEGame : MonoBehaviour
 		}
 	}
 	
-	void BattleReady()
+	protected virtual void BattleReady()
 	{
 		DelaySystem.Add(NextStep,0.5f);
 		
@@ -236,7 +236,7 @@ public class PVEGame : MonoBehaviour
 		HxSingleMono<RewardManager>.Ins.Open ();
 	}
 	
-	void NextStep()
+	public virtual void NextStep()
 	{
 		CallSystem.Go();
 	}

@@ -20,6 +20,7 @@ namespace Start
 			{ "LoadScene", "LoadSceneCtrl" },
 			{ "Battle_PVE", "PVEGame" },
 			{ "Battle_Elite", "PVEGame" },
+			{ "Guide", "PVEGuide" },
 			{ "City", "GameUI_MainManager" },
 		};
 

@@ -1,7 +1,8 @@
 // Stand-in for the game's server: a battle's enter and end. The enter answers the teams of the fight
-// from the player's team and the battle row's waves, each fighter with its card row's skills; the end records the stars and, on a win, credits
+// from the player's team (or the row's own team, as the tutorial's) and the battle row's waves, each
+// fighter with its card row's skills; the end records the stars and, on a win, credits
 // the row's gold, exp and drops, raises the level when the exp passes the level table, and advances
-// the quest the battle belongs to.
+// the quest the battle belongs to; a quest whose row names the next quest is then replaced by it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -25,13 +26,16 @@ namespace GameServerStandIn
 				account["battle"] = req;
 				JObject row = (JObject)Table("ClientBattleData")[(string)req["battleId"]];
 				JArray team = new JArray();
-				foreach (JToken cardId in (JArray)account["GameTeam"] ?? new JArray())
+				JObject monsters = Table("ClientMonsterData");
+				if (row["team"] != null)
+					foreach (JToken id in row["team"])
+						team.Add(Fighter((string)monsters[(string)id]["cardId"], (int)monsters[(string)id]["level"]));
+				else foreach (JToken cardId in (JArray)account["GameTeam"] ?? new JArray())
 				{
 					JToken card = ((JArray)account["GameCards"]).First(c => (string)c["cardId"] == (string)cardId);
 					team.Add(Fighter((string)cardId, (int)card["level"]));
 				}
 				JArray enemies = new JArray();
-				JObject monsters = Table("ClientMonsterData");
 				foreach (JToken wave in (JArray)row["waves"] ?? new JArray())
 				{
 					JArray fighters = new JArray();
@@ -75,6 +79,12 @@ namespace GameServerStandIn
 				JObject quests = (JObject)account["GameQuestData"];
 				string quest = (string)battle["questId"];
 				if (quest != null && quests[quest] != null) quests[quest] = (int)quests[quest] + 1;
+				JToken next = quest != null && quests[quest] != null ? Table("ClientQuestData")[quest]?["next"] : null;
+				if (next != null)
+				{
+					quests.Remove(quest);
+					quests[(string)next] = 0;
+				}
 			}
 			over["player"] = player;
 			return over;

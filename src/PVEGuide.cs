@@ -1,0 +1,55 @@
+using UnityEngine;
+
+/// <summary>
+/// The tutorial battle of the Guide scene: PVEGame's flow, whose next step waits while a guide has
+/// paused it. The first round opens with YoYo's tutorial, each later round with GuideSystem's next
+/// guide; both start while the round's cards are unlocked and before its actions.
+/// </summary>
+public class PVEGuide : PVEGame
+{
+	bool Paused;
+	bool Waiting;
+	bool YoYoStarted;
+
+	protected override void BattleReady()
+	{
+		base.BattleReady();
+		if (!YoYoStarted)
+		{
+			YoYoStarted = true;
+			HxSingleMono<YoYo>.Ins.NextTutorial();
+		}
+		else
+		{
+			HxSingleMono<GuideSystem>.Ins.Next();
+		}
+	}
+
+	public override void NextStep()
+	{
+		if (Paused)
+		{
+			Waiting = true;
+			return;
+		}
+		base.NextStep();
+	}
+
+	public void Pause()
+	{
+		Paused = true;
+	}
+
+	/// <summary>
+	/// Runs the step that came while paused.
+	/// </summary>
+	public void Continue()
+	{
+		Paused = false;
+		if (Waiting)
+		{
+			Waiting = false;
+			base.NextStep();
+		}
+	}
+}
