@@ -165,7 +165,7 @@ public class PVEGame : MonoBehaviour
 		}
 	}
 	
-	void BattleReady()
+	protected virtual void BattleReady()
 	{
 		DelaySystem.Add(NextStep,0.5f);
 		
@@ -259,7 +259,7 @@ public class PVEGame : MonoBehaviour
 		return false;
 	}
 
-	void NextStep()
+	public virtual void NextStep()
 	{
 		CallSystem.Go();
 	}

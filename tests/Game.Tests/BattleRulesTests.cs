@@ -54,7 +54,7 @@ namespace Game.Tests
 			Fighter hero = Pet("hero", 800);
 			hero.allSkills = new List<GameSkillCtrl> { skill };
 			HxSingleton<FightData>.Ins.playerFightDatas = Team(hero, null);
-			HxSingleton<FightData>.Ins.enemyPVEFightDatas.Add(Team(null, Pet("slime", 500), Pet("bat", 500)));
+			HxSingleton<FightData>.Ins.enemyPVEFightDatas = new List<FightDataCtrl> { Team(null, Pet("slime", 500), Pet("bat", 500)) };
 
 			BattleMonster bm = HxSingleton<BattleMonster>.Ins;
 			bm.CreatePlayerMonster(BattleMonster.PlayerType.PVE);
