@@ -11,6 +11,15 @@ public class PVEGuide : PVEGame
 	bool Waiting;
 	bool YoYoStarted;
 
+	/// <summary>
+	/// The guidance a new role was given (T1001, go to the tutorial battle) is done once the battle is
+	/// entered; from here the tutorial quest alone brings a player back until the battle is won.
+	/// </summary>
+	void Awake()
+	{
+		PELTERIA_Helper.SaveNoobGuidanceName(GamePlayer.Instance.data.playerName, string.Empty);
+	}
+
 	protected override void BattleReady()
 	{
 		base.BattleReady();

@@ -48,7 +48,8 @@ namespace Game.Tests
 			JToken player = Server.State["accounts"]["test-account"]["GamePlayer"];
 			Assert.Equal(name, (string)player["playerName"]);
 			Assert.Equal(1, (int)player["avatar"]);
-			Assert.Equal("T1001", PELTERIA_Helper.GetNoobGuidanceId(name));
+			// The role's guidance to the tutorial (T1001) is used up once the tutorial battle is entered.
+			Assert.Equal("", PELTERIA_Helper.GetNoobGuidanceId(name));
 		}
 
 		[Fact]
