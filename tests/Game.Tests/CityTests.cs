@@ -37,6 +37,8 @@ namespace Game.Tests
 		{
 			StartCity();
 			Assert.True(Find(Root + "Lobby/Menu/Sign/Remind").activeSelf);
+			Assert.Equal(new Vector3(-320f, 480f, 0f), Find(Root + "AutoAdapt/TopLeft").transform.localPosition);
+			Assert.Equal(new Vector3(320f, -480f, 0f), Find(Root + "AutoAdapt/BottomRight").transform.localPosition);
 
 			Assert.True(Click("Lobby/Menu/Sign"));
 			Assert.False(Click("UI/SIGN/GameUI_GameSign/Day3/Btn"));

@@ -68,6 +68,36 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void AutoBattleOnAVip1PressPlaysTheCardsInHandAndIsSaved()
+		{
+			Account["GamePlayer"]["vipLevel"] = 1;
+			EnterFromLobby("Ba10001_1", 8f);
+			PVEController controller = HxSingleMono<PVEController>.Ins;
+			skDt skill = Assert.Single(controller.pusher.Cards).ENCurrent.CurrentSkDt;
+			int over = 0;
+			skill.WhenOverCall.TempLink(() => over++);
+
+			Find("PVEGame/Auto").SendMessage("OnPress", true);
+			Engine.Run(4f);
+
+			Assert.Equal(1, over);
+			Assert.Equal(1, PlayerPrefs.GetInt("AutoGame"));
+		}
+
+		[Fact]
+		public void AutoBattleStaysOffForVip0AndAPressOnlyShowsTheMessage()
+		{
+			EnterFromLobby("Ba10001_1", 8f);
+
+			Find("PVEGame/Auto").SendMessage("OnPress", true);
+			Engine.Run(2f);
+
+			Assert.Equal("自動戰鬥[ff0000]Vip1[-]開啟.", Text("MessageBox/Root/Text"));
+			Assert.Single(HxSingleMono<PVEController>.Ins.pusher.Cards);
+			Assert.False(PlayerPrefs.HasKey("AutoGame"));
+		}
+
+		[Fact]
 		public void AWeakTeamLosesAndTheDefeatScreenShowsTheHintsOfThePlayersLevelBand()
 		{
 			Account["GamePlayer"]["playerLevel"] = Account["GamePlayer"]["level"] = 18;
