@@ -10,8 +10,6 @@ namespace Game.Tests
 	{
 		const string City = "GameUI_MainManager/";
 
-		JObject Account { get { return (JObject)Server.State["accounts"]["test-account"]; } }
-
 		void StartCity()
 		{
 			Account["GameQuestData"] = new JObject { { "Rw10020", 0 } };

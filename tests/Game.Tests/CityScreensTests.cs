@@ -7,34 +7,9 @@ namespace Game.Tests
 {
 	/// <summary>The rune stone, guild, god realm, prize wheel, rebirth, contest and mail screens, each
 	/// opened from its City lobby button as a returning player.</summary>
-	public class CityScreensTests : GameTest
+	public class CityScreensTests : CityTest
 	{
-		const string Root = "GameUI_MainManager/";
-
-		JObject Account { get { return (JObject)Server.State["accounts"]["test-account"]; } }
-
 		int Gem { get { return (int)Account["GamePlayer"]["gem"]; } set { Account["GamePlayer"]["gem"] = value; } }
-
-		void StartCity()
-		{
-			Account["GameQuestData"] = new JObject { { "Rw10020", 0 } };
-			Start(15f);
-		}
-
-		/// <summary>A click as NGUI gives it: nothing when the object's collider is off.</summary>
-		bool Click(string path)
-		{
-			GameObject go = Find(path.StartsWith("GameUI_Con") ? path : Root + path);
-			Collider collider = go.GetComponent<Collider>();
-			if (collider != null && !collider.enabled) return false;
-			go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-			Engine.Run(1f);
-			return true;
-		}
-
-		static string Label(string path) { return Find(Root + path).GetComponent<UILabel>().text; }
-
-		static bool Active(string path) { return Find(Root + path).activeInHierarchy; }
 
 		[Fact]
 		public void AStoneDrawnShowsInTheBagAndAnUpgradeRaisesIt()
@@ -164,7 +139,7 @@ namespace Game.Tests
 
 			Click(W + "One");
 			Assert.Equal("您確定花費50鑽石抽壹次嗎？", Find("GameUI_Con_Other_Confirm/GameUI_Confirm/Info").GetComponent<UILabel>().text);
-			Click("GameUI_Con_Other_Confirm/GameUI_Confirm/Confirm");
+			ClickObject(Find("GameUI_Con_Other_Confirm/GameUI_Confirm/Confirm"));
 			Assert.True(Active(W + "Collider"));
 			Engine.Run(15f);
 
@@ -185,9 +160,9 @@ namespace Game.Tests
 			Click("Lobby/Menu/ZhuanPan");
 			Click(W + "Ten");
 			Assert.Equal("您確定花費500鑽石抽十次嗎？\n(其中免費0次)", Find("GameUI_Con_Other_Confirm/GameUI_Confirm/Info").GetComponent<UILabel>().text);
-			Click("GameUI_Con_Other_Confirm/GameUI_Confirm/Cancel");
+			ClickObject(Find("GameUI_Con_Other_Confirm/GameUI_Confirm/Cancel"));
 			Click(W + "One");
-			Click("GameUI_Con_Other_Confirm/GameUI_Confirm/Cancel");
+			ClickObject(Find("GameUI_Con_Other_Confirm/GameUI_Confirm/Cancel"));
 			Assert.False(Active("Neting/Overlay"));
 			Assert.Equal(100, Gem);
 			Assert.DoesNotContain(Server.Requests, r => r.StartsWith("/logic/activities/lucky"));

@@ -6,32 +6,8 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>The City lobby: each screen opened from its lobby button, as a returning player.</summary>
-	public class CityTests : GameTest
+	public class CityTests : CityTest
 	{
-		const string Root = "GameUI_MainManager/";
-
-		JObject Account { get { return (JObject)Server.State["accounts"]["test-account"]; } }
-
-		void StartCity(int level = 1)
-		{
-			Account["GameQuestData"] = new JObject { { "Rw10020", 0 } };
-			Account["GamePlayer"]["playerLevel"] = level;
-			Start(15f);
-		}
-
-		/// <summary>A click as NGUI gives it: nothing when the object's collider is off.</summary>
-		bool Click(string path)
-		{
-			GameObject go = Find(Root + path);
-			Collider collider = go.GetComponent<Collider>();
-			if (collider != null && !collider.enabled) return false;
-			go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-			Engine.Run(1f);
-			return true;
-		}
-
-		static string Label(string path) { return Find(Root + path).GetComponent<UILabel>().text; }
-
 		[Fact]
 		public void SignInMarksTodayShowsItsRewardAndClearsTheRedDot()
 		{
@@ -121,7 +97,8 @@ namespace Game.Tests
 		[Fact]
 		public void ALevelUpAwardIsClaimedOnce()
 		{
-			StartCity(2);
+			Account["GamePlayer"]["playerLevel"] = 2;
+			StartCity();
 			Click("Lobby/Menu/LevelUp");
 			Assert.Equal("2", Label("UI/LEVELUP/Panel/List/002/LabelLevel"));
 			Assert.Equal("2000", Label("UI/LEVELUP/Panel/List/002/Card0/Label"));

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using GameServerStandIn;
+using Newtonsoft.Json.Linq;
 using UnityEngine;
 
 namespace Game.Tests
@@ -11,6 +12,9 @@ namespace Game.Tests
 	{
 		protected readonly GameServer Server = new GameServer();
 		protected readonly List<string> Levels = new List<string>();
+
+		/// <summary>The test account's state on the server.</summary>
+		protected JObject Account { get { return (JObject)Server.State["accounts"]["test-account"]; } }
 
 		protected GameTest()
 		{

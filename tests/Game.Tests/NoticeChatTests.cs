@@ -5,18 +5,8 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>The City's notice board and chat screen, as a returning player.</summary>
-	public class NoticeChatTests : GameTest
+	public class NoticeChatTests : CityTest
 	{
-		const string Root = "GameUI_MainManager/";
-
-		void StartCity()
-		{
-			((JObject)Server.State["accounts"]["test-account"])["GameQuestData"] = new JObject { { "Rw10020", 0 } };
-			Start(15f);
-		}
-
-		static string Label(string path) { return Find(Root + path).GetComponent<UILabel>().text; }
-
 		[Fact]
 		public void TheBoardShowsTheNoticeTheServerHoldsAndKeepsItWhenThereIsNone()
 		{

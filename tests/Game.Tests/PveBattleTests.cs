@@ -7,14 +7,11 @@ namespace Game.Tests
 {
 	public class PveBattleTests : GameTest
 	{
-		JObject Account { get { return (JObject)Server.State["accounts"]["test-account"]; } }
-
-		// A returning player logs in to the City and takes a mission's battle from the lobby.
+		// A returning player logs in to the City and takes a mission's battle from its lobby.
 		void EnterFromLobby(string fieldId, float seconds)
 		{
 			Account["GameQuestData"] = new JObject { { "Rw10020", 0 } };
 			Start(15f);
-			new GameObject("Lobby").AddComponent<GameUI_MainManager>();
 			GameUI_MainManager.uiManager.GoToDropBattle(fieldId);
 			Engine.Run(seconds);
 		}

@@ -7,38 +7,19 @@ namespace Game.Tests
 {
 	/// <summary>The handbook, pet, lucky-cat, item, skill-source and training screens, each opened
 	/// from its lobby button by a returning player.</summary>
-	public class ScreensTests : GameTest
+	public class ScreensTests : CityTest
 	{
-		const string Root = "GameUI_MainManager/";
-
-		JObject Account { get { return (JObject)Server.State["accounts"]["test-account"]; } }
-
-		void StartCity()
+		// The player holds four cards of three natures and qualities.
+		void StartWithCards()
 		{
-			Account["GameQuestData"] = new JObject { { "Rw10020", 0 } };
 			Account["GameCards"] = JArray.Parse("[{cardId:'Ca10001',level:5},{cardId:'Ca10002',level:3},{cardId:'Ca10003',level:2},{cardId:'Ca10006',level:1}]");
-			Start(15f);
+			StartCity();
 		}
-
-		/// <summary>A click as NGUI gives it: nothing when the object's collider is off.</summary>
-		bool Click(string path)
-		{
-			GameObject go = Find(Root + path);
-			Collider collider = go.GetComponent<Collider>();
-			if (collider != null && !collider.enabled) return false;
-			go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-			Engine.Run(1f);
-			return true;
-		}
-
-		static string Label(string path) { return Find(Root + path).GetComponent<UILabel>().text; }
-
-		static bool Active(string path) { return Find(Root + path).activeSelf; }
 
 		[Fact]
 		public void TheHandbookPagesItsCreatureLinesAndOpensACreaturesDetail()
 		{
-			StartCity();
+			StartWithCards();
 			Click("Lobby/Menu/Handbook");
 			const string Book = "UI/HANDBOOK/GameUI_Handbook/";
 			Assert.Equal("1/2", Label(Book + "Page"));
@@ -72,7 +53,7 @@ namespace Game.Tests
 		public void ThePetPickerListsTheTeamFirstThenBestFirstAndFiltersByNature()
 		{
 			Account["GameTeam"] = new JArray("Ca10002");
-			StartCity();
+			StartWithCards();
 			Click("Lobby/Menu/Pet");
 			const string List = "UI/PET/GameUI_GamePet/Manager/List/Table/";
 			Assert.Equal(new[] { "泥泥怪", "火焰兽", "岩甲兽", "小志兽" }, new[] { "ECard0_Bag_Pet", "ECard1", "ECard2", "ECard3" }.Select(r => Label(List + r + "/Name")));
@@ -95,7 +76,7 @@ namespace Game.Tests
 		[Fact]
 		public void ABlessingSpinStopsOnTheBlessingTheServerDrew()
 		{
-			StartCity();
+			StartWithCards();
 			Click("Lobby/Menu/LuckyCat");
 			GameUI_Ctrl_CatLottery lottery = Find(Root + "UI/LUCKYCAT/GameUI_LuckyCat").GetComponent<GameUI_Ctrl_CatLottery>();
 			string stopped = null;
@@ -115,7 +96,7 @@ namespace Game.Tests
 		[Fact]
 		public void TheItemBagShowsThePlayersItemsFourARowAndAnItemsDetail()
 		{
-			StartCity();
+			StartWithCards();
 			Click("Lobby/Menu/Item");
 			const string Bag = "UI/ITEM/Bag/";
 			Assert.Equal(5, Find(Root + Bag + "Grid").transform.childCount);
@@ -135,7 +116,7 @@ namespace Game.Tests
 		public void AnEmptyItemBagShowsNoSlots()
 		{
 			Account.Remove("items");
-			StartCity();
+			StartWithCards();
 			Click("Lobby/Menu/Item");
 			Assert.True(Active("UI/ITEM/Bag"));
 			Assert.Equal(0, Find(Root + "UI/ITEM/Bag/Grid").transform.childCount);
@@ -145,7 +126,7 @@ namespace Game.Tests
 		public void ASkillSourceRowGoesToItsBattleAndAFieldNotWonIsClosed()
 		{
 			Account["stars"] = new JObject { { "Ba10001_1", 3 } };
-			StartCity();
+			StartWithCards();
 			Click("Lobby/Menu/SkillDuan");
 			const string Detail = "UI/SKILLDUAN/GameUI_SkillDuan/Detail/";
 			Assert.Equal("升段丹", Label(Detail + "MaterialName"));
@@ -162,7 +143,7 @@ namespace Game.Tests
 		[Fact]
 		public void TrainingOptionsAboveThePlayersVipAreHidden()
 		{
-			StartCity();
+			StartWithCards();
 			Click("Lobby/Menu/Train");
 			const string Boxes = "UI/TRAIN/Boxes/";
 			Assert.True(Active(Boxes + "1"));

@@ -7,8 +7,6 @@ namespace Game.Tests
 {
 	public class TutorialTests : GameTest
 	{
-		JObject Account { get { return (JObject)Server.State["accounts"]["test-account"]; } }
-
 		static void Press(string path, int times)
 		{
 			for (int i = 0; i < times; i++)
