@@ -44,15 +44,16 @@ namespace GameServerStandIn
 			if (file == "2DUIVersionConfig.txt")
 				return Encoding.ASCII.GetBytes(JsonConvert.SerializeObject(ui.ToDictionary(BaseName, k => Md5(Cdn[k]))));
 			if (file == "Android_Assets.Resources.Belvano.Texture.Download.assetbundle" || file == "IOS_Assets.Resources.Belvano.Texture.Download.assetbundle")
-				return Zip(ui);
+				return Zip(ui, k => Cdn[k]);
 			List<string> models = Cdn.Keys.Where(k => Kind(k) != "UI").OrderBy(k => k, StringComparer.Ordinal).ToList();
 			if (file == "Android_3DModelVersionConfig.txt" || file == "IOS_3DModelVersionConfig.txt")
 				return Encoding.ASCII.GetBytes(JsonConvert.SerializeObject(models.Select(k => new { fileName = Kind(k) + "." + BaseName(k) + ".assetbundle", md5 = Md5(Cdn[k]), number = 1 })));
 			List<string> one = models.Where(k => Kind(k) + "." + BaseName(k) + ".assetbundle" == file).ToList();
-			return one.Count > 0 ? Zip(one) : null;
+			return one.Count > 0 ? Zip(one, k => Cdn[k]) : null;
 		}
 
-		byte[] Zip(List<string> paths)
+		/// <summary>Zips the files by their names, at one fixed time, so a bundle's MD5 repeats.</summary>
+		static byte[] Zip(IEnumerable<string> paths, Func<string, byte[]> read)
 		{
 			MemoryStream ms = new MemoryStream();
 			using (ZipArchive zip = new ZipArchive(ms, ZipArchiveMode.Create, true))
@@ -60,7 +61,7 @@ namespace GameServerStandIn
 				{
 					ZipArchiveEntry e = zip.CreateEntry(Path.GetFileName(p));
 					e.LastWriteTime = new DateTimeOffset(2000, 1, 1, 0, 0, 0, TimeSpan.Zero);
-					using (Stream s = e.Open()) s.Write(Cdn[p]);
+					using (Stream s = e.Open()) s.Write(read(p));
 				}
 			return ms.ToArray();
 		}

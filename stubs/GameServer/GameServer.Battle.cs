@@ -1,8 +1,9 @@
 // Stand-in for the game's server: a battle's enter and end. The enter answers the teams of the fight
 // from the player's team (or the row's own team, as the tutorial's) and the battle row's waves, each
-// fighter with its card row's skills; the end records the stars and, on a win, credits
-// the row's gold, exp and drops, raises the level when the exp passes the level table, and advances
-// the quest the battle belongs to; a quest whose row names the next quest is then replaced by it.
+// fighter with its card row's skills, a boss with the HP the player's boss has left; the end records
+// the stars and, on a win, credits the row's gold, exp, drops and a gold battle's crystal, raises the
+// level when the exp passes the level table, and advances the quest the battle belongs to; a quest
+// whose row names the next quest is then replaced by it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -13,6 +14,8 @@ namespace GameServerStandIn
 {
 	public partial class GameServer
 	{
+		const int GoldBattle = 2, BossBattle = 6;
+
 		static JObject Table(string name)
 		{
 			return JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "GameDatas", name + ".json")));
@@ -43,6 +46,12 @@ namespace GameServerStandIn
 						fighters.Add(id.Type == JTokenType.Null ? null : Fighter((string)monsters[(string)id]["cardId"], (int)monsters[(string)id]["level"]));
 					enemies.Add(new JObject { { "fighters", Slots(fighters) } });
 				}
+				if ((int?)row["type"] == BossBattle)
+					foreach (JToken f in enemies.SelectMany(w => w["fighters"]).Where(f => f.Type != JTokenType.Null))
+					{
+						f["curHp"] = account["GameInfect"]["hp"];
+						f["monstType"] = row["monstType"];
+					}
 				return new JObject { { "battleId", req["battleId"] }, { "fieldId", req["fieldId"] }, { "battleType", (int?)row["type"] ?? 0 }, { "player", new JObject { { "fighters", Slots(team) } } }, { "enemies", enemies } };
 			}
 			JObject entered = (JObject)account["battle"];
@@ -76,6 +85,11 @@ namespace GameServerStandIn
 				player["playerLevel"] = player["level"] = level;
 				over["addGold"] = (int?)battle["gold"] ?? 0;
 				over["addExp"] = exp;
+				if ((int?)battle["type"] == GoldBattle)
+				{
+					over["addLingJing"] = battle["lingJing"];
+					player["lingJing"] = ((int?)player["lingJing"] ?? 0) + (int)battle["lingJing"];
+				}
 				JObject quests = (JObject)account["GameQuestData"];
 				string quest = (string)battle["questId"];
 				if (quest != null && quests[quest] != null) quests[quest] = (int)quests[quest] + 1;

@@ -1,6 +1,5 @@
-// Stand-in for the game's server: the other battle modes. The boss fight's enter gives the boss the
-// HP the player's boss has left and its hit takes the HP off, credits prestige by the battle row's
-// rate and ranks the player among all accounts; a gold battle's end credits the row's crystal too;
+// Stand-in for the game's server: the other battle modes. The boss fight's hit takes the HP off the
+// player's boss, credits prestige by the battle row's rate and ranks the player among all accounts;
 // a won capture adds the field's pet to the player's cards; the medal grab lists the row's
 // opponents holding a chip, fights one of them and on a win gives the chip, exp and coin.
 using System;
@@ -11,8 +10,6 @@ namespace GameServerStandIn
 {
 	public partial class GameServer
 	{
-		const int GoldBattle = 2, BossBattle = 6;
-
 		byte[] Modes(string action, JObject req, JObject account)
 		{
 			JObject player = (JObject)account["GamePlayer"];
@@ -21,24 +18,6 @@ namespace GameServerStandIn
 			{
 				case "game/GameBattles":
 					return Ok(account["stars"] ?? new JObject());
-				case "battle/enter":
-					JObject row = (JObject)Table("ClientBattleData")[(string)req["battleId"]];
-					if ((int?)row["type"] != BossBattle) return null;
-					JObject boss = (JObject)Battle(action, req, account);
-					foreach (JToken f in boss["enemies"].SelectMany(w => w["fighters"]).Where(f => f.Type != JTokenType.Null))
-					{
-						f["curHp"] = infect["hp"];
-						f["monstType"] = row["monstType"];
-					}
-					return Ok(boss);
-				case "battle/over":
-					string battleId = (string)req["battleId"] ?? (string)account["battle"]["battleId"];
-					JObject battle = (JObject)Table("ClientBattleData")[battleId];
-					if ((int?)battle["type"] != GoldBattle) return null;
-					JObject over = (JObject)Battle(action, req, account);
-					over["addLingJing"] = (int)req["star"] > 0 ? (int)battle["lingJing"] : 0;
-					player["lingJing"] = ((int?)player["lingJing"] ?? 0) + (int)over["addLingJing"];
-					return Ok(over);
 				case "infect/over":
 					JObject infectRow = (JObject)Table("ClientInfectData")[(string)account["battle"]["battleId"]];
 					int score = (int)req["score"];

@@ -1,7 +1,5 @@
 // Stand-in for the game's server, the lobby screens' part: the daily sign-in, the second-day reward
 // and the level-up prizes, answered from the player's state and the drop table in GameDatas/.
-using System;
-using System.IO;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 
@@ -22,7 +20,7 @@ namespace GameServerStandIn
 					sign["sign"] = true;
 					JToken item = sign["items"][(int)sign["day"] - 1];
 					item["haveGot"] = true;
-					JArray drops = (JArray)JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "GameDatas", "ClientDropData.json")))[(string)item["dropId"]];
+					JArray drops = (JArray)Table("ClientDropData")[(string)item["dropId"]];
 					foreach (JToken drop in drops)
 						if ((string)drop["id"] == "gold" || (string)drop["id"] == "gem") player[(string)drop["id"]] = (int)player[(string)drop["id"]] + (int)drop["count"];
 					return Ok(drops);

@@ -6,11 +6,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.IO.Compression;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using Newtonsoft.Json;
@@ -99,7 +97,7 @@ namespace GameServerStandIn
 					sessions[id] = (string)req["deviceId"];
 					return Ok(id);
 				case "/webservice/configInfo":
-					string md5 = Convert.ToHexString(MD5.HashData(Bundle())).ToLower() + ".assetbundle";
+					string md5 = Md5(Bundle()) + ".assetbundle";
 					return Ok(new Dictionary<string, string> { { "cdnServer", Url + "/cdn" }, { "GameDatas_AND", md5 }, { "GameDatas", md5 }, { "GameDatas_IOS", md5 } });
 				case "/cdn/GameDatas_AND.assetbundle":
 				case "/cdn/GameDatas.assetbundle":
@@ -192,19 +190,8 @@ namespace GameServerStandIn
 
 		byte[] Bundle()
 		{
-			MemoryStream ms = new MemoryStream();
-			using (ZipArchive zip = new ZipArchive(ms, ZipArchiveMode.Create, true))
-			{
-				List<string> files = new List<string>(Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "GameDatas")));
-				files.Sort(StringComparer.Ordinal);
-				foreach (string f in files)
-				{
-					ZipArchiveEntry e = zip.CreateEntry(Path.GetFileName(f));
-					e.LastWriteTime = new DateTimeOffset(2000, 1, 1, 0, 0, 0, TimeSpan.Zero);
-					using (Stream s = e.Open()) s.Write(File.ReadAllBytes(f));
-				}
-			}
-			return ms.ToArray();
+			string dir = Path.Combine(AppContext.BaseDirectory, "GameDatas");
+			return Zip(Directory.GetFiles(dir).OrderBy(f => f, StringComparer.Ordinal), File.ReadAllBytes);
 		}
 	}
 }

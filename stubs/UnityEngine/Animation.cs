@@ -4,8 +4,8 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
-	public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
+	public enum PlayMode { StopAll = 4 }
+	public enum QueueMode { CompleteOthers = 0 }
 
 	public class AnimationClip : Object
 	{
@@ -14,7 +14,6 @@ namespace UnityEngine
 	public class AnimationState
 	{
 		public float speed = 1f;
-		public AnimationClip clip;
 	}
 
 	public class Animation : Behaviour
@@ -30,7 +29,7 @@ namespace UnityEngine
 			get
 			{
 				if (GetClip(name) == null) return null;
-				if (!states.ContainsKey(name)) states[name] = new AnimationState { clip = new AnimationClip { name = name } };
+				if (!states.ContainsKey(name)) states[name] = new AnimationState();
 				return states[name];
 			}
 		}
@@ -55,13 +54,8 @@ namespace UnityEngine
 
 		public void CrossFadeQueued(string name, float fadeLength, QueueMode queue)
 		{
-			if (queue == QueueMode.PlayNow || playing == null) Play(name);
+			if (playing == null) Play(name);
 			else queued.Add(name);
 		}
-	}
-
-	public class SkinnedMeshRenderer : Component
-	{
-		public Material material = new Material();
 	}
 }

@@ -1,17 +1,15 @@
 // Stand-in for Unity's rendering data: no geometry is drawn; a renderer only holds its materials and
-// the lightmap settings only hold the lightmaps set; a material holds its colour and texture offsets;
-// a shader is a name only.
+// the lightmap settings only hold the lightmaps set; a material holds its colour and texture; a shader
+// is a name only.
 namespace UnityEngine
 {
 	public class Material : Object
 	{
 		public Color color = Color.white;
 		public Texture mainTexture;
-		public readonly System.Collections.Generic.Dictionary<string, Vector2> textureOffsets = new System.Collections.Generic.Dictionary<string, Vector2>();
 
 		public void SetTextureOffset(string propertyName, Vector2 offset)
 		{
-			textureOffsets[propertyName] = offset;
 		}
 	}
 
@@ -26,6 +24,11 @@ namespace UnityEngine
 	public class MeshRenderer : Component
 	{
 		public Material[] sharedMaterials = new Material[0];
+	}
+
+	public class SkinnedMeshRenderer : Component
+	{
+		public Material material = new Material();
 	}
 
 	public class LightmapData

@@ -1,4 +1,4 @@
-// Stand-in for Unity's vector value types: Vector2 and Vector3.
+// Stand-in for Unity's vector value types: Vector2, Vector3 and Vector4.
 using System;
 using System.Globalization;
 

@@ -7,7 +7,7 @@ public abstract class UITweener : MonoBehaviour
 {
 	public enum Style { Once, Loop, PingPong }
 	/// <summary>The easing NGUI puts on the factor; kept as state, since a tween's ends do not depend on it.</summary>
-	public enum Method { Linear, EaseIn, EaseOut, EaseInOut, BounceIn, BounceOut }
+	public enum Method { Linear, BounceIn }
 	public delegate void OnFinished(UITweener tween);
 
 	public Style style;
