@@ -9,6 +9,6 @@ public class GameMedalCtrl
 
 	public ClientMedalCtrl data
 	{
-		get { return ClientMedalData.Instance.medalDatas[id]; }
+		get { return ClientMedalData.Instance.GetMedalCtrl(id); }
 	}
 }

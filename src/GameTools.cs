@@ -36,12 +36,7 @@ public static class GameTools
 	/// <summary>The lobby's reward pop-up lists the drops.</summary>
 	public static void ShowDrops(List<GameDropCtrl> drops, Transform parent)
 	{
-		List<GetItemCtrl> list = new List<GetItemCtrl>();
-		foreach (GameDropCtrl drop in drops)
-		{
-			list.Add(new GetItemCtrl { type = (int)drop.type, id = drop.id, count = drop.count });
-		}
-		GameUI_MainManager.uiManager.OpenGetItem(list, parent);
+		GameUI_MainManager.uiManager.OpenGetItem(GetShowList(drops), parent);
 	}
 
 	public static void ReleaseUI(UISprite[] sprites)

@@ -243,12 +243,16 @@ public class PVEGame : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// The gold and the catch battles run this flow in their own scenes and end on their own calls,
-	/// which open their own result screens.
+	/// The elite (sweep), gold and catch battles run this flow in their own scenes and end on their
+	/// own calls; the gold and catch ones open their own result screens.
 	/// </summary>
 	bool ModeOver(bool result)
 	{
 		switch(SceneManager.Ins.NowScene){
+			case "Battle_Elite":
+				HxSingleton<Stage>.Ins.EliteBattleOver(result);
+				HxSingleMono<RewardManager>.Ins.Open ();
+				return true;
 			case "Battle_Gold":
 				HxSingleton<Stage>.Ins.GoldGameOver(result);
 				return true;

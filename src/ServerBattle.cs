@@ -88,9 +88,9 @@ public class ServerBattle
 	}
 
 	/// <summary>
-	/// The player's data after the battle goes to both copies the screens read.
+	/// The player's data after the battle (or a medal grab) goes to both copies the screens read.
 	/// </summary>
-	private ServerBattleOverCtrl UpdatePlayer(Response res)
+	public ServerBattleOverCtrl UpdatePlayer(Response res)
 	{
 		ServerBattleOverCtrl over = JsonUtil.DeserializeObject<ServerBattleOverCtrl>(res.value);
 		ServerPlayer.Instance.UpdatePlayerLevel(over.player.playerLevel);

@@ -53,8 +53,7 @@ public class ServerMedal
 
 	private void GrabOverHandler(Response res)
 	{
-		ServerBattleOverCtrl over = JsonUtil.DeserializeObject<ServerBattleOverCtrl>(res.value);
-		GamePlayer.Instance.data = ServerPlayer.Instance.data = over.player;
+		ServerBattleOverCtrl over = ServerBattle.Instance.UpdatePlayer(res);
 		tempAddExp = over.addExp;
 		tempAddCoin = over.addGold;
 		tempDropList = new List<GameDropCtrl>();

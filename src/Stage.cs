@@ -42,12 +42,6 @@ public class Stage : HxSingleton<Stage>
 
     public void PVEBattleOver(bool result,int star)
     {
-        // The elite (sweep) battle runs the PVE flow in its own scene and ends on its own request.
-        if (SceneManager.Ins.NowScene.Equals("Battle_Elite"))
-        {
-            EliteBattleOver(result);
-            return;
-        }
         Result = result;
         Star = star;
 
