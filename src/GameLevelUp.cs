@@ -23,8 +23,6 @@ public class GameLevelUp : GameBase
 	{
 		GamePlayerCtrl player = JsonUtil.DeserializeObject<GamePlayerCtrl>(res.value);
 		ServerPlayer.Instance.UpdatePlayer(player.gem, player.gold);
-		GamePlayer.Instance.data.gem = player.gem;
-		GamePlayer.Instance.data.gold = player.gold;
 		InitGameData();
 	}
 }

@@ -1,12 +1,9 @@
 /// <summary>
-/// Remembers, across the return to the City, that the defeat screen asked for a panel there.
+/// Takes the defeat screen's request for a panel in the City it goes back to; nothing in the City reads it.
 /// </summary>
 public class LobbySceneObserver : HxSingleton<LobbySceneObserver>
 {
-	public bool hasCallBack;
-
 	public void RegisterCallBack()
 	{
-		hasCallBack = true;
 	}
 }
