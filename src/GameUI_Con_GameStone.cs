@@ -1,15 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// The lobby's launcher of the rune stone screen: builds the screen and opens it for fromType.
+/// The lobby's launcher of the rune stone screen: builds the screen and opens it on the draw tab.
 /// </summary>
 public class GameUI_Con_GameStone : GameUIConbase
 {
-	public StoneFromType fromType;
-
 	public override void InitData()
 	{
 		base.InitData();
-		uiObj.GetComponent<GameUI_GameStone>().OpenGameStonePanel(fromType, null, null);
+		uiObj.GetComponent<GameUI_GameStone>().OpenGameStonePanel(StoneFromType.GachaStone, null, null);
 	}
 }
