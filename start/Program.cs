@@ -141,7 +141,7 @@ namespace Start
 		}
 
 		/// <summary>Enters a battle as the game's screens do: the server's enter, then the fight scene's load.</summary>
-		static void Battle(SceneManager.SCENE scene, FightType type, string battleId, string fieldId)
+		public static void Battle(SceneManager.SCENE scene, FightType type, string battleId, string fieldId)
 		{
 			GameBattles.GameEnterBattleCallBack entered = null;
 			entered = (field, battleType) =>

@@ -6,38 +6,15 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>The arena, boss, tower, gold, catch and medal-grab battles, as a returning player.</summary>
-	public class BattleModesTests : GameTest
+	public class BattleModesTests : CityTest
 	{
-		const string City = "GameUI_MainManager/";
-
-		void StartCity()
-		{
-			Account["GameQuestData"] = new JObject { { "Rw10020", 0 } };
-			Start(15f);
-		}
-
 		/// <summary>The start program's battle command: the server's enter, then the fight scene.</summary>
 		void Battle(SceneManager.SCENE scene, FightType type, string battleId, float seconds)
 		{
 			StartCity();
-			GameBattles.GameEnterBattleCallBack entered = null;
-			entered = (field, battleType) =>
-			{
-				GameBattles.Instance.gameEnterBattleCallBack -= entered;
-				PELTERIA_SceneManager.Ins.BeginLoadFightScene(scene, type);
-			};
-			GameBattles.Instance.gameEnterBattleCallBack += entered;
-			GameBattles.Instance.EnterBattle(battleId, battleId + "_1");
+			global::Start.Program.Battle(scene, type, battleId, battleId + "_1");
 			Engine.Run(seconds);
 		}
-
-		void Click(string path)
-		{
-			Find(path).SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-			Engine.Run(1f);
-		}
-
-		static string Text(string path) { return Find(path).GetComponent<UILabel>().text; }
 
 		[Fact]
 		public void TheArenaIsWonAndItsResultGoesBackToTheCity()
@@ -77,9 +54,9 @@ namespace Game.Tests
 			Assert.Equal("1", Text("PVBResult/Result/Rank"));
 
 			// A loss against the player's own boss offers to tell friends before going back.
-			Click("PVBResult/Result/Close");
+			ClickObject(Find("PVBResult/Result/Close"));
 			Assert.True(Find("PVBResult/Invite").activeSelf);
-			Click("PVBResult/Invite/OK");
+			ClickObject(Find("PVBResult/Invite/OK"));
 			Assert.Equal("Msg10001", (string)Account["GameInfect"]["told"][0]);
 			Assert.Equal("City", Levels.Last());
 		}
@@ -90,29 +67,29 @@ namespace Game.Tests
 			Battle(SceneManager.SCENE.Tower, FightType.Tower, "Ba40001", 90f);
 
 			Assert.Equal("City", Levels.Last());
-			Assert.Equal("菜鸟敌人部队", Text(City + "UI/COPTER/Failure/NpcName"));
-			Assert.Equal("Lv.5", Text(City + "UI/COPTER/Failure/NpcLevel"));
-			Assert.Equal("Lv.1", Text(City + "UI/COPTER/Failure/SelfLevel"));
+			Assert.Equal("菜鸟敌人部队", Label("UI/COPTER/Failure/NpcName"));
+			Assert.Equal("Lv.5", Label("UI/COPTER/Failure/NpcLevel"));
+			Assert.Equal("Lv.1", Label("UI/COPTER/Failure/SelfLevel"));
 			Input.Touch();
 			Engine.Step();
-			Assert.False(Find(City + "UI/COPTER/Failure").activeSelf);
-			Assert.True(Find(City + "UI/COPTER/Start").activeSelf);
+			Assert.False(Find(Root + "UI/COPTER/Failure").activeSelf);
+			Assert.True(Find(Root + "UI/COPTER/Start").activeSelf);
 
 			// The tower's rewards: the point tab lists each reward row's drops.
-			Click(City + "UI/COPTER/Start/ChengJiu/1");
-			Assert.Equal("试炼之塔5层奖励", Text(City + "UI/COPTER/Start/ChengJiu/Item(Clone)/Name"));
-			Assert.Equal("金币*500", Text(City + "UI/COPTER/Start/ChengJiu/Item(Clone)/Drop1/Label"));
+			Click("UI/COPTER/Start/ChengJiu/1");
+			Assert.Equal("试炼之塔5层奖励", Label("UI/COPTER/Start/ChengJiu/Item(Clone)/Name"));
+			Assert.Equal("金币*500", Label("UI/COPTER/Start/ChengJiu/Item(Clone)/Drop1/Label"));
 		}
 
 		[Fact]
 		public void TheGoldRowIsLockedUntilItsFieldHasAStar()
 		{
 			StartCity();
-			Click(City + "Lobby/Menu/GoldBattle");
+			Click("Lobby/Menu/GoldBattle");
 
-			Assert.False(Find(City + "UI/GOLDBATTLE/Ctrl/Row0/Enter").activeSelf);
-			Assert.True(Find(City + "UI/GOLDBATTLE/Ctrl/Row0/EnterHui").activeSelf);
-			Assert.Contains("泥泥怪森林", Text(City + "UI/GOLDBATTLE/Ctrl/Row0/OpenCon"));
+			Assert.False(Find(Root + "UI/GOLDBATTLE/Ctrl/Row0/Enter").activeSelf);
+			Assert.True(Find(Root + "UI/GOLDBATTLE/Ctrl/Row0/EnterHui").activeSelf);
+			Assert.Contains("泥泥怪森林", Label("UI/GOLDBATTLE/Ctrl/Row0/OpenCon"));
 		}
 
 		[Fact]
@@ -120,8 +97,8 @@ namespace Game.Tests
 		{
 			Account["stars"] = new JObject { { "Ba10001_1", 1 } };
 			StartCity();
-			Click(City + "Lobby/Menu/GoldBattle");
-			Click(City + "UI/GOLDBATTLE/Ctrl/Row0/Enter");
+			Click("Lobby/Menu/GoldBattle");
+			Click("UI/GOLDBATTLE/Ctrl/Row0/Enter");
 			int turns = 0;
 			while (!Find("Battle_Gold/GoldBattleResult/Root/Next").activeSelf && turns++ < 3000) Engine.Step();
 			Engine.Run(1f);
@@ -133,7 +110,7 @@ namespace Game.Tests
 			Assert.True(Find("Battle_Gold/GoldBattleResult/Root/Over").activeSelf);
 			Assert.Equal(5300, (int)Account["GamePlayer"]["gold"]);
 			Assert.Equal(20, (int)Account["GamePlayer"]["lingJing"]);
-			Click("Battle_Gold/GoldBattleResult/Root/Over");
+			ClickObject(Find("Battle_Gold/GoldBattleResult/Root/Over"));
 			Assert.Equal("City", Levels.Last());
 		}
 
@@ -144,7 +121,7 @@ namespace Game.Tests
 
 			Assert.Equal("野生 [ff0000]泥泥怪[-] 虚弱了,是时候捕捉了~", Text("UIStartCatch/Root/Label"));
 			Assert.Contains(Account["GameCards"], c => (string)c["cardId"] == "Ca10002");
-			Click("UIStartCatch/Root/Catch");
+			ClickObject(Find("UIStartCatch/Root/Catch"));
 			Assert.Equal("City", Levels.Last());
 		}
 
@@ -154,12 +131,12 @@ namespace Game.Tests
 		public void AGrabFromTheMedalScreenFightsTheHolderAndShowsWhetherTheChipWasWon(int enemy, bool won)
 		{
 			StartCity();
-			Click(City + "Lobby/Menu/Medal");
-			Assert.Equal(new[] { "路人甲", "岩甲高手" }, new[] { 0, 1 }.Select(i => Text(City + "UI/MEDAL/Ctrl/Grab/Enemy" + i + "/Name")));
-			Click(City + "UI/MEDAL/Ctrl/Grab/Enemy" + enemy + "/" + enemy + "Grab");
+			Click("Lobby/Menu/Medal");
+			Assert.Equal(new[] { "路人甲", "岩甲高手" }, new[] { 0, 1 }.Select(i => Label("UI/MEDAL/Ctrl/Grab/Enemy" + i + "/Name")));
+			Click("UI/MEDAL/Ctrl/Grab/Enemy" + enemy + "/" + enemy + "Grab");
 			Engine.Run(90f);
 
-			string result = City + "UI/MEDAL/Ctrl/Result/";
+			string result = Root + "UI/MEDAL/Ctrl/Result/";
 			Assert.Equal(new[] { "LoadScene", "Battle_Medal", "City" }, Levels.Skip(2));
 			Assert.Equal(won, Find(result + "Success").activeSelf);
 			Assert.Equal(won, Find(result + "Cards").activeSelf);
@@ -167,10 +144,10 @@ namespace Game.Tests
 			Assert.Equal(won ? "+20" : "+0", Text(result + "Exp"));
 			Assert.Equal(59, (int)Account["GamePlayer"]["sp"]);
 			if (!won) return;
-			Click(result + "Cards/Card1");
+			ClickObject(Find(result + "Cards/Card1"));
 			Engine.Run(1f);
 			Assert.Equal("80", Text(result + "Coin"));
-			Assert.Equal("Me10001_2 X1", Text(City + "GetItem/Label"));
+			Assert.Equal("Me10001_2 X1", Label("GetItem/Label"));
 		}
 	}
 }

@@ -9,8 +9,6 @@ namespace Game.Tests
 	/// opened from its City lobby button as a returning player.</summary>
 	public class CityScreensTests : CityTest
 	{
-		int Gem { get { return (int)Account["GamePlayer"]["gem"]; } set { Account["GamePlayer"]["gem"] = value; } }
-
 		[Fact]
 		public void AStoneDrawnShowsInTheBagAndAnUpgradeRaisesIt()
 		{
@@ -138,7 +136,7 @@ namespace Game.Tests
 			Assert.Equal("X100", Label(W + "Items/5/Count"));
 
 			Click(W + "One");
-			Assert.Equal("您確定花費50鑽石抽壹次嗎？", Find("GameUI_Con_Other_Confirm/GameUI_Confirm/Info").GetComponent<UILabel>().text);
+			Assert.Equal("您確定花費50鑽石抽壹次嗎？", Text("GameUI_Con_Other_Confirm/GameUI_Confirm/Info"));
 			ClickObject(Find("GameUI_Con_Other_Confirm/GameUI_Confirm/Confirm"));
 			Assert.True(Active(W + "Collider"));
 			Engine.Run(15f);
@@ -159,7 +157,7 @@ namespace Game.Tests
 			const string W = "UI/ZHUANPAN/GameUI_ZhuanPan/";
 			Click("Lobby/Menu/ZhuanPan");
 			Click(W + "Ten");
-			Assert.Equal("您確定花費500鑽石抽十次嗎？\n(其中免費0次)", Find("GameUI_Con_Other_Confirm/GameUI_Confirm/Info").GetComponent<UILabel>().text);
+			Assert.Equal("您確定花費500鑽石抽十次嗎？\n(其中免費0次)", Text("GameUI_Con_Other_Confirm/GameUI_Confirm/Info"));
 			ClickObject(Find("GameUI_Con_Other_Confirm/GameUI_Confirm/Cancel"));
 			Click(W + "One");
 			ClickObject(Find("GameUI_Con_Other_Confirm/GameUI_Confirm/Cancel"));

@@ -9,6 +9,8 @@ namespace Game.Tests
 	{
 		protected const string Root = "GameUI_MainManager/";
 
+		protected int Gem { get { return (int)Account["GamePlayer"]["gem"]; } }
+
 		/// <summary>A returning player (past the first quest) logs in to the City.</summary>
 		protected void StartCity()
 		{
@@ -28,7 +30,7 @@ namespace Game.Tests
 
 		protected static bool Click(string path) { return ClickObject(Find(Root + path)); }
 
-		protected static string Label(string path) { return Find(Root + path).GetComponent<UILabel>().text; }
+		protected static string Label(string path) { return Text(Root + path); }
 
 		protected static bool Active(string path) { return Find(Root + path).activeInHierarchy; }
 	}

@@ -21,7 +21,7 @@ namespace Game.Tests
 			Assert.True(Click("UI/SIGN/GameUI_GameSign/Day2/Btn"));
 
 			Assert.Equal("gem X20", Label("GetItem/Label"));
-			Assert.Equal(120, (int)Account["GamePlayer"]["gem"]);
+			Assert.Equal(120, Gem);
 			Assert.True((bool)Account["GameSign"]["sign"]);
 			Assert.True(Find(Root + "UI/SIGN/GameUI_GameSign/Day2/Signed").activeSelf);
 			Assert.False(Find(Root + "Lobby/Menu/Sign/Remind").activeSelf);
@@ -33,7 +33,7 @@ namespace Game.Tests
 			Assert.False(Click("UI/SIGN/GameUI_GameSign/Day2/Btn"));
 			GameSign.Instance.SignIn();
 			Engine.Run(1f);
-			Assert.Equal(120, (int)Account["GamePlayer"]["gem"]);
+			Assert.Equal(120, Gem);
 		}
 
 		[Fact]
@@ -111,7 +111,7 @@ namespace Game.Tests
 			Click("UI/LEVELUP/Panel/List/002/Get");
 			Click("UI/LEVELUP/Panel/List/005/Get");
 			Assert.Equal(7000, (int)Account["GamePlayer"]["gold"]);
-			Assert.Equal(100, (int)Account["GamePlayer"]["gem"]);
+			Assert.Equal(100, Gem);
 		}
 	}
 }

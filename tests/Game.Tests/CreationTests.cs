@@ -24,11 +24,6 @@ namespace Game.Tests
 			Engine.Run(0.6f);
 		}
 
-		static string Text(string path)
-		{
-			return Find(path).GetComponent<UILabel>().text;
-		}
-
 		[Fact]
 		public void CreatingARoleWithANameSendsItAndGoesOnToTheTutorialBattle()
 		{
@@ -45,7 +40,7 @@ namespace Game.Tests
 			Engine.Run(10f);
 
 			Assert.Equal(new[] { "Title", "CreatRole", "LoadScene", "Guide" }, Levels);
-			JToken player = Server.State["accounts"]["test-account"]["GamePlayer"];
+			JToken player = Account["GamePlayer"];
 			Assert.Equal(name, (string)player["playerName"]);
 			Assert.Equal(1, (int)player["avatar"]);
 			// The role's guidance to the tutorial (T1001) is used up once the tutorial battle is entered.

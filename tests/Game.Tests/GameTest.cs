@@ -39,6 +39,8 @@ namespace Game.Tests
 			return path.Contains("/") ? t.Find(path.Substring(path.IndexOf('/') + 1)).gameObject : t.gameObject;
 		}
 
+		protected static string Text(string path) { return Find(path).GetComponent<UILabel>().text; }
+
 		/// <summary>Starts the game's first scene and runs the given seconds.</summary>
 		protected void Start(float seconds)
 		{

@@ -19,7 +19,7 @@ namespace Game.Tests
 			Assert.Equal(27, Server.Requests.Count(r => r.StartsWith("/logic/game/")));
 			Assert.Equal(UserState.Login, SDKManager.ins.userState);
 			Assert.Equal("测试玩家", GamePlayer.Instance.data.playerName);
-			Assert.Equal("Ba10000_1", (string)Server.State["accounts"]["test-account"]["battle"]["fieldId"]);
+			Assert.Equal("Ba10000_1", (string)Account["battle"]["fieldId"]);
 			Assert.Equal("Guide", SceneManager.Ins.NowScene);
 			Assert.Equal(FightType.None, Stage.Ins.type);
 			Assert.True(GameHeart.ins.beginHeart);
@@ -29,7 +29,7 @@ namespace Game.Tests
 		[Fact]
 		public void APlayerPastTheFirstQuestGoesToTheCity()
 		{
-			Server.State["accounts"]["test-account"]["GameQuestData"] = new JObject { { "Rw10020", 0 } };
+			Account["GameQuestData"] = new JObject { { "Rw10020", 0 } };
 			Start(15f);
 
 			Assert.Equal(new[] { "Title", "City" }, Levels);

@@ -27,8 +27,7 @@ namespace Game.Tests
 		public void TheChatScreenShowsOwnAndOthersLinesApartAndAClickSearchesTheSender()
 		{
 			StartCity();
-			Find(Root + "Lobby/Menu/Chat").SendMessage("OnClick");
-			Engine.Run(1f);
+			Click("Lobby/Menu/Chat");
 			const string List = "UI/CHAT/GameUI_Chat/List/";
 
 			Assert.Equal("服务器将于今晚维护", Label(List + "chat0/Content"));
@@ -39,12 +38,10 @@ namespace Game.Tests
 			Assert.False(Find(Root + List + "chat2/Other").activeSelf);
 			Assert.Equal("测试玩家", Label(List + "chat2/Self/Name"));
 
-			Find(Root + List + "chat1").SendMessage("OnClick");
-			Engine.Run(1f);
+			Click(List + "chat1");
 			Assert.False(GameUI_Chat.Ins.playerInfoObj.activeSelf);
 			((JObject)Server.State["accounts"])["other"] = new JObject { { "GamePlayer", new JObject { { "playerName", "路人甲" }, { "playerLevel", 12 } } } };
-			Find(Root + List + "chat1").SendMessage("OnClick");
-			Engine.Run(1f);
+			Click(List + "chat1");
 			Assert.Equal("路人甲", Label("UI/CHAT/GameUI_Chat/PlayerInfo/Name"));
 			Assert.Equal("Lv.12", Label("UI/CHAT/GameUI_Chat/PlayerInfo/Level"));
 		}

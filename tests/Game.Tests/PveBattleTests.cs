@@ -5,18 +5,15 @@ using Xunit;
 
 namespace Game.Tests
 {
-	public class PveBattleTests : GameTest
+	public class PveBattleTests : CityTest
 	{
 		// A returning player logs in to the City and takes a mission's battle from its lobby.
 		void EnterFromLobby(string fieldId, float seconds)
 		{
-			Account["GameQuestData"] = new JObject { { "Rw10020", 0 } };
-			Start(15f);
+			StartCity();
 			GameUI_MainManager.uiManager.GoToDropBattle(fieldId);
 			Engine.Run(seconds);
 		}
-
-		static string Text(string path) { return Find(path).GetComponent<UILabel>().text; }
 
 		[Fact]
 		public void AMissionBattleFromTheLobbyIsWonOverTwoWavesAndTheResultShowsWhatTheServerCredited()

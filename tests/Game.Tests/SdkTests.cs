@@ -1,17 +1,15 @@
 using System.Linq;
-using Newtonsoft.Json.Linq;
 using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
 {
-	public class SdkTests : GameTest
+	public class SdkTests : CityTest
 	{
 		[Fact]
 		public void APaidMonthCardReachesThePlayerThroughTheHeartbeat()
 		{
-			Server.State["accounts"]["test-account"]["GameQuestData"] = new JObject { { "Rw10020", 0 } };
-			Start(15f);
+			StartCity();
 
 			SDKManager.ins.platformBaseIns.Pay(new OrderInfo { orderId = "o1", orderTitle = "month", money = 30 });
 			Engine.Run(5f);

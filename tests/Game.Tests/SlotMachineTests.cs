@@ -107,10 +107,6 @@ namespace Game.Tests
 			sm.transform.Find("GemBet").gameObject.SendMessage("OnClick");
 			Logic.Gem = 49;
 			int coin = Logic.Coin;
-			Logic.SetSimulateSlotResult(Reels(
-				new[] { 1, 2, 3, 4, 5 },
-				new[] { 6, 6, 6, 6, 6 },
-				new[] { 2, 3, 4, 5, 1 }));
 
 			Press(sm);
 			Engine.Run(0.2f);

@@ -33,7 +33,7 @@ namespace Game.Tests
 			Assert.True(Shown("PVEGuide/YoYo/Step1/Highlight"));
 			Press("PVEGuide/YoYo", 1);
 			Engine.Run(4f);
-			Assert.Equal("技能打中了敌人", Find("PVEGuide/YoYo/Board/Word").GetComponent<UILabel>().text);
+			Assert.Equal("技能打中了敌人", Text("PVEGuide/YoYo/Board/Word"));
 			Press("PVEGuide/YoYo", 3);
 			Assert.False(Shown("PVEGuide/YoYo/Board"));
 			Engine.Run(10f);
