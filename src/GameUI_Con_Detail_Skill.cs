@@ -25,4 +25,13 @@ public class GameUI_Con_Detail_Skill : GameUIConbase
 			return ins;
 		}
 	}
+
+	/// <summary>The pop-up shows the skill's name and what it does.</summary>
+	public override void InitData()
+	{
+		base.InitData();
+		ClientSkillCtrl ctrl = ClientSkillData.Instance.GetClientSkillCtrl(skill.skillid);
+		uiObj.transform.Find("Name").GetComponent<UILabel>().text = ctrl.name;
+		uiObj.transform.Find("Desc").GetComponent<UILabel>().text = ctrl.desc;
+	}
 }

@@ -33,6 +33,8 @@ namespace Game.Tests
 			Assert.Equal("10", Label(Detail + "Strength"));
 			Assert.Equal("可进化", Label(Detail + "Evolvable"));
 			Assert.NotNull(Find(Root + Detail + "Sk10001/Icon").GetComponent<UITexture>().mainTexture);
+			Click(Detail + "Sk10001");
+			Assert.Equal("撞击", Text("GameUI_Con_Detail_Skill/GameUI_Detail_Skill/Name"));
 
 			// The last page holds the one line left; a page on from it stays there.
 			Click(Book + "Next");
