@@ -69,6 +69,7 @@ namespace GameServerStandIn
 				foreach (JToken drop in (JArray)battle["drops"] ?? new JArray())
 				{
 					if ((int)drop["type"] == 10) gold += (int)drop["count"];
+					else if ((int)drop["type"] == 1) GrantCard(account, (string)drop["id"], (int)drop["count"]);
 					else
 					{
 						JObject items = (JObject)(account["items"] ?? (account["items"] = new JObject()));

@@ -32,7 +32,7 @@ namespace GameServerStandIn
 					return Ok((string)req["messageId"]);
 				case "capture/over":
 					string cardId = (string)Table("ClientPetCaptrue")[(string)req["fieldId"]]["cardId"];
-					if ((bool)req["win"]) ((JArray)account["GameCards"]).Add(new JObject { { "cardId", cardId }, { "level", 1 } });
+					if ((bool)req["win"]) GrantCard(account, cardId, 1);
 					return Ok(new JObject { { "result", (bool)req["win"] ? "1" : "0" }, { "petId", cardId } });
 				case "medal/list":
 					return Ok(Medal((string)req["chipId"])["robots"]);

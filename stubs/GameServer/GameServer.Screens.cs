@@ -27,7 +27,7 @@ namespace GameServerStandIn
 				case "eight/twoDayAward":
 					JObject bonus = (JObject)account["GameEight"]["twoDayBonus"];
 					if (!(bool)bonus["awardTwoDayBonus"]) return Refused;
-					((JArray)account["GameCards"]).Add(new JObject { { "cardId", req["petId"] }, { "level", 1 } });
+					GrantCard(account, (string)req["petId"], 1);
 					bonus["awardTwoDayBonus"] = false;
 					return Ok(bonus);
 				case "levelUp/prices":

@@ -123,7 +123,7 @@ namespace GameServerStandIn
 			int count = (int)drop["count"];
 			if (type == 10) player["gold"] = (int)player["gold"] + count;
 			if (type == 9) player["gem"] = (int)player["gem"] + count;
-			if (type == 1) ((JArray)account["GameCards"]).Add(new JObject { { "cardId", drop["dropId"] }, { "level", 1 } });
+			if (type == 1) GrantCard(account, (string)drop["dropId"], count);
 			return new JObject { { "type", type }, { "id", drop["dropId"] }, { "count", count } };
 		}
 

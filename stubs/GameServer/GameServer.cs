@@ -162,6 +162,14 @@ namespace GameServerStandIn
 			return null;
 		}
 
+		/// <summary>A granted card: count copies to the player's cards, and its id to the handbook when it is not there.</summary>
+		static void GrantCard(JObject account, string cardId, int count)
+		{
+			for (int i = 0; i < count; i++) ((JArray)account["GameCards"]).Add(new JObject { { "cardId", cardId }, { "level", 1 } });
+			JArray almanac = (JArray)(account["GameAlmanac"] ?? (account["GameAlmanac"] = new JArray()));
+			if (!almanac.Any(id => (string)id == cardId)) almanac.Add(cardId);
+		}
+
 		string Paid(string order, string product)
 		{
 			JObject account = Account(order.Split('|')[0]);
