@@ -113,6 +113,11 @@ namespace Start
 				Console.WriteLine("No object at " + (p.Length > 1 ? p[1] : "(none)"));
 				return true;
 			}
+			if (!target.activeInHierarchy)
+			{
+				Console.WriteLine("It is not active: NGUI sends it nothing");
+				return true;
+			}
 			Collider collider = target.GetComponent<Collider>();
 			if (collider != null && !collider.enabled)
 			{
@@ -187,6 +192,7 @@ namespace Start
 		{
 			StringBuilder sb = new StringBuilder(new string(' ', depth * 2));
 			sb.Append(t.name).Append(" pos=").Append(t.localPosition.ToString("F2"));
+			if (t.localRotation != Quaternion.identity) sb.Append(" rot=").Append(t.localEulerAngles.ToString("F1"));
 			if (!t.gameObject.activeSelf)
 			{
 				Console.WriteLine(sb.Append(" [inactive]"));

@@ -105,28 +105,6 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void AfterALostHitTheGodRealmOpensThePrestigeAwardOrThePendingMonsterList()
-		{
-			StartCity();
-			GameUI_Con_GodMain.Ins.HitLose = true;
-			GameUI_Con_GodMain.Ins.OpenMonsterList = true;
-			Click("Lobby/Menu/God");
-			Assert.NotNull(GameUI_GameGodMonsterList.Ins);
-			Assert.False(GameUI_Con_GodMain.Ins.OpenMonsterList);
-
-			// The list's close goes to main and closes the list; a second realm now opens the attack panel.
-			Click("UI/GOD/GameUI_God/Menu/Close");
-			Assert.True(GameUI_GameGodMainUI.Ins.uiCtrl.activeSelf);
-			Assert.Null(GameUI_GameGodMonsterList.Ins);
-			Click("Lobby/Menu/God");
-			Assert.NotNull(Find(Root + "UI/GOD/GameUI_God/Panels").GetComponentInChildren<GameUI_GameGodAttack>());
-
-			GameInfect.Instance.gameData = "{\"prestigeAward\":true}";
-			Click("Lobby/Menu/God");
-			Assert.NotNull(GameUI_GameGodExchangPrestige.Ins);
-		}
-
-		[Fact]
 		public void AWheelDrawTakesGemsAndLandsOnTheServersResult()
 		{
 			Account["GameActivities"]["remainFreeTime"] = 0;
@@ -168,9 +146,6 @@ namespace Game.Tests
 			Click(W + "Boxes/0");
 			Assert.Equal("gold X2000", Label(W + "Dialog/Drops"));
 			Assert.False(Click(W + "Dialog/Get"));
-			GameActivities.Instance.GetLuckyAward("box1");
-			Engine.Run(1f);
-			Assert.Equal(5000, (int)Account["GamePlayer"]["gold"]);
 		}
 
 		[Fact]

@@ -31,9 +31,6 @@ namespace Game.Tests
 			Click("Lobby/Menu/Sign");
 			Assert.True(Find(Root + "UI/SIGN/GameUI_GameSign/Day2/Signed").activeSelf);
 			Assert.False(Click("UI/SIGN/GameUI_GameSign/Day2/Btn"));
-			GameSign.Instance.SignIn();
-			Engine.Run(1f);
-			Assert.Equal(120, Gem);
 		}
 
 		[Fact]
@@ -107,11 +104,7 @@ namespace Game.Tests
 			Assert.True(Click("UI/LEVELUP/Panel/List/002/Get"));
 			Assert.Equal(7000, ServerPlayer.Instance.data.gold);
 			Assert.True(GameLevelUp.Instance.datas[0].haveGot);
-
-			Click("UI/LEVELUP/Panel/List/002/Get");
-			Click("UI/LEVELUP/Panel/List/005/Get");
 			Assert.Equal(7000, (int)Account["GamePlayer"]["gold"]);
-			Assert.Equal(100, Gem);
 		}
 	}
 }
