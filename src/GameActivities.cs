@@ -53,6 +53,11 @@ public class GameActivities : GameBase
 		MyPoint = data.MyPoint;
 		remainFreeTime = data.remainFreeTime;
 		configBox = data.configBox;
+		List<string> boxesGot = JsonUtil.DeserializeObject<GameActivityLuckyCtrl>(res.value).boxesGot;
+		foreach (JiFenBox box in configBox)
+		{
+			box.haveGot = boxesGot.Contains(box.id);
+		}
 		luckyLeftSeconds = data.luckyLeftSeconds;
 		loadTime = Time.time;
 	}

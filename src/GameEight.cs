@@ -24,6 +24,8 @@ public class GameEight : GameBase
 	private void TwoDayAwardHandler(Response res)
 	{
 		ServerEight.Instance.twoDayBonus = JsonUtil.DeserializeObject<EightTwoCtrl>(res.value);
+		GameCards.Instance.InitGameData();
+		GameAlmanac.Instance.InitGameData();
 		if (gameTwoDayAwardOkCallBack != null)
 		{
 			gameTwoDayAwardOkCallBack();

@@ -10,6 +10,10 @@ public class GameLevelUp : GameBase
 	{
 		base.InitGameDataHandler(res);
 		datas = JsonUtil.DeserializeObject<List<GameLevelUpCtrl>>(res.value);
+		if (GameUI_MainManager.uiManager != null)
+		{
+			GameUI_MainManager.uiManager.RemindCheck(RemindType.Award, RemindCtrlType.LevelUp);
+		}
 	}
 
 	public void GetLevelUpPrices(int level)

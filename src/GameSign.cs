@@ -32,6 +32,11 @@ public class GameSign : GameBase
 	{
 		sign = true;
 		List<GetItemCtrl> list = JsonUtil.DeserializeObject<List<GetItemCtrl>>(res.value);
+		foreach (GetItemCtrl item in list)
+		{
+			if (item.id == "gem") ServerPlayer.Instance.data.gem += item.count;
+			if (item.id == "gold") ServerPlayer.Instance.data.gold += item.count;
+		}
 		if (gameSignOverOKCallBack != null)
 		{
 			gameSignOverOKCallBack(list);

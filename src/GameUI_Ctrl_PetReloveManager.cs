@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The rebirth screen's pet: the card of petId (the team's first pet when none is set), its name
-/// and level.
+/// and level; nothing when neither is there.
 /// </summary>
 public class GameUI_Ctrl_PetReloveManager : MonoBehaviour
 {
@@ -16,6 +16,7 @@ public class GameUI_Ctrl_PetReloveManager : MonoBehaviour
 	{
 		if (petId == null || !GameCards.Instance.dic.ContainsKey(petId))
 		{
+			if (GameTeam.Instance.teams.Count == 0) return;
 			petId = GameTeam.Instance.teams[0].card.id;
 		}
 		GameCardCtrl card = GameCards.Instance.dic[petId];

@@ -34,9 +34,16 @@ public class GameUI_GamePet : GameUI
 		list.tableItem.gameObject.SetActive(true);
 		if (list.pets.Count > 0)
 		{
-			list.ChooseFirst();
+			list.ClickCtrl(list.pets[0].gameObject);
 			petCard.petId = list.pets[0].petId;
 			petCard.Init();
 		}
+	}
+
+	/// <summary>A row's click: the stat card shows the row's pet.</summary>
+	public void ClickPet(GameObject row)
+	{
+		petCard.petId = row.GetComponent<GameUI_Ctrl_PetBag>().petId;
+		petCard.Init();
 	}
 }

@@ -145,6 +145,7 @@ public class GameUI_HandbookCardDetail : MonoBehaviour
     //------skill
     private void ClickDisplaySkillDetail(GameObject ob)
     {
+        if (!ClientSkillData.Instance.dic.ContainsKey(ob.name)) return;
         // The skill detail always shows level 1.
         GameUI_Con_Detail_Skill.skill = new GameSkillCtrl() { skillid = ob.name, level = 1 };
         GameUI_Con_Detail_Skill.needShowChange = false;

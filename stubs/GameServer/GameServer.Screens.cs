@@ -28,6 +28,9 @@ namespace GameServerStandIn
 					JObject bonus = (JObject)account["GameEight"]["twoDayBonus"];
 					if (!(bool)bonus["awardTwoDayBonus"]) return Refused;
 					GrantCard(account, (string)req["petId"], 1);
+					string twoDayDrop = (string)Table("ClientCardData")[(string)req["petId"]]["secondDayDrop"];
+					foreach (JToken drop in (JArray)Table("ClientDropData")[twoDayDrop])
+						if ((string)drop["id"] == "gold" || (string)drop["id"] == "gem") player[(string)drop["id"]] = (int)player[(string)drop["id"]] + (int)drop["count"];
 					bonus["awardTwoDayBonus"] = false;
 					return Ok(bonus);
 				case "levelUp/prices":

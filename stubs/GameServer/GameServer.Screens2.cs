@@ -115,7 +115,7 @@ namespace GameServerStandIn
 			return LuckyAnswer(drops, account);
 		}
 
-		/// <summary>Credits a wheel drop: gold and gems to the player, a card to the cards.</summary>
+		/// <summary>Credits a wheel drop: gold and gems to the player, cards to the cards, items and card chips to the items.</summary>
 		static JObject Credit(JToken drop, JObject account)
 		{
 			JObject player = (JObject)account["GamePlayer"];
@@ -124,6 +124,11 @@ namespace GameServerStandIn
 			if (type == 10) player["gold"] = (int)player["gold"] + count;
 			if (type == 9) player["gem"] = (int)player["gem"] + count;
 			if (type == 1) GrantCard(account, (string)drop["dropId"], count);
+			if (type == 3 || type == 13)
+			{
+				JObject items = (JObject)(account["items"] ?? (account["items"] = new JObject()));
+				items[(string)drop["dropId"]] = ((int?)items[(string)drop["dropId"]] ?? 0) + count;
+			}
 			return new JObject { { "type", type }, { "id", drop["dropId"] }, { "count", count } };
 		}
 

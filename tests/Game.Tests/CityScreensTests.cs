@@ -174,6 +174,26 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void AWheelItemIsInTheItemBagAndATakenBoxStaysTakenAfterANewLogin()
+		{
+			Account["GameActivities"]["draws"] = 2;
+			Account["GameActivities"]["MyPoint"] = 20;
+			StartCity();
+			const string W = "UI/ZHUANPAN/GameUI_ZhuanPan/";
+			Click("Lobby/Menu/ZhuanPan");
+			Click(W + "One");
+			Click(W + "Boxes/0");
+			Click(W + "Dialog/Get");
+
+			Engine.Reset();
+			Start(15f);
+			Click("Lobby/Menu/Item");
+			Assert.Equal("经验药水", Label("UI/ITEM/Bag/Grid/item5/Name"));
+			Click("Lobby/Menu/ZhuanPan");
+			Assert.Equal("Box_Open", Find(Root + W + "Boxes/0/Sprite").GetComponent<UISprite>().spriteName);
+		}
+
+		[Fact]
 		public void TheRebirthScreenShowsItsPetAndTheContestAndMailPopUpsOpenAndClose()
 		{
 			StartCity();

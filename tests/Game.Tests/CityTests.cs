@@ -37,6 +37,45 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void SignedGemsCountWhenAGuildIsFounded()
+		{
+			Account["GamePlayer"]["gem"] = 290;
+			StartCity();
+			Click("Lobby/Menu/Sign");
+			Click("UI/SIGN/GameUI_GameSign/Day2/Btn");
+			Click("Lobby/Menu/Union");
+			Click("UI/UNION/GameUI_GameUnion/Panel/Tabs/Build");
+			Click("UI/UNION/GameUI_GameUnion/Panel/Build/Found");
+			Assert.Equal(10, Gem);
+		}
+
+		[Fact]
+		public void TheSecondDayRewardCreditsItsGoldAndThePetShowsInTheBagAndHandbook()
+		{
+			StartCity();
+			Click("Lobby/Menu/TwoDay");
+			Click("UI/TWODAY/GameUI_TwoDay/Get");
+			Assert.Equal(10000, (int)Account["GamePlayer"]["gold"]);
+			Click("Lobby/Menu/Pet");
+			Assert.Equal("泥泥怪", Label("UI/PET/GameUI_GamePet/Manager/List/Table/ECard1/Name"));
+			Click("Lobby/Menu/Handbook");
+			Assert.Equal(1f, Find(Root + "UI/HANDBOOK/GameUI_Handbook/Item/Line1/Card0/Icon").GetComponent<UITexture>().color.r);
+		}
+
+		[Fact]
+		public void APickedPetTakesTheTagAndTheStatCard()
+		{
+			Account["GameCards"] = JArray.Parse("[{cardId:'Ca10001',level:1},{cardId:'Ca10002',level:1}]");
+			StartCity();
+			const string P = "UI/PET/GameUI_GamePet/";
+			Click("Lobby/Menu/Pet");
+			Click(P + "Manager/List/Table/ECard1");
+			Assert.False(Active(P + "Manager/List/Table/ECard0_Bag_Pet/Chosen"));
+			Assert.True(Active(P + "Manager/List/Table/ECard1/Chosen"));
+			Assert.Equal("泥泥怪", Label(P + "Card/Name"));
+		}
+
+		[Fact]
 		public void TheSecondDayRewardCreditsItsPetOnce()
 		{
 			StartCity();
