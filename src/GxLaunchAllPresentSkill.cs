@@ -65,7 +65,7 @@ public class GxLaunchAllPresentSkill : Guide
                         HxSingleton<StageData>.Ins.AutoSkillPet.ABILITY.AutoAbility[AutoSkillCount].SC.prob = 20000;
                     }
                     Debug.Log("Auto Skill Ready !!! ");
-                    // Links BattleAction to this pet's ActionOver for every action (once however often).
+                    // Unlinks BattleAction from this pet's ActionOver.
                     HxSingleton<StageData>.Ins.AutoSkillPet.ActionOver.AwayLink(HxSingleMono<PVEController>.Ins.BattleAction);
                     break;
                 }
@@ -88,8 +88,8 @@ public class GxLaunchAllPresentSkill : Guide
             var Enity = HxSingleton<BattleMonster>.Ins.PLAYER.MEMBER[i];
             if (Enity != null)
             {
-                // Every player member has BattleAction linked to its ActionOver, so the played cards
-                // run one after another from this one call.
+                // Every player member drops the BattleAction link, so the round does not chain
+                // further actions on its own.
                 Enity.ActionOver.AwayLink(HxSingleMono<PVEController>.Ins.BattleAction);
             }
         }
