@@ -30,10 +30,10 @@ public class PELTERIA_SceneManager : HxSingleton<PELTERIA_SceneManager>
 	}
 
 	/// <summary>
-	/// Fades the scene camera in, then sends completeMsg to ob; nothing is drawn, so the fade ends at once.
+	/// Fades the scene camera in over time, then sends completeMsg to ob.
 	/// </summary>
 	public void SceneCameraFadeIn(string completeMsg, GameObject ob, float time)
 	{
-		ob.SendMessage(completeMsg, SendMessageOptions.DontRequireReceiver);
+		iTween.CameraFadeTo(iTween.Hash("amount", 1, "time", time, "oncomplete", completeMsg, "oncompletetarget", ob));
 	}
 }
