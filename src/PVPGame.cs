@@ -9,6 +9,7 @@ public class PVPGame : HxSingleMono<PVPGame>
     public PetMaker.TYPE PetType;
     public Probe CallSystem = new Probe();
     public Echo DelaySystem = new Echo(Echo.THREAD.Single);
+    bool SkipOpened;
 
     void Start()
     {
@@ -146,6 +147,12 @@ public class PVPGame : HxSingleMono<PVPGame>
     }
     void BattleStart()
     {
+        // The skip opens once, when the fight starts; a press then decides the fight.
+        if (!SkipOpened)
+        {
+            SkipOpened = true;
+            HxSingleMono<GameSkip>.Ins.Open();
+        }
         HxSingleMono<PVPController>.Ins.BattleReady();
         // Both sides share the round-over event, so a side losing all members ends the round too.
         HxSingleMono<BattleArea>.Ins.PLAYER.WhenAllMemberDown = HxSingleMono<PVPController>.Ins.WhenRoundOver;

@@ -27,11 +27,11 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void GameSkipDecidesTheArenaAtOnceByTeamPower()
+		public void GameSkipOpensWhenTheArenaFightStartsAndAPressDecidesItByTeamPower()
 		{
 			Battle(SceneManager.SCENE.Pvp, FightType.PVP, "Ba30001", 5f);
 			Assert.Equal("Battle_PVP", Levels.Last());
-			HxSingleMono<GameSkip>.Ins.Open();
+			Assert.True(HxSingleMono<GameSkip>.Ins.Box.enabled);
 			HxSingleMono<GameSkip>.Ins.OnPress(true);
 			Assert.False(HxSingleMono<BattleArea>.Ins.ENEMY.IsAlive());
 			Engine.Run(4f);
