@@ -115,6 +115,22 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void ALostGoldBattleGoesBackToTheCityFromItsResult()
+		{
+			Account["stars"] = new JObject { { "Ba10001_1", 1 } };
+			Account["GameTeam"] = new JArray();
+			StartCity();
+			Click("Lobby/Menu/GoldBattle");
+			Click("UI/GOLDBATTLE/Ctrl/Row0/Enter");
+			Engine.Run(20f);
+
+			Assert.False(Find("Battle_Gold/GoldBattleResult/Root/Win").activeSelf);
+			Assert.True(Find("Battle_Gold/GoldBattleResult/Root/Lose").activeInHierarchy);
+			ClickObject(Find("Battle_Gold/GoldBattleResult/Root/Lose"));
+			Assert.Equal("City", Levels.Last());
+		}
+
+		[Fact]
 		public void AWonCatchBattleLeavesThePetWeakOpensTheCapturePromptAndAddsThePet()
 		{
 			Battle(SceneManager.SCENE.Catch, FightType.DinoCatch, "Ba70001", 40f);
