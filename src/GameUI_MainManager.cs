@@ -42,6 +42,11 @@ public class GameUI_MainManager : MonoBehaviour
 		GameSign.Instance.gameSignOverOKCallBack += SignRemindCheck;
 	}
 
+	void Start()
+	{
+		LobbySceneObserver.Ins.LobbyAppear();
+	}
+
 	void OnDestroy()
 	{
 		GameUI_CallBack.Instance.gameUIAppearCallBack -= MainMenuAppear;

@@ -106,6 +106,18 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void AnAdviceButtonOfTheDefeatScreenOpensItsScreenBackInTheCity()
+		{
+			Account["GameTeam"] = new JArray();
+			EnterFromLobby("Ba10001_1", 20f);
+
+			ClickObject(Find("RewardManager/Lose/Stage0/7"));
+			Assert.Equal("City", Levels.Last());
+			Assert.Equal(GameUIType.STONE, GameUI_MainManager.uiManager.nowType);
+			Assert.True(Find(Root + "UI/STONE/GameUI_GameStone").activeInHierarchy);
+		}
+
+		[Fact]
 		public void LosingAMemberTakesAStarOff()
 		{
 			Account["GameTeam"] = new JArray("Ca10002", "Ca10001");
