@@ -27,11 +27,11 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void GameSkipDecidesTheArenaAtOnceByTeamPower()
+		public void GameSkipOpensWhenTheArenaFightStartsAndAPressDecidesItByTeamPower()
 		{
 			Battle(SceneManager.SCENE.Pvp, FightType.PVP, "Ba30001", 5f);
 			Assert.Equal("Battle_PVP", Levels.Last());
-			HxSingleMono<GameSkip>.Ins.Open();
+			Assert.True(HxSingleMono<GameSkip>.Ins.Box.enabled);
 			HxSingleMono<GameSkip>.Ins.OnPress(true);
 			Assert.False(HxSingleMono<BattleArea>.Ins.ENEMY.IsAlive());
 			Engine.Run(4f);
@@ -111,6 +111,22 @@ namespace Game.Tests
 			Assert.Equal(5300, (int)Account["GamePlayer"]["gold"]);
 			Assert.Equal(20, (int)Account["GamePlayer"]["lingJing"]);
 			ClickObject(Find("Battle_Gold/GoldBattleResult/Root/Over"));
+			Assert.Equal("City", Levels.Last());
+		}
+
+		[Fact]
+		public void ALostGoldBattleGoesBackToTheCityFromItsResult()
+		{
+			Account["stars"] = new JObject { { "Ba10001_1", 1 } };
+			Account["GameTeam"] = new JArray();
+			StartCity();
+			Click("Lobby/Menu/GoldBattle");
+			Click("UI/GOLDBATTLE/Ctrl/Row0/Enter");
+			Engine.Run(20f);
+
+			Assert.False(Find("Battle_Gold/GoldBattleResult/Root/Win").activeSelf);
+			Assert.True(Find("Battle_Gold/GoldBattleResult/Root/Lose").activeInHierarchy);
+			ClickObject(Find("Battle_Gold/GoldBattleResult/Root/Lose"));
 			Assert.Equal("City", Levels.Last());
 		}
 
