@@ -88,7 +88,8 @@ public class ServerBattle
 	}
 
 	/// <summary>
-	/// The player's data after the battle (or a medal grab) goes to both copies the screens read.
+	/// The player's data after the battle (or a medal grab) goes to both copies the screens read; what
+	/// its drops changed (cards with the handbook, items, medal chips) is read again as at login.
 	/// </summary>
 	public ServerBattleOverCtrl UpdatePlayer(Response res)
 	{
@@ -96,6 +97,19 @@ public class ServerBattle
 		ServerPlayer.Instance.UpdatePlayerLevel(over.player.playerLevel);
 		GamePlayer.Instance.data = over.player;
 		ServerPlayer.Instance.data = over.player;
+		if (over.drops.Exists(d => d.type == (int)DropType.CARD))
+		{
+			GameCards.Instance.InitGameData();
+			GameAlmanac.Instance.InitGameData();
+		}
+		if (over.drops.Exists(d => d.type == (int)DropType.ITEM || d.type == (int)DropType.CardChip))
+		{
+			GameItemData.Instance.InitGameData();
+		}
+		if (over.drops.Exists(d => d.type == (int)DropType.MEDLCHIP))
+		{
+			GameMedal.Instance.InitGameData();
+		}
 		return over;
 	}
 }

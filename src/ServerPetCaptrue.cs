@@ -19,6 +19,12 @@ public class ServerPetCaptrue
 	private void CaptrueFieldOverHandler(Response res)
 	{
 		Dictionary<string, string> value = JsonUtil.DeserializeObject<Dictionary<string, string>>(res.value);
+		// A caught pet joins the cards and the handbook: both are read again as at login.
+		if (value["result"] == "1")
+		{
+			GameCards.Instance.InitGameData();
+			GameAlmanac.Instance.InitGameData();
+		}
 		if (serverCaptrueFieldOverCallBack != null)
 		{
 			serverCaptrueFieldOverCallBack(int.Parse(value["result"]), value["petId"]);

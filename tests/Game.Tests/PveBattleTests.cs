@@ -40,6 +40,17 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void AWonBattlesItemDropIsInTheItemBagBackInTheCity()
+		{
+			EnterFromLobby("Ba10001_1", 90f);
+			HxSingleMono<RewardManager>.Ins.OnPress(false);
+			Engine.Run(1f);
+
+			Click("Lobby/Menu/Item");
+			Assert.Equal(6, Find(Root + "UI/ITEM/Bag/Grid").transform.childCount);
+		}
+
+		[Fact]
 		public void ACardDrawnInHandIsPlayedOnAPressAndItsSkillHitsAnEnemy()
 		{
 			EnterFromLobby("Ba10001_1", 8f);
