@@ -35,13 +35,20 @@ public class GameUI_Medal : GameUI
 		}
 	}
 
-	/// <summary>Opens on the first medal the player holds and its first chip missing.</summary>
+	/// <summary>
+	/// Opens on the first medal the player holds and its first chip missing (its first chip when none
+	/// is missing); with no medal the main panel stays.
+	/// </summary>
 	public override void OpenUI(GameUIType type)
 	{
 		base.OpenUI(type);
+		if (GameMedal.Instance.medals.Count == 0)
+		{
+			return;
+		}
 		GameMedalCtrl medal = GameMedal.Instance.medals[0];
 		GameMedal.Instance.tempClickMedal = medal;
-		GetMedalList(medal.id + "_" + (System.Array.IndexOf(medal.chips, 0) + 1));
+		GetMedalList(medal.id + "_" + (Mathf.Max(System.Array.IndexOf(medal.chips, 0), 0) + 1));
 	}
 
 	public void GetMedalList(string chipId)

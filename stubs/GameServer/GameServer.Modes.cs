@@ -52,6 +52,7 @@ namespace GameServerStandIn
 					{
 						JToken held = ((JArray)account["GameMedal"]).First(m => (string)m["id"] == chipId.Split('_')[0]);
 						int n = int.Parse(chipId.Split('_')[1]) - 1;
+						if (n < 0 || n >= ((JArray)held["chips"]).Count) return Refused;
 						held["chips"][n] = (int)held["chips"][n] + 1;
 						result["addExp"] = medal["grabExp"];
 						result["addGold"] = medal["grabGold"];

@@ -149,5 +149,18 @@ namespace Game.Tests
 			Assert.Equal("80", Text(result + "Coin"));
 			Assert.Equal("Me10001_2 X1", Label("GetItem/Label"));
 		}
+
+		[Fact]
+		public void AGrabWithEveryChipHeldFightsForTheFirstChipAndShowsItsResult()
+		{
+			Account["GameMedal"][0]["chips"] = new JArray(1, 1, 1);
+			StartCity();
+			Click("Lobby/Menu/Medal");
+			Click("UI/MEDAL/Ctrl/Grab/Enemy0/0Grab");
+			Engine.Run(90f);
+
+			Assert.True(Active("UI/MEDAL/Ctrl/Result"));
+			Assert.Equal(new[] { 2, 1, 1 }, GameMedal.Instance.medals[0].chips);
+		}
 	}
 }
