@@ -3,7 +3,7 @@
 // fighter with its card row's skills, a boss with the HP the player's boss has left; the end records
 // the stars and, on a win, credits the row's gold, exp, drops and a gold battle's crystal, raises the
 // level when the exp passes the level table, and advances the quest the battle belongs to; a quest
-// whose row names the next quest is then replaced by it.
+// whose row names the next quest is then replaced by it; every end takes the row's stamina cost.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -60,11 +60,13 @@ namespace GameServerStandIn
 			int star = (int)req["star"];
 			JObject stars = (JObject)(account["stars"] ?? (account["stars"] = new JObject()));
 			bool isNew = star > 0 && stars[fieldId] == null;
-			JObject over = new JObject { { "fieldId", fieldId }, { "star", star }, { "isNew", isNew }, { "addGold", 0 }, { "addExp", 0 }, { "addLevel", 0 }, { "tili", 0 }, { "drops", new JArray() } };
+			JObject battle = (JObject)Table("ClientBattleData")[battleId];
+			int tili = (int?)battle["tili"] ?? 0;
+			player["sp"] = (int)player["sp"] - tili;
+			JObject over = new JObject { { "fieldId", fieldId }, { "star", star }, { "isNew", isNew }, { "addGold", 0 }, { "addExp", 0 }, { "addLevel", 0 }, { "tili", tili }, { "drops", new JArray() } };
 			if (star > 0)
 			{
 				stars[fieldId] = Math.Max((int?)stars[fieldId] ?? 0, star);
-				JObject battle = (JObject)Table("ClientBattleData")[battleId];
 				int gold = (int?)battle["gold"] ?? 0, exp = (int?)battle["exp"] ?? 0;
 				foreach (JToken drop in (JArray)battle["drops"] ?? new JArray())
 				{

@@ -1,7 +1,8 @@
 // Stand-in for the game's server: the other battle modes. The boss fight's hit takes the HP off the
 // player's boss, credits prestige by the battle row's rate and ranks the player among all accounts;
 // a won capture adds the field's pet to the player's cards; the medal grab lists the row's
-// opponents holding a chip, fights one of them and on a win gives the chip, exp and coin.
+// opponents holding a chip, fights one of them for the grab row's stamina cost and on a win gives
+// the chip, exp and coin (a chip the medal lacks is refused).
 using System;
 using System.Linq;
 using Newtonsoft.Json.Linq;
@@ -10,6 +11,8 @@ namespace GameServerStandIn
 {
 	public partial class GameServer
 	{
+		const int MedalBattle = 5;
+
 		byte[] Modes(string action, JObject req, JObject account)
 		{
 			JObject player = (JObject)account["GamePlayer"];
@@ -39,9 +42,10 @@ namespace GameServerStandIn
 				case "medal/grab":
 					JToken robot = Medal((string)req["chipId"])["robots"].First(r => (string)r["roleId"] == (string)req["roleId"]);
 					JArray team = new JArray(robot["cardIds"].Select(c => Fighter((string)c, (int)robot["level"])));
-					JObject fight = (JObject)Battle("battle/enter", new JObject { { "battleId", "Ba50001" }, { "fieldId", req["chipId"] } }, account);
+					JProperty grabRow = Table("ClientBattleData").Properties().First(p => (int?)p.Value["type"] == MedalBattle);
+					JObject fight = (JObject)Battle("battle/enter", new JObject { { "battleId", grabRow.Name }, { "fieldId", req["chipId"] } }, account);
 					fight["enemies"] = new JArray(new JObject { { "fighters", Slots(team) } });
-					player["sp"] = (int)player["sp"] - 1;
+					player["sp"] = (int)player["sp"] - ((int?)grabRow.Value["tili"] ?? 0);
 					return Ok(fight);
 				case "medal/over":
 					string chipId = (string)account["battle"]["fieldId"];
