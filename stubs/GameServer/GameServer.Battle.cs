@@ -112,19 +112,22 @@ namespace GameServerStandIn
 			return fighters;
 		}
 
-		/// <summary>A card's battle stats at a level, from its row's strength, intelligence and artifice.</summary>
+		/// <summary>A card's battle stats at a level, from its row: the amounts times the level, the growth, star and rates as they are.</summary>
 		static JObject Fighter(string cardId, int level)
 		{
 			JObject card = (JObject)Table("ClientCardData")[cardId];
-			int strength = (int)card["strength"] * level, intelligence = (int)card["intelligence"] * level, artifice = (int)card["artifice"] * level;
-			int hp = 30 * (strength + intelligence + artifice);
-			return new JObject
+			JObject fighter = new JObject
 			{
 				{ "name", card["name"] }, { "monsterName", card["model"] }, { "icon", card["icon"] }, { "level", level }, { "quality", card["quality"] },
-				{ "nature", card["nature"] }, { "hp", hp }, { "curHp", hp }, { "attack", 10 * strength }, { "strength", strength },
-				{ "intelligence", intelligence }, { "artifice", artifice }, { "pa", 2100 }, { "hit", 100 }, { "initStar", 1 }, { "FightPower", strength + intelligence + artifice },
+				{ "nature", card["nature"] }, { "FightPower", ((int)card["strength"] + (int)card["intelligence"] + (int)card["artifice"]) * level },
 				{ "allSkills", Skills((JArray)card["skillId"]) },
 			};
+			foreach (string stat in new[] { "hp", "attack", "strength", "intelligence", "artifice", "pt", "pd", "md", "pr", "mr" })
+				fighter[stat] = ((int?)card[stat] ?? 0) * level;
+			foreach (string stat in new[] { "pa", "ma", "initStar", "hit", "dodge", "critical", "block", "tenacity", "wreck" })
+				fighter[stat] = (int?)card[stat] ?? 0;
+			fighter["curHp"] = fighter["hp"];
+			return fighter;
 		}
 
 		/// <summary>The card row's skills: the skill row's name, icon and quality, with its battle use and effects.</summary>
