@@ -68,7 +68,7 @@ namespace Game.Tests
 
 			Assert.Equal("City", Levels.Last());
 			Assert.Equal("菜鸟敌人部队", Label("UI/COPTER/Failure/NpcName"));
-			Assert.Equal("Lv.5", Label("UI/COPTER/Failure/NpcLevel"));
+			Assert.Equal("Lv.3", Label("UI/COPTER/Failure/NpcLevel"));
 			Assert.Equal("Lv.1", Label("UI/COPTER/Failure/SelfLevel"));
 			Input.Touch();
 			Engine.Step();
