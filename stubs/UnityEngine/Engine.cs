@@ -61,6 +61,7 @@ namespace UnityEngine
 			Resources.ClearCache();
 			PlayerPrefs.Forget();
 			Time.Reset();
+			Random.seed = 0;
 			Input.EndFrame();
 			QuitRequested = false;
 			Application.loadedLevelName = string.Empty;
