@@ -39,11 +39,12 @@ public class BGM : HxSingleMono<BGM>
 	}
 
     /// <summary>
-    /// Restores full volume first, since a fade that ran earlier leaves the volume at zero. A name
-    /// not in ClipQueue throws KeyNotFoundException.
+    /// Ends any fade a Stop started and restores full volume first, since a fade that ran earlier
+    /// leaves the volume at zero. A name not in ClipQueue throws KeyNotFoundException.
     /// </summary>
     public void Play(string BGM_Name)
     {
+        volumeDown = false;
         Source.volume = 1;
         Source.clip = ClipQueue[BGM_Name];
         Source.Play();

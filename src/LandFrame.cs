@@ -27,9 +27,10 @@ public class LandFrame : MonoBehaviour {
 	}
 	
 	public void AddMod(){
-		// CurrentBody is never set here, so each call (also the L key) loads another land model.
+		// Loads the land model once; later calls (also the L key) find CurrentBody set and load nothing.
 		if(CurrentBody==null){
 			GameObject go=HxSingleton<HxIO>.Ins.LoadLand(NameStr);
+			CurrentBody=go.GetComponent<LandBody>();
 			go.name=NameStr;
 			go.transform.parent=transform;
 			go.transform.localScale=Size;

@@ -84,9 +84,9 @@ public class TrackScale : Movment {
 		if (IsAction) {
 			mTime += Time.deltaTime * TimeScale;
             if (!GetTrackScale()) {
-				// The message goes out before IsAction is cleared.
-				SendMessage();
+				// IsAction is cleared before the message goes out, so a receiver's Go starts a new run.
 				IsAction = false;
+				SendMessage();
           	}
         }
 	}

@@ -55,8 +55,11 @@ public class TweenModelAlpha : MonoBehaviour {
         // Clamp01 makes the fade land exactly on 0 or 1, so this exact comparison is reliable.
         if (color.a == 1f || color.a == 0f)
         {
-            // The target is hidden at the end of both fade in and fade out.
-            Target.SetActive(false);
+            // The target is hidden at the end of a fade out; a fade in leaves it shown.
+            if (color.a == 0f)
+            {
+                Target.SetActive(false);
+            }
             // Alpha is put back to 1 so the next plain show of the model is not invisible.
             ResetModelAlpha();
             if (SendTarget != null && (!string.IsNullOrEmpty(SendFunName)))

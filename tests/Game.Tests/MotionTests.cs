@@ -120,5 +120,96 @@ namespace Game.Tests
 			Assert.False(move.Action);
 			Assert.Equal(10f, root.localPosition.x, 3);
 		}
+		public class Restarter : MonoBehaviour
+		{
+			public TrackScale Scale;
+			public int Done;
+
+			void ScaleOver()
+			{
+				Done++;
+				if (Done == 1) Scale.Go(0.5f);
+			}
+		}
+
+		[Fact]
+		public void TrackScaleRestartedByItsEndMessageRunsAgain()
+		{
+			GameObject go = new GameObject("Scaler");
+			TrackScale scale = go.AddComponent<TrackScale>();
+			scale.TRoot = go.transform;
+			scale.TrackX = Line();
+			scale.TrackY = Line();
+			scale.TrackZ = Line();
+			scale.mValueX = scale.mValueY = scale.mValueZ = 2f;
+			Restarter receiver = new GameObject("Receiver").AddComponent<Restarter>();
+			receiver.Scale = scale;
+			scale.WhenOverCall = receiver.gameObject;
+			scale.Msg = "ScaleOver";
+
+			scale.Go(0.5f);
+			Engine.Run(0.54f);
+			Assert.Equal(1, receiver.Done);
+			Assert.True(scale.IsAction);
+
+			Engine.Run(0.54f);
+			Assert.Equal(2, receiver.Done);
+			Assert.False(scale.IsAction);
+		}
+
+		[Fact]
+		public void TweenModelAlphaFadeInLeavesTheModelShownAndFadeOutHidesIt()
+		{
+			GameObject model = new GameObject("Model");
+			SkinnedMeshRenderer render = model.AddComponent<SkinnedMeshRenderer>();
+			GameObject go = new GameObject("Tween");
+			go.SetActive(false);
+			TweenModelAlpha tween = go.AddComponent<TweenModelAlpha>();
+			tween.Target = model;
+			go.SetActive(true);
+
+			tween.Play(TweenModelAlpha.FadeMode.FadeIn);
+			Engine.Run(1.1f);
+			Assert.True(model.activeSelf);
+			Assert.Equal(1f, render.material.color.a);
+
+			tween.Play(TweenModelAlpha.FadeMode.FadeOut);
+			Engine.Run(1.1f);
+			Assert.False(model.activeSelf);
+		}
+
+		[Fact]
+		public void BGMPlayedWhileAStopFadesKeepsPlayingAtFullVolume()
+		{
+			BGM bgm = HxSingleMono<BGM>.Ins;
+			bgm.Play("PVE_Main_BGM");
+			bgm.Stop();
+			Engine.Run(0.5f);
+			bgm.Play("Boss_BGM");
+			Engine.Run(3f);
+
+			Assert.True(bgm.Source.isPlaying);
+			Assert.Equal(1f, bgm.Source.volume);
+			Assert.Equal("Boss_BGM", bgm.Source.clip.name);
+
+			bgm.Stop();
+			Engine.Run(2.1f);
+			Assert.False(bgm.Source.isPlaying);
+		}
+
+		[Fact]
+		public void LandFrameLoadsItsLandModelOnceEvenWhenTheLKeyAsksAgain()
+		{
+			GameObject frame = (GameObject)Object.Instantiate(Resources.Load("Hry/Map/Frame/Frame_CJ1001"));
+			Engine.Step();
+			Input.PressKey(KeyCode.L);
+			Engine.Step();
+			Engine.Step();
+
+			int lands = 0;
+			foreach (Transform child in frame.transform)
+				if (child.name == "CJ1001") lands++;
+			Assert.Equal(1, lands);
+		}
 	}
 }
