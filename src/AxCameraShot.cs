@@ -9,9 +9,8 @@ public class AxCameraShot : MonoBehaviour
     public Evn ActionOverCall = new Evn();
 
     /// <summary>
-    /// When ReadIndex passes the end, that call returns null and resets ReadIndex to 0. The
-    /// increment after it then makes the next call return SHOT[1], so SHOT[0] is skipped after the
-    /// first pass.
+    /// When ReadIndex passes the end, that call returns null and resets ReadIndex to 0, so the
+    /// next call starts the next pass at SHOT[0].
     /// </summary>
     public AxShot GetShot()
     {
@@ -20,6 +19,7 @@ public class AxCameraShot : MonoBehaviour
         if (ReadIndex >= SHOT.Length)
         {
             ReadIndex = 0;
+            return Result;
         }
         else
         {

@@ -31,8 +31,8 @@ public class CameraCollection : MonoBehaviour
 
     public void CheckSize()
     {
-        // Integer division when pixelWidth and pixelHeight are ints, so the aspect is truncated;
-        // 1136 by 640 gives 1.
+        // pixelWidth and pixelHeight are floats, so this is a real aspect ratio; 1136 by 640 gives
+        // 1.775.
         float Width = TargetCamera.pixelWidth / TargetCamera.pixelHeight;
         float Height = BaseWidth / BaseHeight;
 

@@ -23,6 +23,7 @@ public class MOTION : MonoBehaviour
     public void Action(float Speed, params string[] ClipStr)
     {
         Check();
+        bool played = false;
 
         for (int i = 0; i < ClipStr.Length; i++)
         {
@@ -30,10 +31,11 @@ public class MOTION : MonoBehaviour
             {
                 myAnimation[ClipStr[i]].speed = Speed;
 
-                if (i == 0)
+                if (!played)
                 {
                     myAnimation.Stop();
                     myAnimation.Play(ClipStr[i]);
+                    played = true;
                 }
                 else
                 {
@@ -46,6 +48,7 @@ public class MOTION : MonoBehaviour
     public void Play(float Speed, params string[] ClipStr)
     {
         Check();
+        bool played = false;
 
         for (int i = 0; i < ClipStr.Length; i++)
         {
@@ -53,10 +56,11 @@ public class MOTION : MonoBehaviour
             {
                 myAnimation[ClipStr[i]].speed = Speed;
 
-                if (i == 0)
+                if (!played)
                 {
                     myAnimation.Stop();
                     myAnimation.Play(ClipStr[i]);
+                    played = true;
                 }
                 else
                 {

@@ -30,8 +30,8 @@ public class SmoothScale : MonoBehaviour
 	
 	void LateUpdate () 
 	{
-		// Pressing the D key scales the object back to 1 in every build.
-		if(Input.GetKeyDown(KeyCode.D))
+		// Pressing the D key scales the object back to 1, in the editor only.
+		if(Application.isEditor && Input.GetKeyDown(KeyCode.D))
 		{
 			ScaleTo(new Vector3(1.0f,1.0f,1.0f));
 		}

@@ -26,16 +26,19 @@ public class TrackColor : Movment {
 		NowState = STATE.SHOW;
 		mTime = 0f;
 		DirTime = 1f;
-		// Each call starts another coroutine, and overlapping runs each step the shared mTime once
-		// per frame.
-		StartCoroutine(Action());
+		// A run still going carries on from the new start, so only one loop steps mTime.
+		if (!IsAction) {
+			StartCoroutine(Action());
+		}
 	}
 	
 	public void Hide () {
 		NowState = STATE.HIDE;
 		mTime = 1f;
 		DirTime = -1f;
-		StartCoroutine(Action());
+		if (!IsAction) {
+			StartCoroutine(Action());
+		}
 	}
 	
 	
