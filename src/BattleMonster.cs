@@ -148,6 +148,7 @@ public class BattleMonster : HxSingleton<BattleMonster>
     /// </summary>
     public bool SearchEnemy(PetMaker.TYPE type)
     {
+        ClearEnemyMonster();
         ENEMY.Online();
         switch (type)
         {
@@ -173,7 +174,7 @@ public class BattleMonster : HxSingleton<BattleMonster>
     public void AssambleEnemyMonster(FightDataCtrl fdc)
     {
         // The old ghosts are deleted, but the list is not cleared here; SearchEnemy already
-        // emptied it through Online.
+        // deleted them and emptied it through Online.
         ClearEnemyMonster();
         for (int i = 0; i < fdc.fighters.Count; i++)
         {
@@ -259,7 +260,8 @@ public class BattleMonster : HxSingleton<BattleMonster>
     {
         for(int i=0;i<ENEMY.MEMBER.Count;i++)
         {
-            if (ENEMY.MEMBER[i] != null)
+            // A shell already gone with the last battle's scene is not deleted again.
+            if (ENEMY.MEMBER[i] != null && ENEMY.MEMBER[i].SHELL != null)
             {
                 ENEMY.MEMBER[i].Delete();
             }

@@ -41,6 +41,7 @@ public class Eff_10:Eff
     public override bool EffOver()
     {
         to.TenacityLv(to.Copy.tenacityLevel - tenacityLv);
+        CurrentEffx.Delete();
         return true;
     }
 

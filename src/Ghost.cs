@@ -80,6 +80,7 @@ public class Ghost : Core
                 break;
 
             case Eff.TRIGGER.TakeDamage:
+            case Eff.TRIGGER.AfterDamage:
                 eff.Present();
                 STATE.AddState(eff);
                 break;

@@ -42,9 +42,9 @@ public class RoundReport : HxSingleMono<RoundReport> {
         FindData();
 		TRoot.SetActive(true);
 		// Close, which plays the colours back, is queued with 1f, and ReportOver, which hides
-		// TRoot, is queued with 0.
+		// TRoot, 1f after it, once the colours are back.
 		EchoSystem.Add(new Echo.Msg(Close), 1f);
-		EchoSystem.Add(new Echo.Msg(ReportOver), 0);
+		EchoSystem.Add(new Echo.Msg(ReportOver), 1f);
 		// Colour tweeners are not Reset, unlike position and scale, so they play from their
 		// current state.
 		for (int a = 0; a < ColorTweener.Length; a++) {
@@ -71,14 +71,14 @@ public class RoundReport : HxSingleMono<RoundReport> {
  	    TRoot.SetActive(false);
     }
     /// <summary>
-    /// Returns the text from the last _char onward, including it, so Sub("a/b/c", '/') gives "/c".
-    /// Empty input returns the literal "NULL".
+    /// Returns the text from the last _char onward, including it, so Sub("a/b/c", '/') gives "/c";
+    /// without _char the whole text. Empty input returns the literal "NULL".
     /// </summary>
     public string Sub(string str, char _char) {
 
         if (str.Length > 0) {
             int LastIndex = str.LastIndexOf(_char);
-            str = str.Substring(LastIndex);
+            str = str.Substring(Mathf.Max(LastIndex, 0));
         } else {
 
             return "NULL";

@@ -62,8 +62,8 @@ public class RoundStart : HxSingleMono<RoundStart>
         CheckWave();
 
         TRoot.SetActive(true);
-        // Close (fade out) is queued at 1.5 s but ReportOver (hide the root) at 1 s, so the root
-        // is hidden before the color fade-out starts.
+        // Echo counts each delay from the call before it: Close (fade out) runs at 1.5 s and
+        // ReportOver (hide the root) 1 s after it, once the fade-out has played.
         EchoSystem.Add(Close , 1.5f);
         EchoSystem.Add(ReportOver , 1f);
 

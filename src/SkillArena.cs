@@ -120,7 +120,7 @@ public class SkillArena : HxSingleMono<SkillArena>
 	public void LookAtMonsterFar()
 	{
 		lookAt.target = null;
-		follow.target = lookAtMonsterObj.transform;
+		follow.target = lookAtMonsterObjFar.transform;
 		follow.distance = 4;
 		follow.height = 2;
 		shake =false;

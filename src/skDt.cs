@@ -65,10 +65,11 @@ public class skDt {
 
 		for (int i = 0; i < FC.Count; i++)
 		{
-			// An effect that sets Break stops every later effect in the list.
+			// An effect that sets Break stops every later effect in the list; their pending
+			// effects from an earlier use are cleared all the same.
+            FC[i].ExpectEffect.Clear();
 			if (Break == false)
 			{
-                FC[i].ExpectEffect.Clear();
                 FC[i].Go();
 			}
 		}

@@ -74,6 +74,26 @@ namespace Game.Tests
 			return new[] { caster, slime, bat };
 		}
 
+		// A skill effect whose first use saves its pending effect and whose later use is cut short by the one before it.
+		class BreakFc : Fc
+		{
+			public bool breakNow;
+			public override void Go() { LogicSKDT.Break = breakNow; }
+		}
+
+		class SaveFc : Fc
+		{
+			public Eff eff;
+			public override void Go() { SaveEff(eff); }
+		}
+
+		// An effect that counts its runs and the hp its member had then.
+		class CountEff : Eff
+		{
+			public int runs, hp;
+			public override bool CheckFunction() { runs++; hp = to.Copy.hp; return true; }
+		}
+
 		[Fact]
 		public void PartiesFromFightDataTradeASkillAndABasicAttackAndTheBuffWearsOffAfterItsRounds()
 		{
@@ -287,6 +307,119 @@ namespace Game.Tests
 			Assert.Equal(new[] { caster }, radar.FindSecondary(dt, SkillEffectTarget.Friend_Lowest_Hp));
 			caster.Alive = false;
 			Assert.Equal(new[] { mate }, radar.FindSecondary(dt, SkillEffectTarget.Friend_Lowest_Hp));
+		}
+
+		[Fact]
+		public void AnEffectCutShortByBreakDoesNotApplyWhatItSavedInTheLastUseAgain()
+		{
+			Ghost caster = Make(Pet("c", 100)), target = Make(Pet("t", 100));
+			CountEff eff = new CountEff { from = caster, to = target };
+			BreakFc first = new BreakFc();
+			SaveFc second = new SaveFc { eff = eff };
+			skDt dt = new skDt { SKCaster = caster, PrimaryTarget = target };
+			dt.FC.Add(first);
+			dt.FC.Add(second);
+			first.LogicSKDT = second.LogicSKDT = dt;
+			dt.PresentOff();
+
+			dt.Run();
+			Assert.Equal(1, eff.runs);
+			first.breakNow = true;
+			dt.Run();
+			Assert.Equal(1, eff.runs);
+			Assert.Empty(second.ExpectEffect);
+		}
+
+		[Fact]
+		public void AnAfterDamageEffectIsKeptAndRunsOnceTheHitHasTakenTheHp()
+		{
+			Ghost[] g = Battle(new GameSkillEffectCtrl { fc_id = 20, targetType = SkillEffectTarget.Primary, currentDamage = 100 });
+			Ghost slime = g[1];
+			CountEff eff = new CountEff { from = slime, to = slime, Trigger = Eff.TRIGGER.AfterDamage, Round = 2 };
+			slime.InsertEff(eff);
+			Assert.Contains(eff, slime.STATE.TotalEff);
+
+			slime.TakeDamage(new DAMAGE { type = DAMAGE.TYPE.Normal, Value = 30 });
+			Assert.Equal(1, eff.runs);
+			Assert.Equal(470, eff.hp);
+		}
+
+		[Fact]
+		public void ATenacityBuffTakesItsLookOffThePetWhenItsRoundsEnd()
+		{
+			Ghost caster = Battle(new GameSkillEffectCtrl { fc_id = 10, targetType = SkillEffectTarget.Self, currentDamage = 3, fc_duration = 2 })[0];
+			caster.ABILITY.GetActiveAbility().Run();
+			Engine.Run(1f);
+			Bowhead.Actor.Effx look = caster.STATE.TotalEff[0].CurrentEffx;
+			Assert.True(look != null);
+			Assert.Same(caster.SHELL.transform, look.transform.parent);
+
+			caster.RoundOver();
+			caster.RoundOver();
+			Engine.Step();
+			Assert.Empty(caster.STATE.TotalEff);
+			Assert.True(look == null);
+		}
+
+		[Fact]
+		public void TheNextWaveDeletesTheShellsOfTheWaveBefore()
+		{
+			Ghost[] g = Battle(new GameSkillEffectCtrl { fc_id = 20, targetType = SkillEffectTarget.Primary, currentDamage = 100 });
+			Ghost slime = g[1], bat = g[2];
+			HxSingleton<FightData>.Ins.enemyPVEFightDatas = new List<FightDataCtrl> { Team(Pet("frog", 500)) };
+
+			Assert.True(HxSingleton<BattleMonster>.Ins.SearchEnemy(PetMaker.TYPE.PVE));
+			Engine.Step();
+			Assert.Equal("frog", HxSingleton<BattleMonster>.Ins.ENEMY.MEMBER[0].Name);
+			Assert.True(slime.SHELL == null);
+			Assert.True(bat.SHELL == null);
+		}
+
+		[Fact]
+		public void TheFarMonsterViewFollowsTheFarAnchor()
+		{
+			SkillArena arena = new GameObject("SkillArena").AddComponent<SkillArena>();
+			arena.follow = new GameObject("Camera").AddComponent<SmoothFollow>();
+			arena.lookAt = arena.follow.gameObject.AddComponent<SmoothLookAt>();
+			arena.lookAtMonsterObj = new GameObject("Near");
+			arena.lookAtMonsterObjFar = new GameObject("Far");
+
+			arena.LookAtMonster();
+			Assert.Same(arena.lookAtMonsterObj.transform, arena.follow.target);
+			arena.LookAtMonsterFar();
+			Assert.Same(arena.lookAtMonsterObjFar.transform, arena.follow.target);
+		}
+
+		[Fact]
+		public void TheWaveReportShowsItsWaveFadesBackThenHidesAndCallsOver()
+		{
+			HxSingleton<Stage>.Ins.Wave = 2;
+			RoundReport report = new GameObject("RoundReport").AddComponent<RoundReport>();
+			report.TRoot = new GameObject("Root");
+			report.Text = report.TRoot.AddComponent<UILabel>();
+			report.ColorTweener = new TweenColor[0];
+			report.PositionTweener = new TweenPosition[0];
+			report.ScaleTweener = new TweenScale[0];
+			int over = 0;
+			report.WhenOverCall.AwayLink(() => over++);
+
+			report.Open();
+			Engine.Run(1.5f);
+			Assert.Equal("Wave:2", report.Text.text);
+			Assert.True(report.TRoot.activeSelf);
+			Assert.Equal(0, over);
+			Engine.Run(1f);
+			Assert.False(report.TRoot.activeSelf);
+			Assert.Equal(1, over);
+		}
+
+		[Fact]
+		public void SubGivesTheTextFromTheLastMarkOrAllOfItWithoutOne()
+		{
+			RoundReport report = new GameObject("RoundReport").AddComponent<RoundReport>();
+			Assert.Equal("/c", report.Sub("a/b/c", '/'));
+			Assert.Equal("abc", report.Sub("abc", '/'));
+			Assert.Equal("NULL", report.Sub("", '/'));
 		}
 	}
 }
