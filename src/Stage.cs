@@ -91,11 +91,13 @@ public class Stage : HxSingleton<Stage>
 
     public void PVBWin(string str)
     {
+        GameInfect.Instance.gameInfectFightHitCallBack -= this.PVBWin;
         HxSingleMono<PVBResult>.Ins.Open();
         
     }
     public void PVBLose(string str)
     {
+        GameInfect.Instance.gameInfectFightHitCallBack -= this.PVBLose;
         HxSingleMono<PVBResult>.Ins.Open();
     }
 

@@ -62,6 +62,16 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void TheBossResultTakesItsHandlerOffSoALaterFightOpensItOnce()
+		{
+			Battle(SceneManager.SCENE.Pvb, FightType.PVE, "Ba60001", 112f);
+			Assert.True(Find("PVBResult/Result").activeSelf);
+
+			System.Reflection.FieldInfo handlers = typeof(GameInfect).GetField("gameInfectFightHitCallBack", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+			Assert.Null(handlers.GetValue(GameInfect.Instance));
+		}
+
+		[Fact]
 		public void ATowerLossShowsTheFailureScreenAndATouchOpensTheTowerStart()
 		{
 			Battle(SceneManager.SCENE.Tower, FightType.Tower, "Ba40001", 90f);
