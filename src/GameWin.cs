@@ -157,7 +157,8 @@ public class GameWin : MonoBehaviour
         {
             // Type 10 drops are added to the coin label instead of getting an item slot.
             if (drop.type == 10){
-                Coin.text = (addGold + drop.count).ToString();
+                addGold += drop.count;
+                Coin.text = addGold.ToString();
             }
             else {
                 temps.Add(drop);

@@ -7,7 +7,9 @@ public class PVBInviteFriend : MonoBehaviour {
 	public void OK()
 	{
 		GameInfect.Instance.SendFriendThisMessageId ();
-		// The handler unsubscribes itself, so the scene loads once per reply.
+		// The handler unsubscribes itself, so the scene loads once per reply; a second OK does not
+		// subscribe it twice.
+		ServerInfect.Instance.serverInfectSendFriendCallBack -= HandleserverInfectSendFriendCallBack;
 		ServerInfect.Instance.serverInfectSendFriendCallBack += HandleserverInfectSendFriendCallBack;
 
 	}
@@ -20,6 +22,7 @@ public class PVBInviteFriend : MonoBehaviour {
 	
 	public void Cancel()
 	{
+		ServerInfect.Instance.serverInfectSendFriendCallBack -= HandleserverInfectSendFriendCallBack;
 		PELTERIA_SceneManager.Ins.LoadFightGomeBackScene ();
 	}
 	
