@@ -35,6 +35,11 @@ public class CreatRoleSystem : MonoBehaviour
 
     void LateUpdate()
     {
+        // After the last step CurrentStep is null and there is nothing left to run.
+        if (CurrentStep == null)
+        {
+            return;
+        }
         // Act runs every frame before the check, so a step that sets isOver inside Act advances in
         // the same frame.
         CurrentStep.Act();
@@ -45,7 +50,7 @@ public class CreatRoleSystem : MonoBehaviour
             // step and enters the new one.
             CurrentStep.GoNextStep();
 
-            // After the last step this becomes null and the next LateUpdate would fail on it.
+            // After the last step this becomes null, which ends the chain.
             CurrentStep = CurrentStep.NextStep;
         }
     }
@@ -55,7 +60,8 @@ public class CreatRoleSystem : MonoBehaviour
     /// </summary>
     public void GoNextStep()
     {
-        CurrentStep.GoNextStep();
+        // LateUpdate leaves the step and moves CurrentStep on, once.
+        CurrentStep.isOver = true;
     }
     /// <summary>
     /// 保存角色信息 姓名、性别等

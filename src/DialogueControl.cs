@@ -87,7 +87,7 @@ public class DialogueControl : GameUIConbase
 
     void DisplayNextDialogue()
     {
-        // An empty dialogue closes at once, and currentDialogue must already hold a panel.
+        // An empty dialogue closes at once.
         if (DialogueNumber == 0)
         {
             StartCoroutine(HideLastDialogue());
@@ -124,7 +124,11 @@ public class DialogueControl : GameUIConbase
 
     IEnumerator HideLastDialogue()
     {
-        currentDialogue.HideDialogue();
+        // An empty dialogue showed no panel, so there is none to hide.
+        if (currentDialogue != null)
+        {
+            currentDialogue.HideDialogue();
+        }
         if (!questID.Equals(string.Empty))
         {
             CityCameraMoveCtrl.Ins.SetZoomOut();

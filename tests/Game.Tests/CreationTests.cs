@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
 using Xunit;
@@ -92,6 +94,76 @@ namespace Game.Tests
 			Assert.Equal(new[] { "Rw10000" }, over);
 			Assert.False(camera.isZoomIn);
 			Assert.False(talk.isTalking);
+		}
+
+		class CountingStep : CreatRoleStepBase
+		{
+			public int entered;
+			public int acted;
+
+			public override void DoBeforeEntering()
+			{
+				base.DoBeforeEntering();
+				entered++;
+			}
+
+			public override void Act()
+			{
+				acted++;
+			}
+		}
+
+		[Fact]
+		public void GoNextStepMovesTheChainOnToTheNextStepOnce()
+		{
+			CreatRoleSystem system = CreatRoleSystem.Instance;
+			CountingStep next = new GameObject("Step5").AddComponent<CountingStep>();
+			system.CurrentStep.NextStep = next;
+
+			system.GoNextStep();
+			Engine.Run(0.1f);
+
+			Assert.Same(next, system.CurrentStep);
+			Assert.Equal(1, next.entered);
+			Assert.True(next.acted > 0);
+		}
+
+		[Fact]
+		public void TheChainEndsAfterTheLastStepWithNoErrorOnLaterFrames()
+		{
+			CreatRoleSystem system = CreatRoleSystem.Instance;
+			StringWriter log = new StringWriter();
+			TextWriter console = Console.Out;
+			Console.SetOut(log);
+			try
+			{
+				system.CurrentStep.isOver = true;
+				Engine.Run(0.1f);
+			}
+			finally
+			{
+				Console.SetOut(console);
+			}
+
+			Assert.Null(system.CurrentStep);
+			Assert.DoesNotContain("Exception", log.ToString());
+		}
+
+		[Fact]
+		public void ADialogueWithNoLinesClosesAtOnceAndCallsBack()
+		{
+			for (int i = 0; i < 3; i++) Click(Talk);
+			ClientDialogData.Instance.dic["H8004"] = new List<ClientDialogCtrl>();
+			List<string> over = new List<string>();
+			DialogueControl talk = DialogueControl.instance;
+			talk.InstanceUIObj();
+
+			talk.SetupDialogueData("H8004", string.Empty, over.Add);
+			Engine.Step();
+
+			Assert.Equal(new[] { "" }, over);
+			Assert.False(talk.isTalking);
+			Assert.True(Find("CreatRoleSystem/Dialogue").transform.Find("GameUI_Dialogue(Clone)") == null);
 		}
 
 		[Fact]
