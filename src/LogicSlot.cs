@@ -46,12 +46,12 @@ public class LogicSlot : HxSingleton<LogicSlot>
 
     
     /// <summary>
-    /// The lines are added only once. CreateBetLine adds them only when the list is empty, so
-    /// calling both does not duplicate them.
+    /// The lines are added only once. Init and CreateBetLine add them only when the list is empty,
+    /// so calling both, in either order, does not duplicate them.
     /// </summary>
     public void Init()
     {
-        if(IsInit==false)
+        if(IsInit==false && BetLineID.Count==0)
         {
             IsInit = true;
 

@@ -29,9 +29,6 @@ public class SlotMachineMessage : MonoBehaviour {
     {
         Evn = MCB;
 
-        // Every call to Show adds 1000 gems.
-        HxSingleton<LogicSlot>.Ins.Gem+=1000;
-        
         gameObject.SetActive(true);
     }
 
@@ -40,9 +37,9 @@ public class SlotMachineMessage : MonoBehaviour {
         // 執行事件
         if(Evn!=null)
         {
-            // The callback is never cleared, so it runs on every later Hide, including the one
-            // made by Start.
+            // The callback runs once, on the first Hide after its Show.
             Evn();
+            Evn = null;
         }
 
         // 關閉訊息顯示

@@ -116,11 +116,43 @@ namespace Game.Tests
 			Assert.True(sm.slotbar.collider.enabled);
 			Assert.Equal(Reel2D.ReelState.STOP, sm.SlotReel[0].NowState);
 			Assert.Equal(coin, Logic.Coin);
-			Assert.Equal(1049, Logic.Gem);
+			Assert.Equal(49, Logic.Gem);
 
 			sm.SMM.gameObject.SendMessage("OnClick");
 			Assert.False(sm.SMM.gameObject.activeSelf);
-			Assert.Equal("C:" + coin + "\nG:1049", sm.NowCoin.text);
+			Assert.Equal("C:" + coin + "\nG:49", sm.NowCoin.text);
+		}
+
+		[Fact]
+		public void TheMessageCallsBackOnlyOnTheHideAfterItsShow()
+		{
+			HxSlotMachine sm = Machine();
+			int calls = 0;
+			sm.SMM.Show(() => calls++);
+			sm.SMM.gameObject.SendMessage("OnClick");
+			Assert.Equal(1, calls);
+
+			sm.SMM.CoinOut();
+			sm.SMM.gameObject.SendMessage("OnClick");
+
+			Assert.Equal(1, calls);
+			Assert.False(sm.SMM.gameObject.activeSelf);
+		}
+
+		[Fact]
+		public void BetLinesMadeBeforeInitAreNotAddedAgain()
+		{
+			LogicSlot logic = new LogicSlot();
+			logic.CreateBetLine();
+			logic.SetSimulateSlotResult(Reels(
+				new[] { 1, 2, 3, 4, 5 },
+				new[] { 6, 6, 6, 6, 6 },
+				new[] { 2, 3, 4, 5, 1 }));
+			logic.CheckResult(5);
+
+			Assert.Equal(5, logic.ResultLines.Count);
+			Assert.Equal(1, logic.WinCount);
+			Assert.Equal(4, logic.LoseCount);
 		}
 
 		[Fact]
