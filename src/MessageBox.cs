@@ -20,10 +20,6 @@ public class MessageBox : HxSingleMono<MessageBox> {
 	void LateUpdate () {
         ReletiveSize = TextArea.relativeSize;
         EchosSystem.Read();
-
-        if (Input.GetKeyDown(KeyCode.S)) {
-            Show("测试文字 ! ! !");
-        }
 	}
 
     public void Show(string str) {
