@@ -20,6 +20,11 @@ public class MessageBox : HxSingleMono<MessageBox> {
 	void LateUpdate () {
         ReletiveSize = TextArea.relativeSize;
         EchosSystem.Read();
+
+        // The S key shows a test message, in the editor only.
+        if (Application.isEditor && Input.GetKeyDown(KeyCode.S)) {
+            Show("测试文字 ! ! !");
+        }
 	}
 
     public void Show(string str) {
