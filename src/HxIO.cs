@@ -55,8 +55,8 @@ public class HxIO : HxSingleton<HxIO>
     private string PhotoPath = "Photo/";
 
     /// <summary>
-    /// Shared cache for map, NPC, frame, foot and object prefabs; the same key space is used by all
-    /// of them, so equal names collide.
+    /// Shared cache for map, NPC, frame, foot and object prefabs, keyed by the category's folder and
+    /// the name, so equal names in two categories do not collide.
     /// </summary>
     public HxQueue<GameObject> PrefabGo = new HxQueue<GameObject>();
 
@@ -150,9 +150,9 @@ public class HxIO : HxSingleton<HxIO>
     public Texture LoadItem(string ResName)
     {
 
-        // ICON is keyed by bare name across every category, so an item and an equip sharing a name
-        // return the same texture.
-        Texture t = ICON[ResName];
+        // ICON is keyed by the category's folder and the name, so an item and an equip sharing a
+        // name keep their own textures.
+        Texture t = ICON[ItemPath + ResName];
 
         if (t == null)
         {
@@ -163,7 +163,7 @@ public class HxIO : HxSingleton<HxIO>
             }
             else
             {
-                ICON.Add(ResName, t);
+                ICON.Add(ItemPath + ResName, t);
             }
         }
 
@@ -173,7 +173,7 @@ public class HxIO : HxSingleton<HxIO>
     public Texture LoadEquip(string ResName)
     {
 
-        Texture t = ICON[ResName];
+        Texture t = ICON[EquipPath + ResName];
 
         if (t == null)
         {
@@ -185,7 +185,7 @@ public class HxIO : HxSingleton<HxIO>
             }
             else
             {
-                ICON.Add(ResName, t);
+                ICON.Add(EquipPath + ResName, t);
             }
         }
 
@@ -195,7 +195,7 @@ public class HxIO : HxSingleton<HxIO>
     public Texture LoadOther(string ResName)
     {
 
-        Texture t = ICON[ResName];
+        Texture t = ICON[OtherPath + ResName];
 
         if (t == null)
         {
@@ -207,7 +207,7 @@ public class HxIO : HxSingleton<HxIO>
             }
             else
             {
-                ICON.Add(ResName, t);
+                ICON.Add(OtherPath + ResName, t);
             }
         }
 
@@ -217,7 +217,7 @@ public class HxIO : HxSingleton<HxIO>
     public Texture LoadStone(string ResName)
     {
 
-        Texture t = ICON[ResName];
+        Texture t = ICON[StonePath + ResName];
 
         if (t == null)
         {
@@ -229,7 +229,7 @@ public class HxIO : HxSingleton<HxIO>
             }
             else
             {
-                ICON.Add(ResName, t);
+                ICON.Add(StonePath + ResName, t);
             }
         }
 
@@ -239,7 +239,7 @@ public class HxIO : HxSingleton<HxIO>
     public Texture LoadPropertyIcon(string ResName)
     {
 
-        Texture t = ICON[ResName];
+        Texture t = ICON[PropertyIconPath + ResName];
 
         if (t == null)
         {
@@ -251,7 +251,7 @@ public class HxIO : HxSingleton<HxIO>
             }
             else
             {
-                ICON.Add(ResName, t);
+                ICON.Add(PropertyIconPath + ResName, t);
             }
         }
 
@@ -261,7 +261,7 @@ public class HxIO : HxSingleton<HxIO>
     public Texture LoadPhoto(string ResName)
     {
 
-        Texture t = ICON[ResName];
+        Texture t = ICON[PhotoPath + ResName];
 
         if (t == null)
         {
@@ -284,7 +284,7 @@ public class HxIO : HxSingleton<HxIO>
             }
             else
             {
-                ICON.Add(ResName, t);
+                ICON.Add(PhotoPath + ResName, t);
             }
         }
 
@@ -311,7 +311,7 @@ public class HxIO : HxSingleton<HxIO>
 
     public Texture LoadSolravioTexture(string path, string ResName)
     {
-        Texture t = ICON[ResName];
+        Texture t = ICON[path + ResName];
 
         if (t == null)
         {
@@ -323,7 +323,7 @@ public class HxIO : HxSingleton<HxIO>
             }
             else
             {
-                ICON.Add(ResName, t);
+                ICON.Add(path + ResName, t);
             }
         }
 
@@ -345,7 +345,7 @@ public class HxIO : HxSingleton<HxIO>
         }
 
 
-        Texture t = ICON[id];
+        Texture t = ICON[path + id];
 
         if (t == null)
         {
@@ -356,7 +356,7 @@ public class HxIO : HxSingleton<HxIO>
             }
             else
             {
-                ICON.Add(id, t);
+                ICON.Add(path + id, t);
             }
          }
 
@@ -367,7 +367,7 @@ public class HxIO : HxSingleton<HxIO>
     {
         string path = "LevelUpFun/";
 
-        Texture t = ICON[iconId];
+        Texture t = ICON[path + iconId];
 
         if (t == null)
         {
@@ -378,7 +378,7 @@ public class HxIO : HxSingleton<HxIO>
             }
             else
             {
-                ICON.Add(iconId, t);
+                ICON.Add(path + iconId, t);
             }
         }
 
@@ -393,7 +393,7 @@ public class HxIO : HxSingleton<HxIO>
     /// </summary>
     public GameObject LoadMap(string ResName)
     {
-        GameObject go = PrefabGo[ResName];
+        GameObject go = PrefabGo[MapRoot + ResName];
 
         if (go == null)
         {
@@ -401,7 +401,7 @@ public class HxIO : HxSingleton<HxIO>
 
             if (go != null)
             {
-                PrefabGo.Add(ResName, go);
+                PrefabGo.Add(MapRoot + ResName, go);
             }
         }
 
@@ -412,7 +412,7 @@ public class HxIO : HxSingleton<HxIO>
 
     public GameObject LoadNPC(string ResName)
     {
-        GameObject go = PrefabGo[ResName];
+        GameObject go = PrefabGo[NPCPath + ResName];
 
 		if (go == null) {
 			go = Resources.Load(Root + NPCPath + ResName) as GameObject;
@@ -422,7 +422,7 @@ public class HxIO : HxSingleton<HxIO>
 			}
 			// The placeholder is cached under the requested name, so later calls skip the
 			// Resources lookup.
-			PrefabGo.Add (ResName, go);
+			PrefabGo.Add (NPCPath + ResName, go);
 		}
        
         // Each call returns a fresh instance; the cached entry stays a prefab.
@@ -433,7 +433,7 @@ public class HxIO : HxSingleton<HxIO>
 
     public GameObject LoadLandFrame(string ResName)
     {
-        GameObject go = PrefabGo[ResName];
+        GameObject go = PrefabGo[LandFramePath + ResName];
         
 		if (go == null) {
 			go = Resources.Load(Root + MapRoot + LandFramePath + ResName) as GameObject;
@@ -443,7 +443,7 @@ public class HxIO : HxSingleton<HxIO>
 				// asset.
 				go = Resources.Load(Root + MapRoot + LandFramePath + "Frame_CJ1001") as GameObject;
 			}
-			PrefabGo.Add (ResName, go);
+			PrefabGo.Add (LandFramePath + ResName, go);
 		}
        
         go = GameObject.Instantiate(go) as GameObject;
@@ -453,7 +453,7 @@ public class HxIO : HxSingleton<HxIO>
 
     public GameObject LoadFootGo(string ResName)
     {
-        GameObject go = PrefabGo[ResName];
+        GameObject go = PrefabGo[ENFootGoPath + ResName];
         if(go == null)
         {
 			go = Resources.Load(Root + ENFootGoPath + ResName) as GameObject;
@@ -461,7 +461,7 @@ public class HxIO : HxSingleton<HxIO>
 			if(go == null){
 				go = Resources.Load(Root + ENFootGoPath + "NONE") as GameObject;
 			}
-			PrefabGo.Add (ResName, go);
+			PrefabGo.Add (ENFootGoPath + ResName, go);
 		}
        
         go = GameObject.Instantiate(go) as GameObject;
@@ -480,15 +480,17 @@ public class HxIO : HxSingleton<HxIO>
     /// <returns></returns>
     public GameObject LoadObject(string objName)
     {
-        GameObject go = PrefabGo[objName];
+        GameObject go = PrefabGo[otherObjPath + objName];
 
         if (go == null)
         {
             go = Resources.Load(Root + otherObjPath + objName) as GameObject;
 
-            // A failed load is cached as null. GetValue then drops null entries, so the next call
-            // looks again.
-            PrefabGo.Add(objName, go);
+            if (go == null)
+            {
+                go = Resources.Load(Root + otherObjPath + "NONE") as GameObject;
+            }
+            PrefabGo.Add(otherObjPath + objName, go);
         }
 
         go = GameObject.Instantiate(go) as GameObject;
@@ -590,6 +592,10 @@ public class HxIO : HxSingleton<HxIO>
     public GameObject LoadSkillStart(string objName)
     {
         Object go = Resources.Load(SkillStart + objName);
+        if (go == null)
+        {
+            go = Resources.Load(SkillStart + "NONE");
+        }
 
         return GameObject.Instantiate(go) as GameObject;
     }
@@ -602,6 +608,10 @@ public class HxIO : HxSingleton<HxIO>
     public GameObject LoadSkillReady(string objName)
     {
         Object go = Resources.Load(SkillReady + objName);
+        if (go == null)
+        {
+            go = Resources.Load(SkillReady + "NONE");
+        }
 
         return GameObject.Instantiate(go) as GameObject;
     }
@@ -628,6 +638,10 @@ public class HxIO : HxSingleton<HxIO>
             // Bundle files are named "Frame.<name>.assetbundle" under the model save path.
             string url = AssetBundleTools.GetModelSavePath() + "Frame." + objName + ".assetbundle";
             AssetBundle bundle = AssetBundle.CreateFromFile(url);
+            if (bundle == null)
+            {
+                return GameObject.Instantiate(Resources.Load(str + "NONE")) as GameObject;
+            }
             GameObject instance = GameObject.Instantiate(bundle.mainAsset) as GameObject;
             // Unload(false) frees the bundle but keeps the instantiated object and the assets it
             // uses.

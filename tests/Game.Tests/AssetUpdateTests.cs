@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using Newtonsoft.Json.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -49,6 +50,54 @@ namespace Game.Tests
 			Assert.Equal(1, finished);
 			Assert.False(Directory.Exists(AssetBundleTools.GetUISavePath("Mon_1")));
 			Assert.Null(AssetBundleTools.GetTextureFormAssetBundle("Mon_1"));
+		}
+
+		[Fact]
+		public void TheArenaFetchesItsPetsAndMapFromTheCdn()
+		{
+			Account["GameQuestData"] = new JObject { { "Rw10020", 0 } };
+			Start(15f);
+			Server.Requests.Clear();
+			global::Start.Program.Battle(SceneManager.SCENE.Pvp, FightType.PVP, "Ba30001", "Ba30001_1");
+			Engine.Run(5f);
+
+			Assert.Contains("/cdn/Model.Mon_2.assetbundle", Server.Requests);
+			Assert.Contains("/cdn/Map.CJ1012.assetbundle", Server.Requests);
+		}
+
+		[Fact]
+		public void AShellNeitherInResourcesNorDownloadedIsThePlaceholder()
+		{
+			GameObject shell = HxSingleton<HxIO>.Ins.LoadPetShell("Mon_9");
+			Assert.Equal("NONE(Clone)", shell.name);
+			Assert.NotNull(shell.GetComponent<Monster>());
+		}
+
+		[Fact]
+		public void AMissingObjectIsThePlaceholder()
+		{
+			Assert.Equal("NONE(Clone)", HxSingleton<HxIO>.Ins.LoadObject("Tree").name);
+		}
+
+		[Fact]
+		public void AMissingSkillEffectIsThePlaceholder()
+		{
+			Assert.Equal("NONE(Clone)", HxSingleton<HxIO>.Ins.LoadSkillStart("4_Start").name);
+			Assert.Equal("NONE(Clone)", HxSingleton<HxIO>.Ins.LoadSkillReady("4_Ready").name);
+		}
+
+		[Fact]
+		public void TexturesOfTwoCategoriesSharingANameStayApart()
+		{
+			Assert.Equal("gem", HxSingleton<HxIO>.Ins.LoadOther("gem").name);
+			Assert.Equal("NONE", HxSingleton<HxIO>.Ins.LoadItem("gem").name);
+		}
+
+		[Fact]
+		public void PrefabsOfTwoCategoriesSharingANameStayApart()
+		{
+			Assert.Equal("Frame_CJ1001(Clone)", HxSingleton<HxIO>.Ins.LoadLandFrame("Frame_CJ1001").name);
+			Assert.Equal("NONE(Clone)", HxSingleton<HxIO>.Ins.LoadFootGo("Frame_CJ1001").name);
 		}
 	}
 }
