@@ -42,6 +42,12 @@ public class HxQueue<T>
     {
         string KeyStr = IndexToKey(Index);
 
+        // An out-of-range index gives an empty key, and nothing is added for it.
+        if (KeyStr == string.Empty)
+        {
+            return false;
+        }
+
         if (Check(KeyStr) == false)
         {
             AddIndex(KeyStr);
@@ -113,13 +119,15 @@ public class HxQueue<T>
 
     public void Push(T Value)
     {
-        // The key is the current count as text. Once eviction has removed low keys, that key may
-        // already exist, and then the value is dropped with a warning.
-        if (Check(Count.ToString()) == false)
-        {
-            AddIndex(Count.ToString());
+        // The key is the count as text before any eviction. Once eviction has removed low keys,
+        // that key may already exist, and then the value is dropped with a warning.
+        string KeyStr = Count.ToString();
 
-            AddValue(Count.ToString(), Value);
+        if (Check(KeyStr) == false)
+        {
+            AddIndex(KeyStr);
+
+            AddValue(KeyStr, Value);
            
         }
         else
@@ -139,9 +147,9 @@ public class HxQueue<T>
             return default(T);
         }
 
-        // A destroyed Unity object compares equal to null here, so the stale entry is removed and
-        // null is returned.
-        if (t == null)
+        // A destroyed Unity object equals null, so the stale entry is removed, and the caller's
+        // Unity null check sees it as null.
+        if (t == null || t.Equals(null))
         {
             Remove(KeyStr);
         }

@@ -29,5 +29,19 @@ namespace Game.Tests
 			cache.Remove(5);
 			Assert.Equal(1, cache.Count);
 		}
+
+		[Fact]
+		public void PushOnAFullQueueDropsTheOldestAndKeepsTheNewValue()
+		{
+			HxQueue<string> cache = new HxQueue<string> { MaxCount = 2 };
+			cache.Push("A");
+			cache.Push("B");
+			cache.Push("C");
+
+			Assert.Equal(2, cache.Count);
+			Assert.Equal("B", cache[0]);
+			Assert.Equal("C", cache[1]);
+			Assert.Equal("C", cache["2"]);
+		}
 	}
 }
