@@ -302,6 +302,8 @@ public class InitData : MonoBehaviour
 			if (w.error != null)
 			{
 				Debug.Log(w.error);
+				GameUI_Con_Other_Confirm.Ins.SetConfirm(GameConfirmType.CENTER, "网络连接失败");
+				GameUI_Con_Other_Confirm.Ins.InstanceUIObj();
 			}
 			else
 			{
@@ -373,18 +375,22 @@ public class InitData : MonoBehaviour
 				list3.Add(0);
 			}
 		}
-		int num = 0;
 		int num2 = 0;
 		int num3 = 0;
 		for (int j = 0; j < 6; j++)
 		{
-			num += (int)(Mathf.Pow(10f, 5 - j) * list[j]);
-			num2 += (int)(Mathf.Pow(10f, 5 - j) * list2[j]);
-			num3 += (int)(Mathf.Pow(10f, 5 - j) * list3[j]);
+			if (num2 == 0)
+			{
+				num2 = list2[j].CompareTo(list[j]);
+			}
+			if (num3 == 0)
+			{
+				num3 = list3[j].CompareTo(list[j]);
+			}
 		}
-		if (num3 > num)
+		if (num3 > 0)
 		{
-			if (num2 > num)
+			if (num2 > 0)
 			{
 				return GameUpdateState.REQUIREUPDATE;
 			}
@@ -662,6 +668,7 @@ public class InitData : MonoBehaviour
 			if (w_lock.error != null)
 			{
 				Debug.Log(w_lock.error);
+				yield break;
 			}
 			UTF8Encoding unicode_lock = new UTF8Encoding();
 			string lockVal = unicode_lock.GetString(w_lock.bytes);
@@ -725,6 +732,10 @@ public class InitData : MonoBehaviour
 			if (download.error != null)
 			{
 				Debug.Log(download.error);
+				GameUI_NetingEx.Ins.HideNetingUI();
+				GameUI_Con_Other_Confirm.Ins.SetConfirm(GameConfirmType.CENTER, "网络连接失败");
+				GameUI_Con_Other_Confirm.Ins.InstanceUIObj();
+				yield break;
 			}
 			bundle = download.assetBundle;
 			PlayerPrefs.SetString(configMd5Key, nowMD5);
@@ -771,6 +782,10 @@ public class InitData : MonoBehaviour
 			if (download.error != null)
 			{
 				Debug.Log(download.error);
+				GameUI_NetingEx.Ins.HideNetingUI();
+				GameUI_Con_Other_Confirm.Ins.SetConfirm(GameConfirmType.CENTER, "网络连接失败");
+				GameUI_Con_Other_Confirm.Ins.InstanceUIObj();
+				yield break;
 			}
 			bundle = download.assetBundle;
 			PlayerPrefs.SetString(configMd5Key, nowMD5);
@@ -807,6 +822,10 @@ public class InitData : MonoBehaviour
 			if (download.error != null)
 			{
 				Debug.Log(download.error);
+				GameUI_NetingEx.Ins.HideNetingUI();
+				GameUI_Con_Other_Confirm.Ins.SetConfirm(GameConfirmType.CENTER, "网络连接失败");
+				GameUI_Con_Other_Confirm.Ins.InstanceUIObj();
+				yield break;
 			}
 			bundle = download.assetBundle;
 			PlayerPrefs.SetString(configMd5Key, nowMD5);

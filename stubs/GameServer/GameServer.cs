@@ -21,6 +21,8 @@ namespace GameServerStandIn
 		public readonly string Url;
 		public readonly JObject State;
 		public readonly List<string> Requests = new List<string>();
+		/// <summary>Paths answered 404, as a request that fails (a test adds them).</summary>
+		public readonly HashSet<string> Gone = new HashSet<string>();
 		readonly HttpListener listener = new HttpListener();
 		readonly Dictionary<string, string> sessions = new Dictionary<string, string>();
 		int orders;
@@ -62,7 +64,7 @@ namespace GameServerStandIn
 				lock (State)
 				{
 					Requests.Add(path);
-					reply = Route(path, body, ctx.Request.Headers["sessionId"]);
+					reply = Gone.Contains(path) ? null : Route(path, body, ctx.Request.Headers["sessionId"]);
 				}
 			}
 			catch (Exception e) { reply = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(new { error = 1, msg = e.Message })); }

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
@@ -45,6 +46,38 @@ namespace Game.Tests
 			Assert.Equal(new[] { "Title", "CreatRole" }, Levels);
 			Assert.Equal(UserState.Register, SDKManager.ins.userState);
 			Assert.DoesNotContain(Server.Requests, r => r.StartsWith("/logic/game/"));
+		}
+
+		[Fact]
+		public void AFailedConfigDownloadSaysSoKeepsTheSavedChecksumAndTheNextStartLoadsIt()
+		{
+			const string Config = "/cdn/GameDatas_AND.assetbundle";
+			Server.Gone.Add(Config);
+			Start(15f);
+			string key = InitData.Instance.configMd5Key;
+			Assert.Equal(new[] { "Title" }, Levels);
+			Assert.Equal("网络连接失败", Text("GameUI_Con_Other_Confirm/GameUI_Confirm/Info"));
+			Assert.False(PlayerPrefs.HasKey(key));
+
+			// A config newer than the saved one fails to download too.
+			PlayerPrefs.SetString(key, "old");
+			Engine.Reset();
+			Start(15f);
+			Assert.Equal(new[] { "Title", "Title" }, Levels);
+			Assert.Equal("old", PlayerPrefs.GetString(key));
+
+			Server.Gone.Clear();
+			Engine.Reset();
+			Start(15f);
+			Assert.Equal("Guide", Levels.Last());
+
+			// The saved config, its cached copy gone, fails to download.
+			Directory.Delete(Path.Combine(Application.persistentDataPath, "WWWCache"), true);
+			Server.Gone.Add(Config);
+			Engine.Reset();
+			Start(15f);
+			Assert.Equal("Title", Levels.Last());
+			Assert.Equal("网络连接失败", Text("GameUI_Con_Other_Confirm/GameUI_Confirm/Info"));
 		}
 	}
 }

@@ -84,5 +84,27 @@ namespace Game.Tests
 			Assert.False(HxSingleton<HxIO>.Ins.IsEmergency);
 			Assert.False(HxSingleton<HxIO>.Ins.IsSBDragon);
 		}
+
+		[Fact]
+		public void AFailedVersionCheckSaysSo()
+		{
+			Server.Gone.Add("/webservice/gameVersionConfig.txt");
+			Start(6f);
+
+			Assert.Equal("网络连接失败", Text("GameUI_Con_Other_Confirm/GameUI_Confirm/Info"));
+			Assert.Empty(Levels);
+		}
+
+		[Fact]
+		public void AVersionPartOfTenOrMoreComparesAsANumber()
+		{
+			Server.State["version"]["FBANDROID2"]["lowVersion"] = "1.12.0";
+			Server.State["version"]["FBANDROID2"]["newVersion"] = "2.0.10";
+			Start(6f);
+
+			Assert.False(Find("GameUI_Ctrl_Story/UpdateGame/Panel/Center").activeSelf);
+			Assert.True(Find("GameUI_Ctrl_Story/UpdateGame/Panel/Confirm").activeSelf);
+			Assert.Empty(Levels);
+		}
 	}
 }
