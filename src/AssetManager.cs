@@ -357,7 +357,10 @@ public class AssetManager : MonoBehaviour {
           outStream.Write(buffer, 0, buffer.Length);
           outStream.Close();
 
-          bundle.Unload(false);
+          if (bundle != null)
+          {
+            bundle.Unload(false);
+          }
           www.Dispose();
         }
         yield return 1;

@@ -29,7 +29,7 @@ public class GameUpBoard:MonoBehaviour
         }
         if (check)
         {
-            if (www.isDone)
+            if (www.isDone && www.error == null)
             {
                 check = false;
                 JsonData jsondata = JsonMapper.ToObject(www.text);
@@ -56,6 +56,10 @@ public class GameUpBoard:MonoBehaviour
     {
         check = true;
         string url = NetBase.LogicUrl + "/heart/notify";
+        if (www != null)
+        {
+            www.Dispose();
+        }
         // Sends the NetBase.hash headers with a null body.
         www = new WWW(url, null, NetBase.hash);
     }
