@@ -45,6 +45,8 @@ public class GameUI_AwardLevelUp : GameUI
     //注意这里，beOpen在这里是否为开关的状态。
     private void KuangOpen()
     {
+        // Rows from an earlier open (closed by toggle or CloseUI) go before a new set is built.
+        DeleteTabelAwardList();
         beOpen = true;
         UiPanelAward.SetActive(true); 
         UiKuangScale.gameObject.SetActive(true);

@@ -94,16 +94,23 @@ public class GameUI_Ctrl_BtnOpenState : MonoBehaviour {
     }
 
     /// <summary>
-    /// Both the normal and the reset level events route here, but only the normal subscription is
-    /// removed, so a reset event can still call IconAppear again.
+    /// Both the normal and the reset level events route here; both subscriptions are removed once
+    /// the icon opens, or when it is destroyed.
     /// </summary>
     private void LevelUpCallBack(int level)
     {
         if (level >= openLevel)
         {
             ServerPlayer.Instance.serverUpdatePlayerLevelCallBack -= new ServerPlayer.ServerUpdatePlayerLevelCallBack(LevelUpCallBack);
+            ServerPlayer.Instance.serverUpdatePlayerLevelForResetCallBack -= new ServerPlayer.ServerUpdatePlayerLevelForResetCallBack(LevelUpCallBack);
             IconAppear();
         }
+    }
+
+    void OnDestroy()
+    {
+        ServerPlayer.Instance.serverUpdatePlayerLevelCallBack -= new ServerPlayer.ServerUpdatePlayerLevelCallBack(LevelUpCallBack);
+        ServerPlayer.Instance.serverUpdatePlayerLevelForResetCallBack -= new ServerPlayer.ServerUpdatePlayerLevelForResetCallBack(LevelUpCallBack);
     }
 
     /// <summary>

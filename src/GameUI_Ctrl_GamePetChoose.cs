@@ -303,11 +303,13 @@ public class GameUI_Ctrl_GamePetChoose : MonoBehaviour {
                 needChange = false;
             }
 
-            // Queues the ids of the first min(Count, 7) cards. For example, 3 cards queue 3 ids
-            // and 20 cards queue 7. ids is not cleared first, so a second Init adds to what is
-            // still queued.
+            // Rows already built are rebound (as in Ref) and only the rows missing from the first
+            // min(Count, 7) are queued. For example, 3 cards queue 3 ids and 20 cards queue 7.
+            NeedRef = true;
+            refIndex = 0;
+            ids.Clear();
             int tempCount = gamePetList.Count;
-            for (int i = 0; i < 7; i++)
+            for (int i = pets.Count; i < 7; i++)
             {
                 if (i <= (tempCount - 1))
                 {

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 public class GameUI_Ctrl_GrabResult : MonoBehaviour
 {
@@ -117,7 +118,8 @@ public class GameUI_Ctrl_GrabResult : MonoBehaviour
                 rotations[i].from = new Vector3(0f, 0f, 0f);
                 rotations[i].to = new Vector3(0f, 180f, 0f);
                 rotations[i].enabled = true;
-                // The handler is added on every flip and is never removed here.
+                // Added once: a handler left from an earlier flip is taken off first.
+                rotations[i].onFinished -= OnPlayFinished;
                 rotations[i].onFinished += OnPlayFinished;
                 rotations[i].Reset();
                 rotations[i].Play(true);
@@ -144,9 +146,11 @@ public class GameUI_Ctrl_GrabResult : MonoBehaviour
         drop.count = ServerMedal.Instance.tempAddCoin;
         drop.type = DropType.GOLD;
 
-        // When the list is empty the coin reward is added as a gold drop so ShowDrops has
-        // something to display.
-        if (ServerMedal.Instance.tempDropList == null || ServerMedal.Instance.tempDropList.Count == 0)
+        // When the list is missing or empty the coin reward is added as a gold drop so ShowDrops
+        // has something to display.
+        if (ServerMedal.Instance.tempDropList == null)
+            ServerMedal.Instance.tempDropList = new List<GameDropCtrl>();
+        if (ServerMedal.Instance.tempDropList.Count == 0)
             ServerMedal.Instance.tempDropList.Add(drop);
 
         GameTools.ShowDrops(ServerMedal.Instance.tempDropList, transform);

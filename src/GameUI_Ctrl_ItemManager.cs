@@ -120,8 +120,8 @@ public class GameUI_Ctrl_ItemManager : MonoBehaviour {
             index++;
         }
 
-        // Removal is queued without clearing removeList, so calling twice before it drains queues
-        // the same slots again.
+        // Removal is queued afresh, so calling twice before it drains queues each slot once.
+        removeList.Clear();
         if (itemList.Count > GameItemData.Instance.datas.Count)
         {
             for (int i = GameItemData.Instance.datas.Count; i < itemList.Count; i++)

@@ -57,8 +57,6 @@ public class GameUI_Ctrl_StoneItem : DynamicListItemBase
         }
         else
         {
-            chooseTagObj.SetActive(true);
-
             // Only one stone is chosen at a time; the previous one is deselected by id.
             GameStoneCtrl s = GameUI_Ctrl_StoneManager.instance.choosenStone;
 
@@ -77,7 +75,8 @@ public class GameUI_Ctrl_StoneItem : DynamicListItemBase
                 s.isChoose = false;
             }
 
-            // Clicking the already chosen stone clears it above and sets it again here.
+            // Clicking the already chosen stone clears it above and sets it again here, tag too.
+            chooseTagObj.SetActive(true);
             stone.isChoose = true;
             GameUI_Ctrl_StoneManager.instance.choosenStone = stone;
         }

@@ -19,8 +19,8 @@ public class GameUI_Ctrl_TotalRecharge : MonoBehaviour {
         needGem.text = arg.val.ToString();
         nowGem.text = "( " + GamePlayer.Instance.data.haveUseGem + " / " + arg.val + " )";
 
-        // Strictly greater; an exact match still shows the hidden button.
-        if(GamePlayer.Instance.data.haveUseGem > arg.val)
+        // The goal is reached once the gems used match it.
+        if(GamePlayer.Instance.data.haveUseGem >= arg.val)
         {
             btn_nor.SetActive(true);
             btn_hide.SetActive(false);

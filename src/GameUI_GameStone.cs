@@ -71,6 +71,14 @@ public class GameUI_GameStone : GameUI
         InitCallBack();
     }
 
+    void OnDestroy()
+    {
+        if (GameUI_Detail_Stone.Ins != null)
+        {
+            GameUI_Detail_Stone.Ins.detailPanelUpgradeStoneCallBack -= Ins_detailPanelUpgradeStoneCallBack;
+        }
+    }
+
     /// <summary>
     /// Used when the bag lists stones to choose from for a slot. proTypes filters the list and
     /// stone is the one being replaced.
@@ -314,8 +322,9 @@ public class GameUI_GameStone : GameUI
     {
         GameUI_Con_Detail.Ins.SetData(stone, StoneFromType.GachaStone);
         GameUI_Con_Detail.Ins.InstanceUIObj();
-        // Subscribes on every detail open. The handler removes itself, so a detail panel that
-        // never upgrades leaves the subscription on the shared Ins.
+        // Subscribes on every detail open. The handler removes itself on an upgrade, and this
+        // screen removes it when it is destroyed.
+        GameUI_Detail_Stone.Ins.detailPanelUpgradeStoneCallBack -= Ins_detailPanelUpgradeStoneCallBack;
         GameUI_Detail_Stone.Ins.detailPanelUpgradeStoneCallBack += Ins_detailPanelUpgradeStoneCallBack;
     }
 

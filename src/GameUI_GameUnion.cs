@@ -93,8 +93,8 @@ public class GameUI_GameUnion : GameUI
 
     public override void UnitCallBack()
     {
-        // getGuildListOKCallBack is not removed here because GetUnionListCallBack removes itself
-        // after the first reply.
+        // getGuildListOKCallBack is removed here too, for a screen closed before the first reply.
+        ServerGuild.Instance.getGuildListOKCallBack -= GetUnionListCallBack;
         ServerGuild.Instance.createGuildOKCallBack -= BuildUnionCallBack;
         ServerGuild.Instance.addGuildOKCallBack -= ApplyGuildCallBack;
         ServerGuild.Instance.cancelAddGuildCallBack -= CancelApplyUnionCallBack;

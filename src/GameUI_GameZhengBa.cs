@@ -133,6 +133,8 @@ public class GameUI_GameZhengBa : GameUI
 
 	private void IconDisAppear()
 	{
+		// A reveal still pending from an open less than 0.6 s ago is dropped with the close.
+		CancelInvoke ("IconAppear");
 		foreach (TweenScale icon in icons) 
 		{
 			icon.gameObject.SetActive(false);

@@ -122,9 +122,8 @@ public class GameUI_TwoDay : GameUI
     /// 设置宝物的数量
     /// </summary>
     void SetPetInfos(){
-        // The list is rebuilt on every open; models left from a previous open are not destroyed
-        // here.
-        recycleObjs.Clear();
+        // The list is rebuilt on every open; models left from a previous open are destroyed first.
+        GameTools.ReleaseUI(recycleObjs);
         // Slot i takes pet i, so petTransPoses and petStars need at least as many entries as the
         // returned ids, and each id must be a key in the card dictionary or lookup throws.
         string[] pets = GameCards.Instance.SecondDayPets();

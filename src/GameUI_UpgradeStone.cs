@@ -25,6 +25,11 @@ public class GameUI_UpgradeStone : GameUI
         GameUI_Ctrl_UpgradeStone.instance.Release();
     }
 
+    void OnDestroy()
+    {
+        UnitCallBack();
+    }
+
 
     /// <summary>
     /// Set stone and source type before OpenUI, since Open passes stone to the controller.
@@ -45,8 +50,7 @@ public class GameUI_UpgradeStone : GameUI
     }
 
     /// <summary>
-    /// UnitCallBack is never called here, so the GameStone subscriptions made in Awake stay in
-    /// place after Destroy.
+    /// The GameStone subscriptions made in Awake are removed in OnDestroy.
     /// </summary>
     public override void CloseUI(GameUIType _type)
     {

@@ -20,6 +20,7 @@ public class GameUI_Handbook : GameUI
 
     private void OnDestroy()
     {
+        UnitCallBack();
         Ins = null;
         Item_Current = null;
     }

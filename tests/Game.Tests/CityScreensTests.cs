@@ -42,6 +42,59 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void AClosedUpgradePanelNoLongerListensToUpgrades()
+		{
+			StartCity();
+			const string S = "UI/STONE/GameUI_GameStone/Panel/Ctrl/";
+			Click("Lobby/Menu/Stone");
+			Click(S + "Tab1");
+			Click(S + "Bag/item1/Upgrade");
+			Assert.Equal(1, Handlers<GameUI_UpgradeStone>(GameStone.Instance, "gameUpgradeStoneOKCallBack"));
+			Click("UI/UPGRADESTONE/GameUI_UpgradeStone/Panel/Ctrl/Close");
+			Assert.Equal(0, Handlers<GameUI_UpgradeStone>(GameStone.Instance, "gameUpgradeStoneOKCallBack"));
+		}
+
+		[Fact]
+		public void AChosenStoneClickedAgainKeepsItsTag()
+		{
+			StartCity();
+			const string S = "UI/STONE/GameUI_GameStone/Panel/Ctrl/";
+			Click("Lobby/Menu/Stone");
+			GameUI_GameStone.instance.OpenGameStonePanel(StoneFromType.BagChooseStone, null, null);
+			Engine.Run(1f);
+			Click(S + "Bag/item1/Choose");
+			Assert.True(Active(S + "Bag/item1/ChooseTag"));
+			Click(S + "Bag/item1/Choose");
+			Assert.True(Active(S + "Bag/item1/ChooseTag"));
+			Assert.True(GameUI_Ctrl_StoneManager.instance.choosenStone.isChoose);
+		}
+
+		[Fact]
+		public void AGuildScreenClosedBeforeItsListArrivesNoLongerListens()
+		{
+			StartCity();
+			Find(Root + "Lobby/Menu/Union").SendMessage("OnClick");
+			Assert.Equal(1, Handlers<GameUI_GameUnion>(ServerGuild.Instance, "getGuildListOKCallBack"));
+			GameUI_GameUnion.Ins.ClickClose();
+			Assert.Equal(0, Handlers<GameUI_GameUnion>(ServerGuild.Instance, "getGuildListOKCallBack"));
+			Engine.Run(1f);
+			Assert.True(GameUI_GameUnion.Ins == null);
+		}
+
+		[Fact]
+		public void TheContestMenuClosedBeforeItsIconsShowKeepsThemHidden()
+		{
+			StartCity();
+			Find(Root + "Lobby/Menu/ZhengBa").SendMessage("OnClick");
+			Engine.Run(0.3f);
+			Find(Root + "Lobby/Menu/ZhengBa").SendMessage("OnClick");
+			Engine.Run(2f);
+			Assert.False(Find(Root + "UI/ZHENGBA/Kuang/Rank").activeSelf);
+			Click("Lobby/Menu/ZhengBa");
+			Assert.True(Active("UI/ZHENGBA/Kuang/Rank"));
+		}
+
+		[Fact]
 		public void TheGuildListShowsTheServersGuildsAndFoundingOneTakesItsGems()
 		{
 			Account["GamePlayer"]["gem"] = 500;

@@ -1,3 +1,4 @@
+using System.Linq;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
 
@@ -33,5 +34,12 @@ namespace Game.Tests
 		protected static string Label(string path) { return Text(Root + path); }
 
 		protected static bool Active(string path) { return Find(Root + path).activeInHierarchy; }
+
+		/// <summary>The handlers of an owner's event whose target is a T.</summary>
+		protected static int Handlers<T>(object owner, string evt)
+		{
+			System.Delegate d = (System.Delegate)owner.GetType().GetField(evt, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(owner);
+			return d == null ? 0 : d.GetInvocationList().Count(h => h.Target is T);
+		}
 	}
 }

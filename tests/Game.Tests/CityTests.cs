@@ -60,6 +60,18 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void TheSecondDayPanelShownAgainHoldsOneModelASlot()
+		{
+			StartCity();
+			Click("Lobby/Menu/TwoDay");
+			GameObject panel = Find(Root + "UI/TWODAY/GameUI_TwoDay");
+			panel.SetActive(false);
+			panel.SetActive(true);
+			Engine.Run(1f);
+			Assert.Equal(1, Find(Root + "UI/TWODAY/GameUI_TwoDay/Pet0").transform.childCount);
+		}
+
+		[Fact]
 		public void APickedPetTakesTheTagAndTheStatCard()
 		{
 			Account["GameCards"] = JArray.Parse("[{cardId:'Ca10001',level:1},{cardId:'Ca10002',level:1}]");
@@ -128,6 +140,44 @@ namespace Game.Tests
 
 			Assert.True(Find(Root + "Lobby/Menu/LevelUp").GetComponent<BoxCollider>().enabled);
 			Assert.True(Click("Lobby/Menu/LevelUp"));
+		}
+
+		[Fact]
+		public void ALockedButtonStopsListeningOnceOpenedOrDestroyed()
+		{
+			StartCity();
+			int locked = Handlers<GameUI_Ctrl_BtnOpenState>(ServerPlayer.Instance, "serverUpdatePlayerLevelForResetCallBack");
+			Assert.True(locked > 0);
+			Object.Destroy(Find(Root + "Lobby/Menu/LevelUp"));
+			Engine.Run(1f);
+			Assert.True(Handlers<GameUI_Ctrl_BtnOpenState>(ServerPlayer.Instance, "serverUpdatePlayerLevelForResetCallBack") < locked);
+			Assert.Equal(Handlers<GameUI_Ctrl_BtnOpenState>(ServerPlayer.Instance, "serverUpdatePlayerLevelCallBack"), Handlers<GameUI_Ctrl_BtnOpenState>(ServerPlayer.Instance, "serverUpdatePlayerLevelForResetCallBack"));
+		}
+
+		[Fact]
+		public void TheLevelUpAwardsReopenedByTheirButtonListEachLevelOnce()
+		{
+			Account["GamePlayer"]["playerLevel"] = 2;
+			StartCity();
+			Click("Lobby/Menu/LevelUp");
+			Click("Lobby/Menu/LevelUp");
+			Click("Lobby/Menu/LevelUp");
+			Assert.Equal(GameLevelUp.Instance.datas.Count, Find(Root + "UI/LEVELUP/Panel/List").transform.childCount);
+		}
+
+		[Fact]
+		public void ASpendingGoalMetExactlyShowsItsClaimButton()
+		{
+			StartCity();
+			GameUI_Ctrl_TotalRecharge goal = new GameObject("Goal").AddComponent<GameUI_Ctrl_TotalRecharge>();
+			goal.needGem = new GameObject("Need").AddComponent<UILabel>();
+			goal.nowGem = new GameObject("Now").AddComponent<UILabel>();
+			goal.btn_nor = new GameObject("Nor");
+			goal.btn_hide = new GameObject("Hide");
+			goal.arg = new ClientTotalRechargeCtrl { val = GamePlayer.Instance.data.haveUseGem = 50 };
+			goal.Init();
+			Assert.True(goal.btn_nor.activeSelf);
+			Assert.False(goal.btn_hide.activeSelf);
 		}
 
 		[Fact]

@@ -76,6 +76,18 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void APetListInitialisedAgainKeepsOneRowACard()
+		{
+			StartWithCards();
+			Click("Lobby/Menu/Pet");
+			GameUI_Ctrl_GamePetChoose picker = Find(Root + "UI/PET/GameUI_GamePet/Manager/List").GetComponent<GameUI_Ctrl_GamePetChoose>();
+			picker.Init();
+			Engine.Run(1f);
+			Assert.Equal(new[] { "Ca10001", "Ca10002", "Ca10003", "Ca10006" }, picker.pets.Select(p => p.petId).OrderBy(id => id));
+			Assert.Equal(4, Find(Root + "UI/PET/GameUI_GamePet/Manager/List/Table").transform.childCount);
+		}
+
+		[Fact]
 		public void ABlessingSpinStopsOnTheBlessingTheServerDrew()
 		{
 			StartWithCards();
