@@ -88,6 +88,22 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void APetListGrownPastSevenCardsRecyclesSevenRows()
+		{
+			Account["GameCards"] = JArray.Parse("[{cardId:'Ca10006',level:1}]");
+			for (int i = 0; i < 8; i++) ((JArray)Account["GameCards"]).Add(JObject.Parse("{cardId:'Ca10001',level:1}"));
+			StartCity();
+			Click("Lobby/Menu/Pet");
+			GameUI_Ctrl_GamePetChoose picker = Find(Root + "UI/PET/GameUI_GamePet/Manager/List").GetComponent<GameUI_Ctrl_GamePetChoose>();
+			picker.bagType = PetBagType.SELL;
+			Click("UI/PET/GameUI_GamePet/Natures/2");
+			Assert.Single(picker.pets);
+			Click("UI/PET/GameUI_GamePet/Natures/0");
+			Assert.Equal(7, picker.pets.Count);
+			Assert.True(picker.needChange);
+		}
+
+		[Fact]
 		public void ABlessingSpinStopsOnTheBlessingTheServerDrew()
 		{
 			StartWithCards();
