@@ -55,6 +55,8 @@ namespace Game.Tests
 		[Fact]
 		public void TheArenaFetchesItsPetsAndMapFromTheCdn()
 		{
+			// Models saved by an earlier test of this process are not there, as at a fresh start.
+			HxSingleton<ModxIO>.Ins.ModPrefab = new HxQueue<GameObject>();
 			Account["GameQuestData"] = new JObject { { "Rw10020", 0 } };
 			Start(15f);
 			Server.Requests.Clear();
