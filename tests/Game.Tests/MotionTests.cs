@@ -55,10 +55,17 @@ namespace Game.Tests
 		public class Receiver : MonoBehaviour
 		{
 			public int Done;
+			public TrackScale Restart;
 
 			void ScaleOver()
 			{
 				Done++;
+				if (Restart != null)
+				{
+					TrackScale scale = Restart;
+					Restart = null;
+					scale.Go(0.5f);
+				}
 			}
 		}
 
@@ -83,6 +90,16 @@ namespace Game.Tests
 
 			Engine.Run(0.3f);
 			Assert.Equal(1, receiver.Done);
+			Assert.False(scale.IsAction);
+
+			// A receiver's Go from the end message starts a new run.
+			receiver.Restart = scale;
+			scale.Go(0.5f);
+			Engine.Run(0.54f);
+			Assert.Equal(2, receiver.Done);
+			Assert.True(scale.IsAction);
+			Engine.Run(0.54f);
+			Assert.Equal(3, receiver.Done);
 			Assert.False(scale.IsAction);
 		}
 
@@ -120,43 +137,6 @@ namespace Game.Tests
 			Assert.False(move.Action);
 			Assert.Equal(10f, root.localPosition.x, 3);
 		}
-		public class Restarter : MonoBehaviour
-		{
-			public TrackScale Scale;
-			public int Done;
-
-			void ScaleOver()
-			{
-				Done++;
-				if (Done == 1) Scale.Go(0.5f);
-			}
-		}
-
-		[Fact]
-		public void TrackScaleRestartedByItsEndMessageRunsAgain()
-		{
-			GameObject go = new GameObject("Scaler");
-			TrackScale scale = go.AddComponent<TrackScale>();
-			scale.TRoot = go.transform;
-			scale.TrackX = Line();
-			scale.TrackY = Line();
-			scale.TrackZ = Line();
-			scale.mValueX = scale.mValueY = scale.mValueZ = 2f;
-			Restarter receiver = new GameObject("Receiver").AddComponent<Restarter>();
-			receiver.Scale = scale;
-			scale.WhenOverCall = receiver.gameObject;
-			scale.Msg = "ScaleOver";
-
-			scale.Go(0.5f);
-			Engine.Run(0.54f);
-			Assert.Equal(1, receiver.Done);
-			Assert.True(scale.IsAction);
-
-			Engine.Run(0.54f);
-			Assert.Equal(2, receiver.Done);
-			Assert.False(scale.IsAction);
-		}
-
 		[Fact]
 		public void TweenModelAlphaFadeInLeavesTheModelShownAndFadeOutHidesIt()
 		{
