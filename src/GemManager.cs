@@ -12,9 +12,7 @@ public class GemManager : HxSingleton<GemManager>
     /// </summary>
     public GameObject Make(string ResName )
     {
-        GameObject EnGem    = (GameObject)Resources.Load(Path + ResName);
-        
-		return (GameObject)GameObject.Instantiate(EnGem);
+		return (GameObject)GameObject.Instantiate(Resources.Load(Path + ResName));
     }
     
     /// <summary>
@@ -22,9 +20,7 @@ public class GemManager : HxSingleton<GemManager>
     /// </summary>
     public GameObject Load(string ResName )
     {
-        GameObject EnGem    = (GameObject) Resources.Load(GemPath + ResName);
-        
-        return EnGem;
+        return (GameObject)Resources.Load(GemPath + ResName);
     }
 
 }
