@@ -37,7 +37,7 @@ public class skDt {
 	public void  Online(sk current)
 	{
 		// RoundGrowth is reset to 1 before binding, so each use starts unscaled.
-		ResetValaue();	
+		ResetValue();	
 		
 		CurrentSK = current;
         
@@ -50,7 +50,7 @@ public class skDt {
 		}
 	}
 	
-	public void ResetValaue()
+	public void ResetValue()
 	{
 		RoundGrowth     = 1f;
 	}
