@@ -38,17 +38,17 @@ public class Eff_15: Eff
         
         to.ABILITY.SxAttack = null;
         to.RoundAction.Clear();
-        skDt reskID = null;
+        skDt attackDt = null;
         switch (to.BOARD.STYLE)
         {
             case BattleStyle.Close:
-                reskID = to.ABILITY.GetCloseAttack();
+                attackDt = to.ABILITY.GetCloseAttack();
                 break;
             case BattleStyle.Range:
-                reskID = to.ABILITY.GetRangeAttack();
+                attackDt = to.ABILITY.GetRangeAttack();
                 break;
         }
-        to.RoundAction.Add(reskID);
+        to.RoundAction.Add(attackDt);
         return true;
     }
 }
