@@ -32,10 +32,10 @@ public class Eff_25 : Eff
         if (From != null && From.Alive == true)
         {
             CurrentEffx.Explow();
-            DAMAGE dama = new DAMAGE();
-            dama.type = DAMAGE.TYPE.Normal;
-            dama.Value = value;
-            From.TakeDamage(dama);
+            DAMAGE damage = new DAMAGE();
+            damage.type = DAMAGE.TYPE.Normal;
+            damage.Value = value;
+            From.TakeDamage(damage);
             return true;
         }
         return false;
