@@ -17,7 +17,7 @@ public class skCloseAttackGround : sk {
 	
     private void GetLaunchAnchor()
 	{
-        TxLaunchAnchor = CurrentDt.PrimaryTarget.SHELL.CHARFRAME.BodyAnchor.position;;			
+        TxLaunchAnchor = CurrentDt.PrimaryTarget.SHELL.CHARFRAME.BodyAnchor.position;			
 	} 
 	
     private void TxExplow()
