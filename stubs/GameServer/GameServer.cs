@@ -157,9 +157,9 @@ namespace GameServerStandIn
 				case "heart/notify":
 					return Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(new { error = 0, msg = Uri.EscapeDataString((string)State["notice"]) }));
 			}
-			if (Screens(action, req, account) is byte[] answer) return answer;
-			if (Screens2(action, req, account) is byte[] answer2) return answer2;
-			if (Screens3(action, account) is byte[] answer3) return answer3;
+			if (LobbyRewards(action, req, account) is byte[] lobbyRewards) return lobbyRewards;
+			if (StonesGuildsWheel(action, req, account) is byte[] stonesGuildsWheel) return stonesGuildsWheel;
+			if (CardsItemsLuckyCat(action, account) is byte[] cardsItemsLuckyCat) return cardsItemsLuckyCat;
 			if (action.StartsWith("game/")) return Ok(account[action.Substring(5)] ?? new JObject());
 			return null;
 		}

@@ -9,7 +9,7 @@ namespace GameServerStandIn
 	{
 		static readonly byte[] Refused = System.Text.Encoding.UTF8.GetBytes("{\"error\":1,\"msg\":\"refused\",\"value\":null}");
 
-		byte[] Screens(string action, JObject req, JObject account)
+		byte[] LobbyRewards(string action, JObject req, JObject account)
 		{
 			JObject player = (JObject)account["GamePlayer"];
 			switch (action)

@@ -10,7 +10,7 @@ namespace GameServerStandIn
 {
 	public partial class GameServer
 	{
-		byte[] Screens2(string action, JObject req, JObject account)
+		byte[] StonesGuildsWheel(string action, JObject req, JObject account)
 		{
 			JObject player = (JObject)account["GamePlayer"];
 			JObject config = Table("ClientBaseConfig");

@@ -11,7 +11,7 @@ namespace GameServerStandIn
 	{
 		readonly Random blessings = new Random(14);
 
-		byte[] Screens3(string action, JObject account)
+		byte[] CardsItemsLuckyCat(string action, JObject account)
 		{
 			switch (action)
 			{
