@@ -45,7 +45,7 @@ namespace UnityEngine
 				if (enabledValue == value) return;
 				enabledValue = value;
 				if (this is MonoBehaviour m && awoken && !destroyed && gameObject.activeInHierarchy)
-					Engine.Call(m, value ? "OnEnable" : "OnDisable", null, false);
+					Engine.Call(m, value ? "OnEnable" : "OnDisable", null);
 			}
 		}
 	}

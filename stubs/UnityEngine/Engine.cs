@@ -30,12 +30,12 @@ namespace UnityEngine
 		public static void Step()
 		{
 			Time.Advance();
-			foreach (MonoBehaviour m in Live()) if (!m.started) { m.started = true; Call(m, "Start", null, false); }
-			foreach (MonoBehaviour m in Live()) if (m.started) Call(m, "FixedUpdate", null, false);
-			foreach (MonoBehaviour m in Live()) if (m.started) Call(m, "Update", null, false);
+			foreach (MonoBehaviour m in Live()) if (!m.started) { m.started = true; Call(m, "Start", null); }
+			foreach (MonoBehaviour m in Live()) if (m.started) Call(m, "FixedUpdate", null);
+			foreach (MonoBehaviour m in Live()) if (m.started) Call(m, "Update", null);
 			RunInvokes();
 			RunCoroutines();
-			foreach (MonoBehaviour m in Live()) if (m.started) Call(m, "LateUpdate", null, false);
+			foreach (MonoBehaviour m in Live()) if (m.started) Call(m, "LateUpdate", null);
 			RunDestroys();
 			RunLevelLoads();
 			Input.EndFrame();
@@ -105,7 +105,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Calls a message by name; false when the behaviour has no such method.</summary>
-		internal static bool Call(MonoBehaviour m, string name, object value, bool passValue)
+		internal static bool Call(MonoBehaviour m, string name, object value)
 		{
 			MethodInfo mi = Find(m.GetType(), name);
 			if (mi == null) return false;
@@ -135,8 +135,8 @@ namespace UnityEngine
 			if (!(c is MonoBehaviour m) || m.awoken || m.destroyed) return;
 			m.awoken = true;
 			behaviours.Add(m);
-			Call(m, "Awake", null, false);
-			if (m.enabledValue && !m.destroyed && m.gameObject.activeInHierarchy) Call(m, "OnEnable", null, false);
+			Call(m, "Awake", null);
+			if (m.enabledValue && !m.destroyed && m.gameObject.activeInHierarchy) Call(m, "OnEnable", null);
 		}
 
 		internal static void Activate(GameObject go)
@@ -147,7 +147,7 @@ namespace UnityEngine
 			{
 				if (!(c is MonoBehaviour m) || m.destroyed) continue;
 				if (!m.awoken) Wake(m);
-				else if (m.enabledValue) Call(m, "OnEnable", null, false);
+				else if (m.enabledValue) Call(m, "OnEnable", null);
 			}
 			foreach (Transform t in go.transform.children.ToArray())
 				if (t.gameObject.activeSelf) Activate(t.gameObject);
@@ -161,7 +161,7 @@ namespace UnityEngine
 			{
 				if (!(c is MonoBehaviour m) || !m.awoken || m.destroyed) continue;
 				StopCoroutines(m);
-				if (m.enabledValue) Call(m, "OnDisable", null, false);
+				if (m.enabledValue) Call(m, "OnDisable", null);
 			}
 		}
 
@@ -203,8 +203,8 @@ namespace UnityEngine
 			if (c.destroyed) return;
 			if (c is MonoBehaviour m && m.awoken)
 			{
-				if (m.enabledValue && m.gameObject.activeInHierarchy) Call(m, "OnDisable", null, false);
-				Call(m, "OnDestroy", null, false);
+				if (m.enabledValue && m.gameObject.activeInHierarchy) Call(m, "OnDisable", null);
+				Call(m, "OnDestroy", null);
 				StopCoroutines(m);
 				CancelInvoke(m);
 				behaviours.Remove(m);

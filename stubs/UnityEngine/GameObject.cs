@@ -131,7 +131,7 @@ namespace UnityEngine
 		{
 			bool received = false;
 			foreach (Component c in components.ToArray())
-				if (c is MonoBehaviour m && !m.destroyed && Engine.Call(m, methodName, value, true)) received = true;
+				if (c is MonoBehaviour m && !m.destroyed && Engine.Call(m, methodName, value)) received = true;
 			if (!received && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
