@@ -18,24 +18,24 @@ namespace UnityEngine
 	[Serializable]
 	public class AnimationCurve
 	{
-		Keyframe[] k;
+		Keyframe[] keyframes;
 
 		public AnimationCurve(params Keyframe[] keys)
 		{
-			k = (Keyframe[])(keys ?? new Keyframe[0]).Clone();
-			Array.Sort(k, (a, b) => a.time.CompareTo(b.time));
+			keyframes = (Keyframe[])(keys ?? new Keyframe[0]).Clone();
+			Array.Sort(keyframes, (a, b) => a.time.CompareTo(b.time));
 		}
 
-		public Keyframe[] keys { get { return (Keyframe[])k.Clone(); } set { k = (Keyframe[])value.Clone(); } }
+		public Keyframe[] keys { get { return (Keyframe[])keyframes.Clone(); } set { keyframes = (Keyframe[])value.Clone(); } }
 
 		public float Evaluate(float t)
 		{
-			if (k.Length == 0) return 0f;
-			if (t <= k[0].time) return k[0].value;
-			if (t >= k[k.Length - 1].time) return k[k.Length - 1].value;
+			if (keyframes.Length == 0) return 0f;
+			if (t <= keyframes[0].time) return keyframes[0].value;
+			if (t >= keyframes[keyframes.Length - 1].time) return keyframes[keyframes.Length - 1].value;
 			int i = 1;
-			while (k[i].time < t) i++;
-			Keyframe a = k[i - 1], b = k[i];
+			while (keyframes[i].time < t) i++;
+			Keyframe a = keyframes[i - 1], b = keyframes[i];
 			float dt = b.time - a.time;
 			if (float.IsInfinity(a.outTangent) || float.IsInfinity(b.inTangent)) return a.value;
 			float s = (t - a.time) / dt, s2 = s * s, s3 = s2 * s;
