@@ -44,6 +44,6 @@ namespace UnityEngine
 
 	public class AndroidJavaClass : AndroidJavaObject
 	{
-		public AndroidJavaClass(string className) : base((object)null) { type = Resolve(className); }
+		public AndroidJavaClass(string className) : base(null) { type = Resolve(className); }
 	}
 }
