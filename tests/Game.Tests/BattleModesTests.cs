@@ -109,8 +109,8 @@ namespace Game.Tests
 			StartCity();
 			Click("Lobby/Menu/GoldBattle");
 			Click("UI/GOLDBATTLE/Ctrl/Row0/Enter");
-			int turns = 0;
-			while (!Find("Battle_Gold/GoldBattleResult/Root/Next").activeSelf && turns++ < 3000) Engine.Step();
+			int frames = 0;
+			while (!Find("Battle_Gold/GoldBattleResult/Root/Next").activeSelf && frames++ < 3000) Engine.Step();
 			Engine.Run(1f);
 
 			Assert.InRange(int.Parse(Text("Battle_Gold/GoldBattleResult/Root/Win/Gold")), 1, 299);
