@@ -79,23 +79,23 @@ namespace Start
 		static bool Command(string line)
 		{
 			if (line.Length == 0 || line.StartsWith("#")) return true;
-			string[] p = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+			string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 			Console.WriteLine("> " + line);
-			switch (p[0])
+			switch (words[0])
 			{
 				case "quit":
 					return false;
 				case "wait":
-					Engine.Run(float.Parse(p[1], CultureInfo.InvariantCulture));
+					Engine.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
 					return true;
 				case "show":
-					Show(p.Length > 1 ? Find(p[1]) : null);
+					Show(words.Length > 1 ? Find(words[1]) : null);
 					return true;
 				case "battle":
-					Battle((SceneManager.SCENE)Enum.Parse(typeof(SceneManager.SCENE), p[1]), (FightType)Enum.Parse(typeof(FightType), p[2]), p[3], p[4]);
+					Battle((SceneManager.SCENE)Enum.Parse(typeof(SceneManager.SCENE), words[1]), (FightType)Enum.Parse(typeof(FightType), words[2]), words[3], words[4]);
 					return true;
 				case "create":
-					Create(p[1]);
+					Create(words[1]);
 					Engine.Step();
 					return true;
 				case "touch":
@@ -103,14 +103,14 @@ namespace Start
 					Engine.Step();
 					return true;
 				case "key":
-					Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), p[1]));
+					Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1]));
 					Engine.Step();
 					return true;
 			}
-			GameObject target = p.Length > 1 ? Find(p[1]) : null;
+			GameObject target = words.Length > 1 ? Find(words[1]) : null;
 			if (target == null)
 			{
-				Console.WriteLine("No object at " + (p.Length > 1 ? p[1] : "(none)"));
+				Console.WriteLine("No object at " + (words.Length > 1 ? words[1] : "(none)"));
 				return true;
 			}
 			if (!target.activeInHierarchy)
@@ -124,7 +124,7 @@ namespace Start
 				Console.WriteLine("Its collider is off: NGUI sends it nothing");
 				return true;
 			}
-			switch (p[0])
+			switch (words[0])
 			{
 				case "click":
 					target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
@@ -134,11 +134,11 @@ namespace Start
 					target.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
 					break;
 				case "drag":
-					Vector2 delta = new Vector2(float.Parse(p[2], CultureInfo.InvariantCulture), float.Parse(p[3], CultureInfo.InvariantCulture));
+					Vector2 delta = new Vector2(float.Parse(words[2], CultureInfo.InvariantCulture), float.Parse(words[3], CultureInfo.InvariantCulture));
 					target.SendMessage("OnDrag", delta, SendMessageOptions.DontRequireReceiver);
 					break;
 				default:
-					Console.WriteLine("Unknown command " + p[0]);
+					Console.WriteLine("Unknown command " + words[0]);
 					return true;
 			}
 			Engine.Step();
