@@ -28,7 +28,7 @@ public class GameUI_Ctrl_Slot : MonoBehaviour
         {
             this.offsetY += this.speedY * Time.deltaTime;
             // Wraps by 10/11 of the texture so the strip repeats seamlessly.
-            if ((double)this.offsetY >= 0.91)
+            if (this.offsetY >= 0.91)
             {
                 this.offsetY -= 0.9090909f;
             }
@@ -42,27 +42,27 @@ public class GameUI_Ctrl_Slot : MonoBehaviour
             this.start = false;
             this.stop = true;
             // Example: count 11, target 3 gives 3/11 ≈ 0.273.
-            this.targetOffset = 1f / (float)this.count * (float)this.target;
-            float num;
+            this.targetOffset = 1f / this.count * this.target;
+            float distance;
             // If the target is behind, the distance goes round the 10/count wrap first.
             if (this.targetOffset > this.offsetY)
             {
-                num = this.targetOffset - this.offsetY;
+                distance = this.targetOffset - this.offsetY;
             }
             else
             {
-                num = 10f / (float)this.count - this.offsetY + this.targetOffset;
+                distance = 10f / this.count - this.offsetY + this.targetOffset;
             }
 
             // Constant deceleration v²/(2d) over the distance plus 4.5454545 extra. Example:
             // speedY 2, distance 0.5 gives about -0.396 per second².
-            this.speedYMinus = -(this.speedY * this.speedY) / 2f / (num + 4.5454545f);
+            this.speedYMinus = -(this.speedY * this.speedY) / 2f / (distance + 4.5454545f);
         }
 
         if (this.stop)
         {
             this.speedY += this.speedYMinus * Time.deltaTime;
-            if ((double)this.speedY <= 0.0)
+            if (this.speedY <= 0f)
             {
                 this.speedY = 0f;
                 this.stop = false;
