@@ -43,7 +43,7 @@ public class SelectRole_Bt_UI : MonoBehaviour
         Role.SetActive(true);
 
         // Sex value 0 shows the girl icon; every other value shows boy.
-        Sprite_Sex.spriteName = ((int)Sex == 0 ? "girl" : "boy");
+        Sprite_Sex.spriteName = (Sex == SexType.Girl ? "girl" : "boy");
         Sprite_Sex.MakePixelPerfect();
         // Each selection starts the preview facing front, whatever turn was left over.
         Role_Rota.transform.localRotation = Quaternion.identity;
