@@ -4,7 +4,7 @@ public class SlotMachineMessage : MonoBehaviour {
 
     public delegate void MsgCallBack();
 
-    MsgCallBack Evn;
+    MsgCallBack onHide;
 
     public UILabel Info;
 	// Use this for initialization
@@ -25,9 +25,9 @@ public class SlotMachineMessage : MonoBehaviour {
         gameObject.SetActive(true);
     }
 
-    public void Show(MsgCallBack MCB)
+    public void Show(MsgCallBack callback)
     {
-        Evn = MCB;
+        onHide = callback;
 
         gameObject.SetActive(true);
     }
@@ -35,11 +35,11 @@ public class SlotMachineMessage : MonoBehaviour {
     public void Hide()
     {
         // 執行事件
-        if(Evn!=null)
+        if(onHide!=null)
         {
             // The callback runs once, on the first Hide after its Show.
-            Evn();
-            Evn = null;
+            onHide();
+            onHide = null;
         }
 
         // 關閉訊息顯示
