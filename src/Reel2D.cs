@@ -200,12 +200,12 @@ public class Reel2D : MonoBehaviour
     /// <summary>
     /// Symbol numbers are cast to POWER. CountChips reads three of them.
     /// </summary>
-    public void SetResult(List<int> Chips)
+    public void SetResult(List<int> symbols)
     {
         ResultChips.Clear();
-        for (int i = 0; i < Chips.Count; i++)
+        for (int i = 0; i < symbols.Count; i++)
         {
-            ResultChips.Add((POWER)Chips[i]);
+            ResultChips.Add((POWER)symbols[i]);
         }
     }
 

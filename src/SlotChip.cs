@@ -60,10 +60,10 @@ public class SlotChip : MonoBehaviour {
         this.transform.position = Pos;
     }
 
-    public void ConnectTo(SlotChip Chip)
+    public void ConnectTo(SlotChip below)
     {
         // The chip is placed 85 world units above the given chip.
-        SetTo(Chip.transform.position+new Vector3(0,85,0));
+        SetTo(below.transform.position+new Vector3(0,85,0));
     }
 
     public void Stop()
