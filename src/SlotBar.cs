@@ -86,9 +86,9 @@ public class SlotBar : MonoBehaviour {
     }
 
 
-    void ChangeBar(string SPStr)
+    void ChangeBar(string spriteName)
     {
-        Bar.spriteName = SPStr;
+        Bar.spriteName = spriteName;
         Bar.MakePixelPerfect();
     }
 
