@@ -101,14 +101,13 @@ public class LogicSlot : HxSingleton<LogicSlot>
             // by the bet lines.
             for (int X = 0; X < ReelCount; X++)
             {
-                List<int> TempList = new List<int>();
+                List<int> rows = new List<int>();
                 // 這個檢查要由柱子的卷軸長度來決定
                 for (int Y = 0; Y < 3; Y++)
                 {
-                    int RND = Common.RandomValue(7);
-                    TempList.Add(RND);
+                    rows.Add(Common.RandomValue(7));
                 }
-                ReelResult.Add(TempList);
+                ReelResult.Add(rows);
             }
         }
     }
@@ -126,24 +125,24 @@ public class LogicSlot : HxSingleton<LogicSlot>
         // Each call rebuilds the results, one per bet line, in BetLineID order.
         ResultLines.Clear();
 
-        for (int LineCount = 0; LineCount < BetLineID.Count; LineCount++)
+        for (int LineIndex = 0; LineIndex < BetLineID.Count; LineIndex++)
         {
             ResultLine NewResult = new ResultLine();
-            for (int ReelId = 0; ReelId < BetLineID[LineCount].Length; ReelId++)
+            for (int ReelId = 0; ReelId < BetLineID[LineIndex].Length; ReelId++)
             {
-                NewResult.BetLine = BetLineID[LineCount];
+                NewResult.BetLine = BetLineID[LineIndex];
                 // A run starts on the leftmost reel and continues only while each reel matches the
                 // previous one. Symbols 3,3,3,5,3 give a run of three.
                 if(NewResult.ALine.Count<1)
                 {
                     // The symbol number is cast straight to POWER.
-                    NewResult.Type = (POWER)ReelResult[ReelId][BetLineID[LineCount][ReelId]];
-                    NewResult.ALine.Add(ReelResult[ReelId][BetLineID[LineCount][ReelId]]);
+                    NewResult.Type = (POWER)ReelResult[ReelId][BetLineID[LineIndex][ReelId]];
+                    NewResult.ALine.Add(ReelResult[ReelId][BetLineID[LineIndex][ReelId]]);
                 }
                 else
-                if(ReelResult[ReelId][BetLineID[LineCount][ReelId]]==NewResult.ALine[NewResult.ALine.Count-1])
+                if(ReelResult[ReelId][BetLineID[LineIndex][ReelId]]==NewResult.ALine[NewResult.ALine.Count-1])
                 {
-                    NewResult.ALine.Add(ReelResult[ReelId][BetLineID[LineCount][ReelId]]);
+                    NewResult.ALine.Add(ReelResult[ReelId][BetLineID[LineIndex][ReelId]]);
                 }
                 else
                 {
