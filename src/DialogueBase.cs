@@ -17,27 +17,27 @@ public class DialogueBase : MonoBehaviour
     private Vector3 TargetPosition;
     private Vector3 OriginScale;
     private Vector3 TargetScale;
-    private TweenPosition tp;
-    private TweenScale ts;
+    private TweenPosition positionTween;
+    private TweenScale scaleTween;
 
     void Awake()
     {
-        tp = GetComponent<TweenPosition>();
-        ts = GetComponent<TweenScale>();
+        positionTween = GetComponent<TweenPosition>();
+        scaleTween = GetComponent<TweenScale>();
 
         // The tween's editor values are kept as the shown and hidden poses, because later calls
         // overwrite from and to.
-        OriginPosition = tp.from;
-        TargetPosition = tp.to;
-        OriginScale = ts.from;
-        TargetScale = ts.to;
+        OriginPosition = positionTween.from;
+        TargetPosition = positionTween.to;
+        OriginScale = scaleTween.from;
+        TargetScale = scaleTween.to;
     }
 
     void OnDestroy()
     {
         portrait = null;
-        tp = null;
-        ts = null;
+        positionTween = null;
+        scaleTween = null;
     }
 
     public void DisplayDialogue(string SpriteName, string NpcName, string say)
@@ -61,8 +61,8 @@ public class DialogueBase : MonoBehaviour
             }
             else
             {
-                ClientCardCtrl cat = ClientCardData.Instance.dic[SpriteName];
-                portrait.mainTexture =GameMonoTools.Instance. GetPetModelTexture(1, cat.model);
+                ClientCardCtrl card = ClientCardData.Instance.dic[SpriteName];
+                portrait.mainTexture =GameMonoTools.Instance. GetPetModelTexture(1, card.model);
                 portrait.MakePixelPerfect();
                 portrait.transform.localScale = new Vector3(portrait.transform.localScale.x * -1f, portrait.transform.localScale.y, portrait.transform.localScale.z);
 
@@ -76,38 +76,38 @@ public class DialogueBase : MonoBehaviour
         }
         label.text = say;
 
-        tp.duration = 0.5f;
-        tp.from = OriginPosition;
-        tp.to = TargetPosition;
+        positionTween.duration = 0.5f;
+        positionTween.from = OriginPosition;
+        positionTween.to = TargetPosition;
 
-        ts.duration = 0.5f;
-        ts.from = OriginScale;
-        ts.to = TargetScale;
+        scaleTween.duration = 0.5f;
+        scaleTween.from = OriginScale;
+        scaleTween.to = TargetScale;
 
         // Reset before Play restarts the tween from its start even if it is mid-play.
-        tp.Reset();
-        ts.Reset();
+        positionTween.Reset();
+        scaleTween.Reset();
 
-        tp.Play(true);
-        ts.Play(true);
+        positionTween.Play(true);
+        scaleTween.Play(true);
     }
 
     public void DisplayFirstFightDialogue(string info)
     {
         label.text = info;
-        tp.duration = 0.5f;
-        tp.from = OriginPosition;
-        tp.to = TargetPosition;
+        positionTween.duration = 0.5f;
+        positionTween.from = OriginPosition;
+        positionTween.to = TargetPosition;
 
-        ts.duration = 0.5f;
-        ts.from = OriginScale;
-        ts.to = TargetScale;
+        scaleTween.duration = 0.5f;
+        scaleTween.from = OriginScale;
+        scaleTween.to = TargetScale;
 
-        tp.Reset();
-        ts.Reset();
+        positionTween.Reset();
+        scaleTween.Reset();
 
-        tp.Play(true);
-        ts.Play(true);
+        positionTween.Play(true);
+        scaleTween.Play(true);
     }
 
     /// <summary>
@@ -164,19 +164,19 @@ public class DialogueBase : MonoBehaviour
         }
         label.text = say;
 
-        tp.duration = 0.5f;
-        tp.from = OriginPosition;
-        tp.to = TargetPosition;
+        positionTween.duration = 0.5f;
+        positionTween.from = OriginPosition;
+        positionTween.to = TargetPosition;
 
-        ts.duration = 0.5f;
-        ts.from = OriginScale;
-        ts.to = TargetScale;
+        scaleTween.duration = 0.5f;
+        scaleTween.from = OriginScale;
+        scaleTween.to = TargetScale;
 
-        tp.Reset();
-        ts.Reset();
+        positionTween.Reset();
+        scaleTween.Reset();
 
-        tp.Play(true);
-        ts.Play(true);
+        positionTween.Play(true);
+        scaleTween.Play(true);
     }
 
     public void SetLabelValue(string say)
@@ -187,16 +187,16 @@ public class DialogueBase : MonoBehaviour
     public void HideDialogue()
     {
         // Hiding is faster than showing, 0.1 s against 0.5 s.
-        tp.duration = 0.1f;
-        tp.from = TargetPosition;
-        tp.to = OriginPosition;
-        tp.Reset();
-        tp.Play(true);
+        positionTween.duration = 0.1f;
+        positionTween.from = TargetPosition;
+        positionTween.to = OriginPosition;
+        positionTween.Reset();
+        positionTween.Play(true);
 
-        ts.duration = 0.1f;
-        ts.from = TargetScale;
-        ts.to = OriginScale;
-        ts.Reset();
-        ts.Play(true);
+        scaleTween.duration = 0.1f;
+        scaleTween.from = TargetScale;
+        scaleTween.to = OriginScale;
+        scaleTween.Reset();
+        scaleTween.Play(true);
     }
 }
