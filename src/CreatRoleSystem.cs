@@ -26,10 +26,10 @@ public class CreatRoleSystem : MonoBehaviour
         // The first step is entered by hand; later steps are entered through GoNextStep.
         CurrentStep.DoBeforeEntering();
         // GetComponentsInChildren includes ts_Title itself, so the whole title tree is hidden.
-        Transform[] ts = ts_Title.GetComponentsInChildren<Transform>();
-        foreach (Transform tt in ts)
+        Transform[] titleParts = ts_Title.GetComponentsInChildren<Transform>();
+        foreach (Transform part in titleParts)
         {
-            tt.gameObject.SetActive(false);
+            part.gameObject.SetActive(false);
         }
     }
 
