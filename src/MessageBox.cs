@@ -8,7 +8,7 @@ public class MessageBox : HxSingleMono<MessageBox> {
 
     public UILabel TextArea;
 
-    private Vector2 ReletiveSize = Vector2.zero;
+    private Vector2 relativeSize = Vector2.zero;
 
     private Echo EchosSystem = new Echo(Echo.THREAD.Single);
 	
@@ -18,7 +18,7 @@ public class MessageBox : HxSingleMono<MessageBox> {
 	
 	// Update is called once per frame
 	void LateUpdate () {
-        ReletiveSize = TextArea.relativeSize;
+        relativeSize = TextArea.relativeSize;
         EchosSystem.Read();
 
         // The S key shows a test message, in the editor only.
