@@ -35,29 +35,29 @@ public class Camera2D : HxSingleMono<Camera2D>
     #region 可视区域的大小
     public float ViewWidth 
     {
-        get { return WScale; }
+        get { return viewWidth; }
     }
 
     public float ViewHeight 
     {
-        get { return HScale; }
+        get { return viewHeight; }
     }
-    private float BSize;
-    private float TSize;
-    private float WScale;
-    private float HScale;
+    private float baseAspect;
+    private float screenAspect;
+    private float viewWidth;
+    private float viewHeight;
     public Transform Cartian;
 
     public void CheckSize()
     {
-        BSize = BaseWidth / BaseHeight;
+        baseAspect = BaseWidth / BaseHeight;
 
         // pixelWidth and pixelHeight are floats, so this is a real aspect ratio.
-        TSize = MainCamera.pixelWidth / MainCamera.pixelHeight;
+        screenAspect = MainCamera.pixelWidth / MainCamera.pixelHeight;
 
         // Screens wider than the base ratio keep the full base height; narrower ones shrink the
         // height so the base width still fits. Example: 640/1136 gives a size of 568.
-        if (TSize > BSize)
+        if (screenAspect > baseAspect)
         {
             MainCamera.orthographicSize = BaseHeight / 2;
         }
@@ -69,13 +69,13 @@ public class Camera2D : HxSingleMono<Camera2D>
 
         // The visible width is orthographicSize*2*aspect; with a size of 480 and an aspect of
         // 0.5625 that gives 540.
-        WScale = MainCamera.orthographicSize * 2 * MainCamera.pixelWidth / MainCamera.pixelHeight;
+        viewWidth = MainCamera.orthographicSize * 2 * MainCamera.pixelWidth / MainCamera.pixelHeight;
 
-        HScale = MainCamera.orthographicSize * 2;
+        viewHeight = MainCamera.orthographicSize * 2;
 
         if (Cartian != null)
         {
-            Cartian.localScale = new Vector3(WScale, HScale, 1);
+            Cartian.localScale = new Vector3(viewWidth, viewHeight, 1);
         }
     }
 
@@ -102,7 +102,7 @@ public class Camera2D : HxSingleMono<Camera2D>
         get
         {
             // Only y is filled in; x and z are zero. Callers read only the matching axis.
-            Vector3 v = new Vector3(0, MainCamera.transform.position.y + (HScale / 2), 0);
+            Vector3 v = new Vector3(0, MainCamera.transform.position.y + (viewHeight / 2), 0);
             return v;
         }
     }
@@ -111,7 +111,7 @@ public class Camera2D : HxSingleMono<Camera2D>
     {
         get
         {
-            Vector3 v = new Vector3(0, MainCamera.transform.position.y - (HScale / 2), 0);
+            Vector3 v = new Vector3(0, MainCamera.transform.position.y - (viewHeight / 2), 0);
             return v;
         }
     }
@@ -120,7 +120,7 @@ public class Camera2D : HxSingleMono<Camera2D>
     {
         get
         {
-            Vector3 v = new Vector3(MainCamera.transform.position.x - (WScale / 2), 0, 0);
+            Vector3 v = new Vector3(MainCamera.transform.position.x - (viewWidth / 2), 0, 0);
             return v;
         }
     }
@@ -129,7 +129,7 @@ public class Camera2D : HxSingleMono<Camera2D>
     {
         get
         {
-            Vector3 v = new Vector3(MainCamera.transform.position.x + (WScale / 2), 0, 0);
+            Vector3 v = new Vector3(MainCamera.transform.position.x + (viewWidth / 2), 0, 0);
             return v;
         }
     }
