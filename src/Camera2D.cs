@@ -102,8 +102,7 @@ public class Camera2D : HxSingleMono<Camera2D>
         get
         {
             // Only y is filled in; x and z are zero. Callers read only the matching axis.
-            Vector3 v = new Vector3(0, MainCamera.transform.position.y + (viewHeight / 2), 0);
-            return v;
+            return new Vector3(0, MainCamera.transform.position.y + (viewHeight / 2), 0);
         }
     }
 
@@ -111,8 +110,7 @@ public class Camera2D : HxSingleMono<Camera2D>
     {
         get
         {
-            Vector3 v = new Vector3(0, MainCamera.transform.position.y - (viewHeight / 2), 0);
-            return v;
+            return new Vector3(0, MainCamera.transform.position.y - (viewHeight / 2), 0);
         }
     }
 
@@ -120,8 +118,7 @@ public class Camera2D : HxSingleMono<Camera2D>
     {
         get
         {
-            Vector3 v = new Vector3(MainCamera.transform.position.x - (viewWidth / 2), 0, 0);
-            return v;
+            return new Vector3(MainCamera.transform.position.x - (viewWidth / 2), 0, 0);
         }
     }
 
@@ -129,8 +126,7 @@ public class Camera2D : HxSingleMono<Camera2D>
     {
         get
         {
-            Vector3 v = new Vector3(MainCamera.transform.position.x + (viewWidth / 2), 0, 0);
-            return v;
+            return new Vector3(MainCamera.transform.position.x + (viewWidth / 2), 0, 0);
         }
     }
 
