@@ -33,12 +33,12 @@ public class CameraCollection : MonoBehaviour
     {
         // pixelWidth and pixelHeight are floats, so this is a real aspect ratio; 1136 by 640 gives
         // 1.775.
-        float Width = TargetCamera.pixelWidth / TargetCamera.pixelHeight;
-        float Height = BaseWidth / BaseHeight;
+        float screenAspect = TargetCamera.pixelWidth / TargetCamera.pixelHeight;
+        float baseAspect = BaseWidth / BaseHeight;
 
         // Wider than the 640 by 960 base keeps half the base height; narrower scales so the base
         // width fits.
-        if (Width > Height)
+        if (screenAspect > baseAspect)
         {
             TargetCamera.orthographicSize = BaseHeight / 2;
         }
