@@ -24,11 +24,11 @@ public class HDLxMove : HDL
 {
     Transform TRoot;
     Vector3 To = Vector3.zero;
-    Vector3 Range = Vector3.zero;
+    Vector3 offset = Vector3.zero;
     Vector3 Dir = Vector3.zero;
 
-    float LineRange = 0.0f;
-    float mLineRange = 0.0f;
+    float distance = 0.0f;
+    float distanceLeft = 0.0f;
 
     public override void GoUpdate()
     {
@@ -54,10 +54,10 @@ public class HDLxMove : HDL
     /// </summary>
     private void CheckRange()
     {
-        Range = To - TRoot.localPosition;
-        LineRange = Range.magnitude;
-        mLineRange = LineRange;
-        Dir = Range.normalized;
+        offset = To - TRoot.localPosition;
+        distance = offset.magnitude;
+        distanceLeft = distance;
+        Dir = offset.normalized;
     }
     
     /// <summary>
@@ -68,17 +68,17 @@ public class HDLxMove : HDL
     {
         if (Action)
         {
-            float range = mLineRange * Time.deltaTime / 0.2f;
-            mLineRange -= range;
+            float step = distanceLeft * Time.deltaTime / 0.2f;
+            distanceLeft -= step;
 
-            if (mLineRange <= 0.1f)
+            if (distanceLeft <= 0.1f)
             {
                 // The last step also covers the leftover, so it ends exactly on To.
-                range += mLineRange;
+                step += distanceLeft;
                 Action = false;
             }
 
-            TRoot.transform.localPosition += range*Dir;
+            TRoot.transform.localPosition += step*Dir;
         }
     }
 }

@@ -10,23 +10,23 @@ public class ForwardMoveComponent
     public float Speed = 50f;
     private Vector3 DIR = Vector3.zero;
     private bool Action = false;
-    private float LineRange;
-    private float mLineRange;
+    private float distance;
+    private float distanceLeft;
 
     public Evn WhenOverCall = new Evn();
 
-    public void MoveTo(Transform Current, Vector3 target, float speed)
+    public void MoveTo(Transform root, Vector3 target, float speed)
     {
-        TRoot = Current;
+        TRoot = root;
         Target = target;
         Speed = speed;
 
         TurnToTarget();
 
-        Vector3 range = target - TRoot.transform.position;
-        LineRange = range.magnitude;
-        DIR = range.normalized;
-        mLineRange = LineRange;
+        Vector3 offset = target - TRoot.transform.position;
+        distance = offset.magnitude;
+        DIR = offset.normalized;
+        distanceLeft = distance;
         Action = true;
     }
 
@@ -38,21 +38,21 @@ public class ForwardMoveComponent
     {
         if (Action)
         {
-            float Range = Speed * Time.deltaTime;
-            mLineRange -= Range;
+            float step = Speed * Time.deltaTime;
+            distanceLeft -= step;
 
             // The final step is cut to the leftover distance so it does not overshoot: 0.3 left
             // with a 0.5 step moves only 0.3.
-            if (mLineRange <= 0)
+            if (distanceLeft <= 0)
             {
-                Range = mLineRange + Range;
-                TRoot.transform.position = TRoot.transform.position + Range * DIR;
+                step = distanceLeft + step;
+                TRoot.transform.position = TRoot.transform.position + step * DIR;
                 Action = false;
                 WhenOverCall.Go();
             }
             else
             {
-                TRoot.transform.position = TRoot.transform.position + Range * DIR;
+                TRoot.transform.position = TRoot.transform.position + step * DIR;
             }
         }
     }
@@ -69,21 +69,21 @@ public class MoveComponent
     public float Speed = 50f;
     private Vector3 DIR = Vector3.zero;
     private bool Action = false;
-    private float LineRange;
-    private float mLineRange;
+    private float distance;
+    private float distanceLeft;
 
     public Evn WhenOverCall = new Evn();
 
-    public void MoveTo(Transform Current, Vector3 target, float speed)
+    public void MoveTo(Transform root, Vector3 target, float speed)
     {
-        TRoot = Current;
+        TRoot = root;
         Target = target;
         Speed = speed;
 
-        Vector3 range = target - TRoot.transform.localPosition;
-        LineRange = range.magnitude;
-        DIR = range.normalized;
-        mLineRange = LineRange;
+        Vector3 offset = target - TRoot.transform.localPosition;
+        distance = offset.magnitude;
+        DIR = offset.normalized;
+        distanceLeft = distance;
         Action = true;
     }
 
@@ -91,23 +91,23 @@ public class MoveComponent
     {
         if (Action)
         {
-            float Range = Speed * Time.deltaTime;
-            mLineRange -= Range;
+            float step = Speed * Time.deltaTime;
+            distanceLeft -= step;
 
-            if (mLineRange <= 0)
+            if (distanceLeft <= 0)
             {
                 // Stops before firing the callback, so a MoveTo issued inside it starts a fresh
                 // move that this frame does not cancel.
                 Action = false;
-                Range = mLineRange + Range;
+                step = distanceLeft + step;
 
-                TRoot.transform.localPosition = TRoot.transform.localPosition + Range * DIR;
+                TRoot.transform.localPosition = TRoot.transform.localPosition + step * DIR;
 
                 WhenOverCall.Go();
             }
             else
             {
-                TRoot.transform.localPosition = TRoot.transform.localPosition + Range * DIR;
+                TRoot.transform.localPosition = TRoot.transform.localPosition + step * DIR;
             }
         }
     }
