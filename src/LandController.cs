@@ -53,9 +53,7 @@ public class LandController : HxSingleMono<LandController>{
 	public void SingleLand(){
 		// Does nothing once any frame exists, so repeated calls never stack a second fixed frame.
 		if(NewLand==null){
-			GameObject go=null;
-			
-			go=HxSingleton<HxIO>.Ins.LoadLandFrame("Frame_CJ1012");
+			GameObject go=HxSingleton<HxIO>.Ins.LoadLandFrame("Frame_CJ1012");
 			go.transform.parent=transform;
 			go.transform.localPosition=Vector3.zero;
 			NewLand=go.GetComponent<LandFrame>();
