@@ -81,19 +81,19 @@ public class LandController : HxSingleMono<LandController>{
 	public void AddLand(){
 		GameObject go=HxSingleton<HxIO>.Ins.LoadLandFrame("Frame_"+HxSingleton<Stage>.Ins.CJID);
 		go.transform.parent=transform;
-		LandFrame NEXT=go.GetComponent<LandFrame>();
+		LandFrame next=go.GetComponent<LandFrame>();
 		// On the first frame, the new frame sits at the controller's position and is both the
 		// battle frame and the newest frame.
 		if(NewLand==null){
-			NEXT.transform.position=transform.position;
-			BattleLand=NEXT;
-		    NewLand=NEXT;
+			next.transform.position=transform.position;
+			BattleLand=next;
+		    NewLand=next;
 		}else{
 			// Later frames are placed Range past the newest frame. With the default Range, frames
 			// sit 91, 182, 273 units along z.
-			NEXT.transform.position=NewLand.transform.position+Range;
+			next.transform.position=NewLand.transform.position+Range;
 			BattleLand=NewLand;
-			NewLand=NEXT;
+			NewLand=next;
 		}
 	}
 	
