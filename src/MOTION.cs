@@ -77,8 +77,8 @@ public class MOTION : MonoBehaviour
     /// </summary>
     public bool CheckStr(string ActStr)
     {
-        AnimationClip ANICLIP = myAnimation.GetClip(ActStr);
-        if (ANICLIP == null)
+        AnimationClip clip = myAnimation.GetClip(ActStr);
+        if (clip == null)
         {
             return false;
         }
