@@ -27,15 +27,15 @@ public class NormalMove : MonoBehaviour {
     /// Aix is applied after normalising, so zeroing an axis both flattens the motion and slows it.
     /// MoveRange is still the full 3D distance.
     /// </summary>
-    public void Launch(Vector3 Postion)
+    public void Launch(Vector3 position)
     {
-        Dir = Postion - transform.position;
+        Dir = position - transform.position;
 
         Dir.Normalize();
 
         Dir.Scale(Aix);
 
-        MoveRange = Vector3.Distance(Postion, transform.position);
+        MoveRange = Vector3.Distance(position, transform.position);
 			
 		StartCoroutine(Action());
     }
