@@ -9,9 +9,7 @@ public class SmoothValue
 
     public float SmoothFloat(float Current, float To, float time)
     {
-        float Value = Mathf.SmoothDamp(Current, To, ref V, time);
-
-        return Value;
+        return Mathf.SmoothDamp(Current, To, ref V, time);
     }
 
 }
