@@ -19,7 +19,7 @@ public class TweenModelAlpha : MonoBehaviour {
     public string SendFunName;//执行后，发送的消息
 
     private bool isStart = false;
-    private float FadeValue = 0;
+    private float fadeDirection = 0;
     private SkinnedMeshRenderer render;
 
 	// Use this for initialization
@@ -48,7 +48,7 @@ public class TweenModelAlpha : MonoBehaviour {
 
         // Rate is 1/duration per second, e.g. duration 0.5 changes alpha by 2 per second, so the
         // fade lasts 0.5 s.
-        color.a += Time.deltaTime * FadeValue * (1f / duration);
+        color.a += Time.deltaTime * fadeDirection * (1f / duration);
         color.a = Mathf.Clamp01(color.a);
 
         render.material.color = color;
@@ -105,12 +105,12 @@ public class TweenModelAlpha : MonoBehaviour {
 
         if (fadeMode == FadeMode.FadeOut)
         {
-            FadeValue = -1;
+            fadeDirection = -1;
             color.a = 1f;
         }
         else
         {
-            FadeValue = 1;
+            fadeDirection = 1;
             color.a = 0;
         }
         render.material.color = color;
