@@ -28,8 +28,7 @@ public class BGM : HxSingleMono<BGM>
         // off, then stops the source.
         if (volumeDown)
         {
-            float volume = Time.deltaTime / 2.0f;
-            Source.volume -= volume;
+            Source.volume -= Time.deltaTime / 2.0f;
             if (Source.volume <= 0)
             {
                 Source.Stop();
