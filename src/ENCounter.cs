@@ -21,13 +21,13 @@ public class ENCounter :HxSingleMono<ENCounter> {
     	MaxCount = HxSingleMono<PVEController>.Ins.AttackQueue.Count;
 
 		// This is 1 - 1 = 0 for any non-empty queue, so a new queue empties the bars.
-		ChangeBar (1f - (float)(MaxCount) / (float)(MaxCount));
+		ChangeBar (1f - MaxCount / MaxCount);
 	}
 	public void CheckEN() {
     	Current = HxSingleMono<PVEController>.Ins.AttackQueue.Count;
     	// The share of the queue used up: with 12 max and 3 left, this gives 0.75. MaxCount must
     	// be above zero.
-    	ChangeBar(1f - ((float)Current / (float)MaxCount));
+    	ChangeBar(1f - (Current / MaxCount));
 	}
 
     private void ChangeBar(float Percent) {

@@ -104,7 +104,7 @@ public class TimerScaler : HxSingleMono<TimerScaler>
 
     void ChangeICON(int scale)
     {
-        ICON.mainTexture = Tex[(int)scale];
+        ICON.mainTexture = Tex[scale];
     }
 
     public void Stop()
