@@ -44,14 +44,12 @@ public class Ability
 
     public skDt GetRangeAttack()
     {
-        skDt sk = RangeAttack;
-        return sk;
+        return RangeAttack;
     }
 
     public skDt GetCloseAttack()
     {
-        skDt sk = CloseAttack;
-        return sk;
+        return CloseAttack;
     }
 
     public skDt GetPrimaryPassiveAbility()

@@ -216,7 +216,7 @@ public class BattleMonster : HxSingleton<BattleMonster>
     }
     public Fighter CopyFighter(Fighter data)
     {
-        Fighter leech = new Fighter
+        return new Fighter
         {
             FightPower = data.FightPower,
             level = data.level,
@@ -253,7 +253,6 @@ public class BattleMonster : HxSingleton<BattleMonster>
             pi = data.pi,
             nature = data.nature
         };
-        return leech;
     }
 
     public void ClearEnemyMonster()

@@ -108,9 +108,7 @@ public class ENPusher : MonoBehaviour {
 		Card.transform.localPosition = Vector3.zero;
 		Card.transform.rotation = Quaternion.identity;
 		
-		SkillCard TmpSkillCard = Card.GetComponent<SkillCard>();
-		
-		return TmpSkillCard;
+		return Card.GetComponent<SkillCard>();
 	}
 	/**
 	 * Usage:

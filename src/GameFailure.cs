@@ -71,8 +71,7 @@ public class GameFailure : MonoBehaviour
     /// </summary>
     public void Enhance(GameObject obj)
     {
-        int index = int.Parse(obj.name);
-        clickIndex = index;
+        clickIndex = int.Parse(obj.name);
 
         // 先返回主城 然后界面立即弹出
         PELTERIA_SceneManager.Ins.LoadFightGomeBackScene();

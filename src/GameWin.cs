@@ -348,8 +348,7 @@ public class GameWin : MonoBehaviour
         // seconds; if moveTo is not above fenZi the loop is skipped.
         while (fenZi < moveTo)
         {
-            float temp = changeExp * 0.05f / moveTime;
-            fenZi += temp;
+            fenZi += changeExp * 0.05f / moveTime;
             SetProgressBar(fenZi, fenMu);
             yield return new WaitForSeconds(0.05f);
         }

@@ -27,13 +27,9 @@ public class LogicHeal : HxSingleton<LogicHeal>
 
     float CurrentHeal()
     {
-        float Damage = 0;
-
         // The coefficient part scales with the target's base hp, so bigger targets get more
         // healing.
-        Damage = GS_EFF.currentDamage + GS_EFF.coefficient * To.Base.hp;
-
-        return Damage;
+        return GS_EFF.currentDamage + GS_EFF.coefficient * To.Base.hp;
     }
     float HealCorrect()                            //治疗修正
     {

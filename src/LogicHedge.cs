@@ -216,16 +216,12 @@ public class LogicHedge : HxSingleton<LogicHedge>
 
     public float AttGrowth()                  //攻击成长
     {
-        float Value = ATT.Base.pa / (DEF.Base.initStar * 100f + 2000f);
-
-        return Value;
+        return ATT.Base.pa / (DEF.Base.initStar * 100f + 2000f);
     }
 
     public float SkGrowth()                                //技能成长
     {
-        float Value = ATT.Base.ma / (DEF.Base.initStar * 100f + 2000f);
-
-        return Value;
+        return ATT.Base.ma / (DEF.Base.initStar * 100f + 2000f);
     }
 
     /// <summary>

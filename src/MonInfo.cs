@@ -46,17 +46,13 @@ public class MonInfo : MonoBehaviour {
 	public void Reset(float Value){
 		Max=Value;
 		Current=Value;
-		float Percent=0;
-		Percent=Current/Max;
-		ChangeBar(Percent);
+		ChangeBar(Current/Max);
 		RefrashEnhance(0,0);
 	}
 	
 	public void RefrashHp(float Value){
 		Current=Value;
-		float Percent=0;
-		Percent=Current/Max;
-		ChangeBar(Percent);
+		ChangeBar(Current/Max);
 	}
 	
 	/// <summary>

@@ -91,9 +91,7 @@ public class WordLayer : HxSingleMono<WordLayer> {
 	public void ShowHeal(Transform target, HEAL heal){
 		CurrentWord2D=CopyWord2D(pWord2D[4]);
 		
-		int h=(int)heal.Value;
-		
-		CurrentWord2D.Show("+"+h);
+		CurrentWord2D.Show("+"+(int)heal.Value);
 		CurrentWord2D.LockTo(target);
 	}
 	
