@@ -85,12 +85,12 @@ public class GxLaunchAllPresentSkill : Guide
         HxSingleMono<PVEController>.Ins.WhenRoundOver.TempLink(Msg_AutoAbilityComeOut);
         for (int i = 0; i < HxSingleton<BattleMonster>.Ins.PLAYER.MEMBER.Count; ++i)
         {
-            var Enity = HxSingleton<BattleMonster>.Ins.PLAYER.MEMBER[i];
-            if (Enity != null)
+            var member = HxSingleton<BattleMonster>.Ins.PLAYER.MEMBER[i];
+            if (member != null)
             {
                 // Every player member drops the BattleAction link, so the round does not chain
                 // further actions on its own.
-                Enity.ActionOver.AwayLink(HxSingleMono<PVEController>.Ins.BattleAction);
+                member.ActionOver.AwayLink(HxSingleMono<PVEController>.Ins.BattleAction);
             }
         }
         HxSingleMono<PVEController>.Ins.BattleAction();

@@ -13,12 +13,12 @@ public class PVBResult : HxSingleMono<PVBResult>
 	public void Open()
 	{
 
-		ServerInfectHit tepInfectHit = GameInfect.Instance.TempHitData;
+		ServerInfectHit hitData = GameInfect.Instance.TempHitData;
 		// Without hit data the labels keep whatever text they already had.
-		if (tepInfectHit != null) {
-			LB_MyPrestigeRank.text = tepInfectHit.rankPrestige.ToString();
-			LB_GetPrestige.text = tepInfectHit.gainPrestige.ToString();
-			LB_ScoreHp.text = tepInfectHit.leftHp.ToString();
+		if (hitData != null) {
+			LB_MyPrestigeRank.text = hitData.rankPrestige.ToString();
+			LB_GetPrestige.text = hitData.gainPrestige.ToString();
+			LB_ScoreHp.text = hitData.leftHp.ToString();
 		}
 		COVER.enabled = true;
 		ResultTable.SetActive (true);

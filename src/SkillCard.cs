@@ -73,15 +73,15 @@ public class SkillCard : MonoBehaviour
     {
         if (ENCurrent != null)
         {
-            Texture t = HxSingleton<HxIO>.Ins.LoadPetIcon(ENCurrent.PetIconStr);
-            Texture t2 = HxSingleton<HxIO>.Ins.LoadSkill(ENCurrent.SkillIconStr);
-            Texture t3 = HxSingleton<HxIO>.Ins.LoadQualityIcon(ENCurrent.PetIconStr);
+            Texture petIcon = HxSingleton<HxIO>.Ins.LoadPetIcon(ENCurrent.PetIconStr);
+            Texture skillIcon = HxSingleton<HxIO>.Ins.LoadSkill(ENCurrent.SkillIconStr);
+            Texture qualityIcon = HxSingleton<HxIO>.Ins.LoadQualityIcon(ENCurrent.PetIconStr);
             SkillName.text = ENCurrent.Name;
             // INK is indexed by Quality minus one, so quality 1 uses INK[0]. INK needs an entry
             // for every quality up to the highest one.
             PropertyICON.color = INK[((int)ENCurrent.Quality) - 1];
-            SkillICON.MainTexture(t3, t2);
-            PetICON.mainTexture = t;
+            SkillICON.MainTexture(qualityIcon, skillIcon);
+            PetICON.mainTexture = petIcon;
             Show();
         }
         else

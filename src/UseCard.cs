@@ -15,9 +15,9 @@ public class UseCard : MonoBehaviour
     public void PresentEN(Energy en)
     {
         CurrentEN = en;
-        Texture t1 = HxSingleton<HxIO>.Ins.LoadSkill(CurrentEN.SkillIconStr);
-        Texture t2 = HxSingleton<HxIO>.Ins.LoadQualityIcon(CurrentEN.PetIconStr);
-        ICON.MainTexture(t2, t1);
+        Texture skillIcon = HxSingleton<HxIO>.Ins.LoadSkill(CurrentEN.SkillIconStr);
+        Texture qualityIcon = HxSingleton<HxIO>.Ins.LoadQualityIcon(CurrentEN.PetIconStr);
+        ICON.MainTexture(qualityIcon, skillIcon);
         AddCircle();
     }
 
