@@ -71,7 +71,7 @@ public class EnemyImpaction : MonoBehaviour
         {
             EchoSystem.Add(new Echo.Msg(Action), new float[] { 0f });
 
-            EchoSystem.Add(new Echo.Msg(LuanchEnergy), new float[] { 0f });
+            EchoSystem.Add(new Echo.Msg(LaunchEnergy), new float[] { 0f });
 
             EchoSystem.Add(new Echo.Msg(SkillShow), new float[] { 0f });
 
@@ -95,15 +95,15 @@ public class EnemyImpaction : MonoBehaviour
         SkillImpaction.Ins.FLASH.StartLaunch(UIProjecter.Ins.Calculate(NowCaster.SHELL.CHARFRAME.HeadUp));
     }
 
-    void LuanchEnergy()
+    void LaunchEnergy()
     {
-        var Lg = HxIO.Ins.LoadSkillStart(NowCaster.Copy.nature + "_Start");
+        var startEffect = HxIO.Ins.LoadSkillStart(NowCaster.Copy.nature + "_Start");
         // Deactivated while reparented and moved so the effect starts at the foot anchor instead
         // of where it loaded.
-        Lg.SetActive(false);
-        Lg.transform.parent = NowCaster.SHELL.CHARFRAME.StepAnchor;
-        Lg.transform.position = NowCaster.SHELL.CHARFRAME.StepAnchor.position;
-        Lg.SetActive(true);
+        startEffect.SetActive(false);
+        startEffect.transform.parent = NowCaster.SHELL.CHARFRAME.StepAnchor;
+        startEffect.transform.position = NowCaster.SHELL.CHARFRAME.StepAnchor.position;
+        startEffect.SetActive(true);
     }
 
     public void SkillShow()
