@@ -66,7 +66,7 @@ public class EnemyImpaction : MonoBehaviour
 
         NowSkDt = SkDt;
 
-        // Only MAGIC skills get the cut-in; any other skill type runs at once with no delay.
+        // Only ABILITY skills get the cut-in; any other skill type runs at once with no delay.
         if (NowSkDt.CurrentSK.type == sk.TYPE.ABILITY)
         {
             EchoSystem.Add(new Echo.Msg(Action), new float[] { 0f });

@@ -61,7 +61,7 @@ public class PlayerImpaction : MonoBehaviour
 
         NowSkDt = SkDt;
 
-        // Only MAGIC skills get the cut-in and delay; other types run at once.
+        // Only ABILITY skills get the cut-in and delay; other types run at once.
         if (NowSkDt.CurrentSK.type == sk.TYPE.ABILITY)
         {
             EchoSystem.Add(new Echo.Msg(Action), new float[] { 0f });
