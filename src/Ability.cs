@@ -63,9 +63,9 @@ public class Ability
 
         // Rolls are in 0..10000, so prob is in hundredths of a percent: prob 2500 fires about 25%
         // of the time.
-        float Random = UnityEngine.Random.Range(0f, 10000f);
+        float roll = UnityEngine.Random.Range(0f, 10000f);
 
-        if (PrimaryPassiveAbility.CD == 0 && Random < PrimaryPassiveAbility.SC.prob)
+        if (PrimaryPassiveAbility.CD == 0 && roll < PrimaryPassiveAbility.SC.prob)
         {
             // A triggered primary passive is locked for 20 rounds regardless of its own cooldown
             // setting.
@@ -86,11 +86,11 @@ public class Ability
             return null;
         }
 
-        float Random = UnityEngine.Random.Range(0f, 10000f);
+        float roll = UnityEngine.Random.Range(0f, 10000f);
 
         // Unlike the primary passive, this one sets no cooldown when it fires, so it can trigger
         // every round.
-        if (SecondaryPassiveAbility.CD == 0 && Random < SecondaryPassiveAbility.SC.prob)
+        if (SecondaryPassiveAbility.CD == 0 && roll < SecondaryPassiveAbility.SC.prob)
         {
             sk = SecondaryPassiveAbility;
             return sk;
@@ -108,9 +108,9 @@ public class Ability
             return null;
         }
 
-        float Random = UnityEngine.Random.Range(0f, 10000f);
+        float roll = UnityEngine.Random.Range(0f, 10000f);
 
-        if (ThirdlyPassiveAbility.CD == 0 && Random < ThirdlyPassiveAbility.SC.prob)
+        if (ThirdlyPassiveAbility.CD == 0 && roll < ThirdlyPassiveAbility.SC.prob)
         {
             sk = ThirdlyPassiveAbility;
             return sk;
@@ -127,9 +127,9 @@ public class Ability
         // precedence.
         for (int i = 0; i < AutoAbility.Count; i++)
         {
-            float Random = UnityEngine.Random.Range(0f, 10000f);
+            float roll = UnityEngine.Random.Range(0f, 10000f);
 
-            if (AutoAbility[i] != null && AutoAbility[i].CD == 0 && Random < AutoAbility[i].SC.prob)
+            if (AutoAbility[i] != null && AutoAbility[i].CD == 0 && roll < AutoAbility[i].SC.prob)
             {
                 sk = AutoAbility[i];
                 return sk;
@@ -145,9 +145,9 @@ public class Ability
 
         for (int i = 0; i < ActiveAbility.Count; i++)
         {
-            float Random = UnityEngine.Random.Range(0f, 10000f);
+            float roll = UnityEngine.Random.Range(0f, 10000f);
 
-            if (ActiveAbility[i] != null  && ActiveAbility[i].CD == 0 && Random < ActiveAbility[i].SC.prob)
+            if (ActiveAbility[i] != null  && ActiveAbility[i].CD == 0 && roll < ActiveAbility[i].SC.prob)
             {
                 // Only active abilities start their configured cooldown when chosen.
                 ActiveAbility[i].CD = ActiveAbility[i].SC.cooldown;

@@ -196,11 +196,11 @@ public class Ghost : Core
 
     private void CheckTakeDamagePassiveAbility()
     {
-        skDt Ability = ABILITY.GetPrimaryPassiveAbility();
+        skDt passive = ABILITY.GetPrimaryPassiveAbility();
 
-        if (Ability != null)
+        if (passive != null)
         {
-            Ability.Run();
+            passive.Run();
         }
     }
 
@@ -481,11 +481,11 @@ public class Ghost : Core
 
     public void CheckRoundOverPassiveAbility()
     {
-        skDt Ability = ABILITY.GetSecondaryPassiveAbility();
+        skDt passive = ABILITY.GetSecondaryPassiveAbility();
 
-        if (Ability != null)
+        if (passive != null)
         {
-            Ability.Run();
+            passive.Run();
         }
     }
 

@@ -83,7 +83,7 @@ public class LogicHedge : HxSingleton<LogicHedge>
     //给出浮动
     private void CheckSpecial(DAMAGE dam)
     {
-        float tempValue = UnityEngine.Random.Range(0f, 1000f);
+        float roll = UnityEngine.Random.Range(0f, 1000f);
 
         //防止闪避
         if (DEF.AttackKey > 0)
@@ -91,7 +91,7 @@ public class LogicHedge : HxSingleton<LogicHedge>
             dam.type = DAMAGE.TYPE.Normal;
         }
         //闪避
-        else if (tempValue < AttDodge() * 1000)
+        else if (roll < AttDodge() * 1000)
         {            
             dam.type = DAMAGE.TYPE.Dodge;
             dam.Value = 0;
@@ -99,7 +99,7 @@ public class LogicHedge : HxSingleton<LogicHedge>
 
         
         //暴击
-        else if (tempValue < (AttDodge() +AttCritical()) * 1000)
+        else if (roll < (AttDodge() +AttCritical()) * 1000)
         {
             dam.type = DAMAGE.TYPE.Criticle;
 
@@ -109,7 +109,7 @@ public class LogicHedge : HxSingleton<LogicHedge>
 
         
         //格挡
-        else if (tempValue < (AttDodge() + AttCritical() + AttBlock()) * 1000)
+        else if (roll < (AttDodge() + AttCritical() + AttBlock()) * 1000)
         {
             dam.type = DAMAGE.TYPE.Block;
             dam.Value *= 0.5f;
