@@ -207,7 +207,7 @@ public class BattleRadar : HxSingleton<BattleRadar>
         result.Clear();
 
         // 先以第一隻作為比較標準
-        Ghost Tmp = null;
+        Ghost Lowest = null;
 
         // 比較剩下的隊員
         for (int i = 0; i < Friends.Count; i++)
@@ -215,9 +215,9 @@ public class BattleRadar : HxSingleton<BattleRadar>
             Ghost Current = Friends[i];
             if (Current != null && Current.Alive)
             {
-                if (Tmp == null)
+                if (Lowest == null)
                 {
-                    Tmp = Current;
+                    Lowest = Current;
                 }
                 else
                 {
@@ -226,19 +226,19 @@ public class BattleRadar : HxSingleton<BattleRadar>
                     // infinity or NaN instead of an exception.
                     float P1 = (float)Current.Copy.hp / (float)Current.Base.hp;
 
-                    float P2 = (float)Tmp.Copy.hp / (float)Tmp.Base.hp;
+                    float P2 = (float)Lowest.Copy.hp / (float)Lowest.Base.hp;
                     if (P1 < P2)
                     {
-                        Tmp = Current;
+                        Lowest = Current;
                     }
                 }
             }
         }
 
         // 把血量最低的在放進來
-        if (Tmp != null)
+        if (Lowest != null)
         {
-            result.Add(Tmp);
+            result.Add(Lowest);
             return result;
         }
         else
@@ -536,7 +536,7 @@ public class BattleRadar : HxSingleton<BattleRadar>
 
         result.Clear();
 
-        Ghost Tmp = null;
+        Ghost Highest = null;
 
         // Only members named in PrimaryTargetID are compared, by Copy.pi. On a tie the one earlier
         // in priority order stays.
@@ -545,21 +545,21 @@ public class BattleRadar : HxSingleton<BattleRadar>
             int TargetIndex = SelfNode.BOARD.PrimaryTargetID[i] - 1;
             if (Target[TargetIndex] != null && Target[TargetIndex].Alive)
             {
-                if (Tmp == null)
+                if (Highest == null)
                 {
-                    Tmp = Target[TargetIndex];
+                    Highest = Target[TargetIndex];
                 }
-                else if (Target[TargetIndex].Copy.pi > Tmp.Copy.pi)
+                else if (Target[TargetIndex].Copy.pi > Highest.Copy.pi)
                 {
-                    Tmp = Target[TargetIndex];
+                    Highest = Target[TargetIndex];
                 }
             }
         }
 
         // 把防禦最高的放進來
-        if (Tmp != null)
+        if (Highest != null)
         {
-            result.Add(Tmp);
+            result.Add(Highest);
         }
         return result;
     }
@@ -572,7 +572,7 @@ public class BattleRadar : HxSingleton<BattleRadar>
         result.Clear();
 
         // 先以第一隻作為比較標準
-        Ghost Tmp = null;
+        Ghost Lowest = null;
 
         // 比較剩下的隊員
         for (int i = 0; i < Target.Count; i++)
@@ -581,29 +581,29 @@ public class BattleRadar : HxSingleton<BattleRadar>
 
             if (Current != null && Current.Alive)
             {
-                if (Tmp == null)
+                if (Lowest == null)
                 {
-                    Tmp = Current;
+                    Lowest = Current;
                 }
                 else
                 {
                     float P1 = (float)Current.Copy.hp / (float)Current.Base.hp;
-                    float P2 = (float)Tmp.Copy.hp / (float)Tmp.Base.hp;
+                    float P2 = (float)Lowest.Copy.hp / (float)Lowest.Base.hp;
 
                     if (P1 < P2)
                     {
-                        Tmp = Current;
+                        Lowest = Current;
                     }
                 }
             }
         }
 
         // 把血量最低的設為主目標並放進來
-        if (Tmp != null)
+        if (Lowest != null)
         {
             // Unlike the other searches, this one also replaces PrimaryTarget.
-            logicskdt.PrimaryTarget = Tmp;
-            result.Add(Tmp);
+            logicskdt.PrimaryTarget = Lowest;
+            result.Add(Lowest);
             return result;
         }
         else
