@@ -155,8 +155,8 @@ public class GameWin : MonoBehaviour
         List<DropCtrl> temps = new List<DropCtrl>();
         foreach (var drop in drops)
         {
-            // Type 10 drops are added to the coin label instead of getting an item slot.
-            if (drop.type == 10){
+            // Gold drops are added to the coin label instead of getting an item slot.
+            if (drop.type == (int)DropType.GOLD){
                 addGold += drop.count;
                 Coin.text = addGold.ToString();
             }
@@ -177,7 +177,7 @@ public class GameWin : MonoBehaviour
             DropCtrl tempDrop = temps[i];
             temp.index = i;
             temp.dropCtrl = tempDrop;
-            if (tempDrop.type == 13) {
+            if (tempDrop.type == (int)DropType.CardChip) {
                 Debug.Log("card chip");
             }
             temp.iconTex.mainTexture = GameTools.GetDropTextureClient((DropType)tempDrop.type, tempDrop.id);
