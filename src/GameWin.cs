@@ -122,10 +122,10 @@ public class GameWin : MonoBehaviour
             }
             // Bar start is the experience held before the battle, measured from the previous level
             // threshold.
-            float a = GamePlayer.Instance.data.exp - addExp - lastlevelUpExp;
-            float b = ClientLevelData.Instance.GetLevelExp(GamePlayer.Instance.data.playerLevel) - lastlevelUpExp;
+            float fenZi = GamePlayer.Instance.data.exp - addExp - lastlevelUpExp;
+            float fenMu = ClientLevelData.Instance.GetLevelExp(GamePlayer.Instance.data.playerLevel) - lastlevelUpExp;
             slider.foreground.gameObject.SetActive(true);
-            SetProgressBar(a, b);
+            SetProgressBar(fenZi, fenMu);
         }
         else
         {
@@ -152,7 +152,7 @@ public class GameWin : MonoBehaviour
 
     public void ShowItems(List<DropCtrl> drops)
     {
-        List<DropCtrl> temps = new List<DropCtrl>();
+        List<DropCtrl> itemDrops = new List<DropCtrl>();
         foreach (var drop in drops)
         {
             // Gold drops are added to the coin label instead of getting an item slot.
@@ -161,11 +161,11 @@ public class GameWin : MonoBehaviour
                 Coin.text = addGold.ToString();
             }
             else {
-                temps.Add(drop);
+                itemDrops.Add(drop);
             }
         }
 
-        for (int i = 0; i < temps.Count; i++)
+        for (int i = 0; i < itemDrops.Count; i++)
         {
             GameObject itemObj = (GameObject)Instantiate(ItemPrefab);
             // One anchor per slot; more non-coin drops than ItemAnchor entries throws
@@ -173,68 +173,68 @@ public class GameWin : MonoBehaviour
             itemObj.transform.parent = ItemAnchor[i].transform;
             itemObj.transform.localPosition = Vector3.zero;
 
-            DropItem temp = itemObj.GetComponent<DropItem>();
-            DropCtrl tempDrop = temps[i];
-            temp.index = i;
-            temp.dropCtrl = tempDrop;
-            if (tempDrop.type == (int)DropType.CardChip) {
+            DropItem item = itemObj.GetComponent<DropItem>();
+            DropCtrl itemDrop = itemDrops[i];
+            item.index = i;
+            item.dropCtrl = itemDrop;
+            if (itemDrop.type == (int)DropType.CardChip) {
                 Debug.Log("card chip");
             }
-            temp.iconTex.mainTexture = GameTools.GetDropTextureClient((DropType)tempDrop.type, tempDrop.id);
+            item.iconTex.mainTexture = GameTools.GetDropTextureClient((DropType)itemDrop.type, itemDrop.id);
 
-            Transform qualityTra = temp.qualitySprite.transform;
-            switch ((DropType)tempDrop.type)
+            Transform qualityTra = item.qualitySprite.transform;
+            switch ((DropType)itemDrop.type)
             {
                 case DropType.CARD:
-                    temp.qualitySprite.gameObject.SetActive(true);
-                    temp.qualitySprite.spriteName = "Quality_" + GameCards.Instance.dic[tempDrop.insId].data.quality;
+                    item.qualitySprite.gameObject.SetActive(true);
+                    item.qualitySprite.spriteName = "Quality_" + GameCards.Instance.dic[itemDrop.insId].data.quality;
                     qualityTra.localPosition = new Vector3(qualityTra.localPosition.x, qualityTra.localPosition.y, 0);
                     qualityTra.localScale = new Vector3(95, 94, 1);
-                    temp.nameLabel.text = GameCards.Instance.dic[tempDrop.insId].data.name;
+                    item.nameLabel.text = GameCards.Instance.dic[itemDrop.insId].data.name;
                     break;
                 case DropType.CardChip:
-                    temp.qualitySprite.gameObject.SetActive(true);
-                    temp.qualitySprite.spriteName = "Quality_" + ClientCardData.Instance.GetClientCardCtrl(tempDrop.id).quality;
+                    item.qualitySprite.gameObject.SetActive(true);
+                    item.qualitySprite.spriteName = "Quality_" + ClientCardData.Instance.GetClientCardCtrl(itemDrop.id).quality;
                     qualityTra.localPosition = new Vector3(qualityTra.localPosition.x, qualityTra.localPosition.y, 0);
                     qualityTra.localScale = new Vector3(95, 94, 1);
-                    temp.nameLabel.text = ClientCardData.Instance.GetClientCardCtrl(tempDrop.id).name + "碎片";
+                    item.nameLabel.text = ClientCardData.Instance.GetClientCardCtrl(itemDrop.id).name + "碎片";
                     break;
                 case DropType.EQUIP:
-                    temp.qualitySprite.gameObject.SetActive(false);
-                    temp.nameLabel.text = ClientEquipment.Instance.GetEquipCtrl(tempDrop.id).name;
+                    item.qualitySprite.gameObject.SetActive(false);
+                    item.nameLabel.text = ClientEquipment.Instance.GetEquipCtrl(itemDrop.id).name;
                     break;
                 case DropType.EquipmentChip:
-                    temp.qualitySprite.gameObject.SetActive(false);
-                    temp.nameLabel.text = ClientEquipment.Instance.GetEquipCtrl(tempDrop.id).name + "碎片";
+                    item.qualitySprite.gameObject.SetActive(false);
+                    item.nameLabel.text = ClientEquipment.Instance.GetEquipCtrl(itemDrop.id).name + "碎片";
                     break;
                 case DropType.MEDLCHIP:
-                    temp.qualitySprite.gameObject.SetActive(false);
+                    item.qualitySprite.gameObject.SetActive(false);
                     // The medal key is the part of the id before the first underscore.
-                    temp.nameLabel.text = ClientMedalData.Instance.medalDatas[tempDrop.id.Split('_')[0]].name + "碎片";
+                    item.nameLabel.text = ClientMedalData.Instance.medalDatas[itemDrop.id.Split('_')[0]].name + "碎片";
                     break;
                 case DropType.ITEM:
-                    temp.qualitySprite.gameObject.SetActive(false);
-                    temp.nameLabel.text = ClientItemData.Instance.datas[tempDrop.id].name;
+                    item.qualitySprite.gameObject.SetActive(false);
+                    item.nameLabel.text = ClientItemData.Instance.datas[itemDrop.id].name;
                     break;
                 default:
-                    temp.qualitySprite.gameObject.SetActive(false);
-                    temp.nameLabel.text = "银币";
+                    item.qualitySprite.gameObject.SetActive(false);
+                    item.nameLabel.text = "银币";
                     break;
             }
-            temp.countLabel.text = "X" + tempDrop.count;
+            item.countLabel.text = "X" + itemDrop.count;
 
-            Vector3 tempPos;
+            Vector3 detailPos;
             // Columns 0 and 1 of each row of four place the detail popup 173 to the right, columns
             // 2 and 3 place it 173 to the left.
             if (i % 4 == 0 || i % 4 == 1)
             {
-                tempPos = new Vector3(itemObj.transform.position.x + 173, itemObj.transform.position.y + 100, -500);
+                detailPos = new Vector3(itemObj.transform.position.x + 173, itemObj.transform.position.y + 100, -500);
             }
             else
             {
-                tempPos = new Vector3(itemObj.transform.position.x - 173, itemObj.transform.position.y + 100, -500);
+                detailPos = new Vector3(itemObj.transform.position.x - 173, itemObj.transform.position.y + 100, -500);
             }
-            temp.iconCtrl.Init(tempDrop, tempPos, LayerType.UI);
+            item.iconCtrl.Init(itemDrop, detailPos, LayerType.UI);
         }
     }
 
@@ -293,13 +293,13 @@ public class GameWin : MonoBehaviour
 
     private int GetFenMuExp()
     {
-        int temp = 0;
+        int lastLevelUpExp = 0;
         if (ServerPlayer.Instance.data.level > 1)
         {
-            temp = ClientLevelData.Instance.GetLevelCtrl(ServerPlayer.Instance.data.level - addLevel).levelExp;
+            lastLevelUpExp = ClientLevelData.Instance.GetLevelCtrl(ServerPlayer.Instance.data.level - addLevel).levelExp;
         }
 
-        return ClientLevelData.Instance.GetLevelCtrl(ServerPlayer.Instance.data.level + 1 - addLevel).levelExp - temp;
+        return ClientLevelData.Instance.GetLevelCtrl(ServerPlayer.Instance.data.level + 1 - addLevel).levelExp - lastLevelUpExp;
     }
 
     /// <summary>
@@ -319,25 +319,25 @@ public class GameWin : MonoBehaviour
         if (addLevel == 0)
         {
             fenZi = 0;
-            int temp = 0;
+            int lastLevelUpExp = 0;
             if (ServerPlayer.Instance.data.level > 1)
             {
-                temp = ClientLevelData.Instance.GetLevelCtrl(GamePlayer.Instance.data.playerLevel).levelExp;
+                lastLevelUpExp = ClientLevelData.Instance.GetLevelCtrl(GamePlayer.Instance.data.playerLevel).levelExp;
             }
             // Range of the current level, e.g. thresholds 100 and 250 give fenMu 150.
-            fenMu = ClientLevelData.Instance.GetLevelExp(GamePlayer.Instance.data.playerLevel + 1) - temp;
-            moveTo = GamePlayer.Instance.data.exp - temp;
+            fenMu = ClientLevelData.Instance.GetLevelExp(GamePlayer.Instance.data.playerLevel + 1) - lastLevelUpExp;
+            moveTo = GamePlayer.Instance.data.exp - lastLevelUpExp;
             moveTime = 0.5f;
         }
         else if (addLevel == 1)
         {
-            int temp = 0;
+            int lastLevelUpExp = 0;
             if (ServerPlayer.Instance.data.level > 2)
             {
-                temp = ClientLevelData.Instance.GetLevelCtrl(ServerPlayer.Instance.data.level - 1).levelExp;
+                lastLevelUpExp = ClientLevelData.Instance.GetLevelCtrl(ServerPlayer.Instance.data.level - 1).levelExp;
             }
-            fenZi = GamePlayer.Instance.data.exp - addExp - temp;
-            fenMu = ClientLevelData.Instance.GetLevelExp(GamePlayer.Instance.data.playerLevel) - temp;
+            fenZi = GamePlayer.Instance.data.exp - addExp - lastLevelUpExp;
+            fenMu = ClientLevelData.Instance.GetLevelExp(GamePlayer.Instance.data.playerLevel) - lastLevelUpExp;
             moveTo = fenMu;
             moveTime = 0.3f;
         }
