@@ -63,7 +63,7 @@ public class GameWin : MonoBehaviour
         ServerBattle.Instance.serverEliteBattleOverCallBack += HandlerEliteBattleOverCallBack;
     }
 
-    private void HandlerEliteBattleOverCallBack(System.Collections.Generic.List<DropCtrl> drops, int addExp, int addGold, int addLevel, int tili)
+    private void HandlerEliteBattleOverCallBack(List<DropCtrl> drops, int addExp, int addGold, int addLevel, int tili)
     {
         ServerBattle.Instance.serverEliteBattleOverCallBack -= HandlerEliteBattleOverCallBack;
         // Elite battles always display three stars.
@@ -97,7 +97,7 @@ public class GameWin : MonoBehaviour
         Show(addGold, addExp, addLevel, star, drops, -1);
     }
 
-    private void Show(int addGold, int addExp, int addLevel, int star, System.Collections.Generic.List<DropCtrl> drops, int tili)
+    private void Show(int addGold, int addExp, int addLevel, int star, List<DropCtrl> drops, int tili)
     {
         contentObj.SetActive(true);
         this.addExp = addExp;
