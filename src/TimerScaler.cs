@@ -15,7 +15,7 @@ public class TimerScaler : HxSingleMono<TimerScaler>
     private float FrameCount = 60;
     private float StartTime;
     private float EndTime;
-    private float BeforeSpae;
+    private float BeforeSpan;
 
     public float BaseScale = 1f;
     public float AddScale = 0.5f;
@@ -71,7 +71,7 @@ public class TimerScaler : HxSingleMono<TimerScaler>
     {
         StartTime = Time.timeSinceLevelLoad;
         float Span = StartTime - EndTime;
-        BeforeSpae = Span;
+        BeforeSpan = Span;
         if (lb != null)
         {
             lb.text = Span.ToString();
@@ -102,9 +102,9 @@ public class TimerScaler : HxSingleMono<TimerScaler>
         }
     }
 
-    void ChangeICON(int scale)
+    void ChangeICON(int level)
     {
-        ICON.mainTexture = Tex[scale];
+        ICON.mainTexture = Tex[level];
     }
 
     public void Stop()
