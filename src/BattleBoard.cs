@@ -41,14 +41,14 @@ public class BattleBoard : MonoBehaviour
     /// <summary>
     /// 备份攻击挑衅ID
     /// </summary>
-    public void ChangeTargetID(int ID)
+    public void ChangeTargetID(int targetID)
     {
         // The current targets are backed up before they are replaced, so ResumeTargetID can
         // restore them. Calling this twice backs up the taunt itself.
         BackUpTargetID();
         for (int i = 0; i < PrimaryTargetID.Length; i++)
         {
-            this.PrimaryTargetID[i] = ID;
+            this.PrimaryTargetID[i] = targetID;
         }
     }
     /// <summary>

@@ -31,7 +31,7 @@ public class Word2D : MonoBehaviour {
 		
 	}
 	
-	public virtual void LockTo(Transform TARGET){
+	public virtual void LockTo(Transform target){
 		
 	}
 	
