@@ -118,10 +118,10 @@ public class ENPusher : MonoBehaviour {
 	{
 		for(int i = 0 ; i < HxSingleton<ENCardManager>.Ins.SkillEN.Count; i++){
 			
-			Energy temp = HxSingleton<ENCardManager>.Ins.SkillEN[i];
-			if(temp != null){
+			Energy en = HxSingleton<ENCardManager>.Ins.SkillEN[i];
+			if(en != null){
 				
-				temp.Lock();
+				en.Lock();
 			}			
 		}
 	}
@@ -130,10 +130,10 @@ public class ENPusher : MonoBehaviour {
 	{
 		for(int i = 0 ; i < HxSingleton<ENCardManager>.Ins.SkillEN.Count; i++){
 			
-			Energy temp = HxSingleton<ENCardManager>.Ins.SkillEN[i];
-			if(temp != null){
+			Energy en = HxSingleton<ENCardManager>.Ins.SkillEN[i];
+			if(en != null){
 				
-				temp.UnLock();
+				en.UnLock();
 			}			
 		}
 		
