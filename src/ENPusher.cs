@@ -108,9 +108,7 @@ public class ENPusher : MonoBehaviour {
 		Card.transform.localPosition = Vector3.zero;
 		Card.transform.rotation = Quaternion.identity;
 		
-		SkillCard TmpSkillCard = Card.GetComponent<SkillCard>();
-		
-		return TmpSkillCard;
+		return Card.GetComponent<SkillCard>();
 	}
 	/**
 	 * Usage:
@@ -120,10 +118,10 @@ public class ENPusher : MonoBehaviour {
 	{
 		for(int i = 0 ; i < HxSingleton<ENCardManager>.Ins.SkillEN.Count; i++){
 			
-			Energy temp = HxSingleton<ENCardManager>.Ins.SkillEN[i];
-			if(temp != null){
+			Energy en = HxSingleton<ENCardManager>.Ins.SkillEN[i];
+			if(en != null){
 				
-				temp.Lock();
+				en.Lock();
 			}			
 		}
 	}
@@ -132,10 +130,10 @@ public class ENPusher : MonoBehaviour {
 	{
 		for(int i = 0 ; i < HxSingleton<ENCardManager>.Ins.SkillEN.Count; i++){
 			
-			Energy temp = HxSingleton<ENCardManager>.Ins.SkillEN[i];
-			if(temp != null){
+			Energy en = HxSingleton<ENCardManager>.Ins.SkillEN[i];
+			if(en != null){
 				
-				temp.UnLock();
+				en.UnLock();
 			}			
 		}
 		
