@@ -342,55 +342,55 @@ public class InitData : MonoBehaviour
 		VersionUpdateConfigCtrl versionUpdateConfigCtrl = versionUpdateConfigDic[SDKManager.ins.platformType.ToString()];
 		Debug.Log(versionUpdateConfigCtrl.lowVersion);
 		Debug.Log(versionUpdateConfigCtrl.newVersion);
-		string[] array = localGameVersion.Split('.');
-		string[] array2 = versionUpdateConfigCtrl.lowVersion.Split('.');
-		string[] array3 = versionUpdateConfigCtrl.newVersion.Split('.');
-		List<int> list = new List<int>();
-		List<int> list2 = new List<int>();
-		List<int> list3 = new List<int>();
+		string[] localParts = localGameVersion.Split('.');
+		string[] lowParts = versionUpdateConfigCtrl.lowVersion.Split('.');
+		string[] newParts = versionUpdateConfigCtrl.newVersion.Split('.');
+		List<int> localVersion = new List<int>();
+		List<int> lowVersion = new List<int>();
+		List<int> newVersion = new List<int>();
 		for (int i = 0; i < 6; i++)
 		{
-			if (i < array.Length)
+			if (i < localParts.Length)
 			{
-				list.Add(int.Parse(array[i]));
+				localVersion.Add(int.Parse(localParts[i]));
 			}
 			else
 			{
-				list.Add(0);
+				localVersion.Add(0);
 			}
-			if (i < array2.Length)
+			if (i < lowParts.Length)
 			{
-				list2.Add(int.Parse(array2[i]));
-			}
-			else
-			{
-				list2.Add(0);
-			}
-			if (i < array3.Length)
-			{
-				list3.Add(int.Parse(array3[i]));
+				lowVersion.Add(int.Parse(lowParts[i]));
 			}
 			else
 			{
-				list3.Add(0);
+				lowVersion.Add(0);
+			}
+			if (i < newParts.Length)
+			{
+				newVersion.Add(int.Parse(newParts[i]));
+			}
+			else
+			{
+				newVersion.Add(0);
 			}
 		}
-		int num2 = 0;
-		int num3 = 0;
+		int lowCompare = 0;
+		int newCompare = 0;
 		for (int j = 0; j < 6; j++)
 		{
-			if (num2 == 0)
+			if (lowCompare == 0)
 			{
-				num2 = list2[j].CompareTo(list[j]);
+				lowCompare = lowVersion[j].CompareTo(localVersion[j]);
 			}
-			if (num3 == 0)
+			if (newCompare == 0)
 			{
-				num3 = list3[j].CompareTo(list[j]);
+				newCompare = newVersion[j].CompareTo(localVersion[j]);
 			}
 		}
-		if (num3 > 0)
+		if (newCompare > 0)
 		{
-			if (num2 > 0)
+			if (lowCompare > 0)
 			{
 				return GameUpdateState.REQUIREUPDATE;
 			}
