@@ -496,8 +496,7 @@ public class InitData : MonoBehaviour
 			game.InitGameData();
 			GameUI_Ctrl_LoginBar.ins.SetBarValue(BarType.InitGameData, i + 1, gameList.Count);
 			yield return 0;
-			int num = i + 1;
-			i = num;
+			i++;
 		}
 		InitGameDataOver();
 		GameUI_Ctrl_LoginBar.ins.gameObject.SetActive(false);
@@ -894,8 +893,7 @@ public class InitData : MonoBehaviour
 			loadBarIndex++;
 			GameUI_Ctrl_LoginBar.ins.SetBarValue(BarType.InitClientData, i + 1, clientDataList.Count);
 			yield return 0;
-			int num = i + 1;
-			i = num;
+			i++;
 		}
 		PlayerPrefs.Save();
 		LoginCtrl.GetPlayerDataOrSetNickName();
