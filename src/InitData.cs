@@ -615,25 +615,25 @@ public class InitData : MonoBehaviour
 
 	private void CheckConfigInfoHandler(Response res)
 	{
-		string text = res.value.Replace(".assetbundle", string.Empty);
-		Dictionary<string, string> dictionary = JsonUtil.DeserializeObject<Dictionary<string, string>>(text);
-		SetCDNServer(dictionary["cdnServer"]);
+		string configJson = res.value.Replace(".assetbundle", string.Empty);
+		Dictionary<string, string> configInfo = JsonUtil.DeserializeObject<Dictionary<string, string>>(configJson);
+		SetCDNServer(configInfo["cdnServer"]);
 		switch (Application.platform)
 		{
 		case RuntimePlatform.Android:
-			nowMD5 = dictionary["GameDatas_AND"];
+			nowMD5 = configInfo["GameDatas_AND"];
 			break;
 		case RuntimePlatform.WindowsPlayer:
-			nowMD5 = dictionary["GameDatas"];
+			nowMD5 = configInfo["GameDatas"];
 			break;
 		case RuntimePlatform.IPhonePlayer:
-			nowMD5 = dictionary["GameDatas_IOS"];
+			nowMD5 = configInfo["GameDatas_IOS"];
 			break;
 		case RuntimePlatform.WindowsEditor:
-			nowMD5 = dictionary["GameDatas_AND"];
+			nowMD5 = configInfo["GameDatas_AND"];
 			break;
 		case RuntimePlatform.OSXEditor:
-			nowMD5 = dictionary["GameDatas_IOS"];
+			nowMD5 = configInfo["GameDatas_IOS"];
 			break;
 		}
 		GameUI_NetingEx.Ins.AppearNetingUI();
