@@ -38,16 +38,16 @@ public class FBANDROIDManager : SDKPlatformBase
 	public override void LoginCallBack(SDKPackage package)
 	{
 		base.LoginCallBack(package);
-		SDKPackage sDKPackage = new SDKPackage();
-		sDKPackage.platformType = 23.ToString();
-		sDKPackage.msgType = 1.ToString();
-		sDKPackage.uuId = InitData.Instance.deviceId;
-		sDKPackage.userId = package.userId;
+		SDKPackage loginPackage = new SDKPackage();
+		loginPackage.platformType = 23.ToString();
+		loginPackage.msgType = 1.ToString();
+		loginPackage.uuId = InitData.Instance.deviceId;
+		loginPackage.userId = package.userId;
 		this.uId = package.userId;
-		sDKPackage.appId = this.appId.ToString();
-		sDKPackage.sessionOrToken = package.sessionOrToken;
-		sDKPackage.zone = NetBase.GetServerIndex().ToString();
-		SDKServer.Ins.SDKLogin(sDKPackage);
+		loginPackage.appId = this.appId.ToString();
+		loginPackage.sessionOrToken = package.sessionOrToken;
+		loginPackage.zone = NetBase.GetServerIndex().ToString();
+		SDKServer.Ins.SDKLogin(loginPackage);
 		SDKManager.ins.userInfo.userId = package.userId;
 	}
 

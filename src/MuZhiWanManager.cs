@@ -124,11 +124,11 @@ public class MuZhiWanManager : SDKPlatformBase
 		Debug.Log("unity login callback:" + package.toMyString());
 		if (package.errorMessage.Equals("1"))
 		{
-			SDKPackage sDKPackage = new SDKPackage();
-			sDKPackage.platformType = 9.ToString();
-			sDKPackage.sessionOrToken = package.sessionOrToken;
-			sDKPackage.uuId = InitData.Instance.deviceId;
-			SDKServer.Ins.SDKLogin(sDKPackage);
+			SDKPackage loginPackage = new SDKPackage();
+			loginPackage.platformType = 9.ToString();
+			loginPackage.sessionOrToken = package.sessionOrToken;
+			loginPackage.uuId = InitData.Instance.deviceId;
+			SDKServer.Ins.SDKLogin(loginPackage);
 		}
 		else if (SDKManager.ins.isReLogin)
 		{
