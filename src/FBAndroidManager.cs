@@ -39,8 +39,8 @@ public class FBANDROIDManager : SDKPlatformBase
 	{
 		base.LoginCallBack(package);
 		SDKPackage loginPackage = new SDKPackage();
-		loginPackage.platformType = 23.ToString();
-		loginPackage.msgType = 1.ToString();
+		loginPackage.platformType = ((int)SDKPlatformType.FBANDROID).ToString();
+		loginPackage.msgType = ((int)SDKMsgType.LOGIN).ToString();
 		loginPackage.uuId = InitData.Instance.deviceId;
 		loginPackage.userId = package.userId;
 		this.uId = package.userId;

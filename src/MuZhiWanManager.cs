@@ -125,7 +125,7 @@ public class MuZhiWanManager : SDKPlatformBase
 		if (package.errorMessage.Equals("1"))
 		{
 			SDKPackage loginPackage = new SDKPackage();
-			loginPackage.platformType = 9.ToString();
+			loginPackage.platformType = ((int)SDKPlatformType.MUZHIWAN).ToString();
 			loginPackage.sessionOrToken = package.sessionOrToken;
 			loginPackage.uuId = InitData.Instance.deviceId;
 			SDKServer.Ins.SDKLogin(loginPackage);
