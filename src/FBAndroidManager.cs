@@ -44,7 +44,7 @@ public class FBANDROIDManager : SDKPlatformBase
 		loginPackage.uuId = InitData.Instance.deviceId;
 		loginPackage.userId = package.userId;
 		this.uId = package.userId;
-		loginPackage.appId = this.appId.ToString();
+		loginPackage.appId = this.appId;
 		loginPackage.sessionOrToken = package.sessionOrToken;
 		loginPackage.zone = NetBase.GetServerIndex().ToString();
 		SDKServer.Ins.SDKLogin(loginPackage);

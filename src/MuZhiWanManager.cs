@@ -39,13 +39,11 @@ public class MuZhiWanManager : SDKPlatformBase
 	{
 		base.Init(receiveObjName);
 		this.receiveObjName = receiveObjName;
-		bool flag = false;
-		string text = "1";
 		MuZhiWanManager.MzwInstance.CallStatic("MzwInit", new object[]
 		{
             MuZhiWanManager.AppContext,
-			flag,
-			text,
+			false,
+			"1",
 			receiveObjName
 		});
 	}
