@@ -128,9 +128,9 @@ public class FBANDROIDManager : SDKPlatformBase
 		FBANDROIDManager.AppContext.Call(methodName, args);
 	}
 
-	public override void QuiteGame()
+	public override void QuitGame()
 	{
-		base.QuiteGame();
+		base.QuitGame();
 		GameUI_Con_Other_Confirm.Ins.SetConfirm(GameConfirmType.ALL, "確定退出遊戲嗎?");
 		GameUI_Con_Other_Confirm.Ins.InstanceUIObj();
 		GameUI_Confirm.Ins.clickConfirmCallBack += new GameUI_Confirm.ClickConfirmCallBack(this.ConfirmExitCallBack);

@@ -532,7 +532,7 @@ public class InitData : MonoBehaviour
 			StatisticsManager.Ins.Login();
 			break;
 		}
-		StatisticsManager.Ins.Upgarde();
+		StatisticsManager.Ins.Upgrade();
 	}
 
 	private void ThreadStartAndInit()

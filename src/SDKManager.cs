@@ -72,7 +72,7 @@ public class SDKManager : MonoBehaviour
     {
         if (Application.platform == RuntimePlatform.Android && Input.GetKeyDown(KeyCode.Escape))
         {
-            ((FBANDROIDManager)(ins.platformBaseIns)).QuiteGame();
+            ((FBANDROIDManager)(ins.platformBaseIns)).QuitGame();
         }
     }
 
@@ -115,7 +115,7 @@ public class SDKManager : MonoBehaviour
 
     public void TalkingDataStop()
     {
-        TalkingDataPlugin.SessionStoped();
+        TalkingDataPlugin.SessionStopped();
     }
 
     public void TalkingDataTracePlayerLevel()
@@ -582,7 +582,7 @@ public class SDKPlatformBase : MonoBehaviour
 
     }
 
-    public virtual void QuiteGame()
+    public virtual void QuitGame()
     {
         ;
     }

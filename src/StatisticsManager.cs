@@ -33,7 +33,7 @@ public class StatisticsManager : HxSingleton<StatisticsManager>
 		}
 	}
 
-	public void Upgarde()
+	public void Upgrade()
 	{
 		if (isInit)
 		{

@@ -19,7 +19,7 @@ public class TalkingDataPlugin
 		}
 	}
 
-	public static void SessionStoped()
+	public static void SessionStopped()
 	{
 		if ((Application.platform != RuntimePlatform.OSXEditor) && (Application.platform != RuntimePlatform.WindowsEditor))
 		{
