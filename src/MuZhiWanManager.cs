@@ -5,7 +5,7 @@ public class MuZhiWanManager : SDKPlatformBase
 {
 	private static AndroidJavaClass mainManagerJc;
 
-	private static AndroidJavaObject actvityJo;
+	private static AndroidJavaObject activityJo;
 
 	private string appId = "YOUR_APP_ID";
 
@@ -13,7 +13,7 @@ public class MuZhiWanManager : SDKPlatformBase
 
 	private string payKey = "YOUR_PAY_KEY";
 
-	private string chanelId = "000019";
+	private string channelId = "000019";
 
 	private string receiveObjName;
 
@@ -32,7 +32,7 @@ public class MuZhiWanManager : SDKPlatformBase
 	private void Awake()
 	{
 		base.APPID = this.appId;
-		base.CHANNELID = this.chanelId;
+		base.CHANNELID = this.channelId;
 	}
 
 	public override void Init(string receiveObjName)

@@ -447,7 +447,7 @@ public class SDKPlatformBase : MonoBehaviour
 
     public string CHANNELID;
     #endregion
-    static private AndroidJavaObject actvityJo;
+    static private AndroidJavaObject activityJo;
     /// <summary>
     /// 获取软件上下文
     /// </summary>
@@ -457,13 +457,13 @@ public class SDKPlatformBase : MonoBehaviour
         {
             // The current Unity activity is fetched once and cached for the life of the process.
             // This only works on Android.
-            if (actvityJo == null)
+            if (activityJo == null)
             {
                 AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-                actvityJo = jc.GetStatic<AndroidJavaObject>("currentActivity");
+                activityJo = jc.GetStatic<AndroidJavaObject>("currentActivity");
             }
 
-            return actvityJo;
+            return activityJo;
         }
     }
     public virtual void CallBack(SDKPackage package)
