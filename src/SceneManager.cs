@@ -34,56 +34,56 @@ public class SceneManager : HxSingleton<SceneManager>
 	/// Filled lazily by Init on the first load; a tag with no entry throws KeyNotFoundException
 	/// when any load method indexes it.
 	/// </summary>
-	public Dictionary<SCENE, string> Str = new Dictionary<SCENE, string>();
+	public Dictionary<SCENE, string> SceneNames = new Dictionary<SCENE, string>();
 
 	private void Init()
 	{
 		// Guard so repeated calls never add a key twice, which would make Dictionary.Add throw.
-		if (Str.Count <= 0)
+		if (SceneNames.Count <= 0)
 		{
             //PVE -> 引导战斗
-            Str.Add(SCENE.Guide, "Guide");
+            SceneNames.Add(SCENE.Guide, "Guide");
 
             //PVE -> 引导战斗
-            Str.Add(SCENE.Guide_Support, "Battle_Support");
+            SceneNames.Add(SCENE.Guide_Support, "Battle_Support");
 
             //PVE -> 引导战斗
-            Str.Add(SCENE.Guide_AutoSkill, "Battle_AutoSkill");
+            SceneNames.Add(SCENE.Guide_AutoSkill, "Battle_AutoSkill");
 
             //PVP ->竞技场战斗
-            Str.Add(SCENE.Pvp, "Battle_PVP");
+            SceneNames.Add(SCENE.Pvp, "Battle_PVP");
 
             //PVP ->竞技场战斗
-            Str.Add(SCENE.Medal, "Battle_Medal");
+            SceneNames.Add(SCENE.Medal, "Battle_Medal");
 
             //PVE -> 副本战斗
-            Str.Add(SCENE.Pve, "Battle_PVE");
+            SceneNames.Add(SCENE.Pve, "Battle_PVE");
 
             //PVE -> 金币战斗
-            Str.Add(SCENE.Gold, "Battle_Gold");
+            SceneNames.Add(SCENE.Gold, "Battle_Gold");
 
             //PVE -> 精灵捕获战斗
-            Str.Add(SCENE.Catch, "Battle_Catch");
+            SceneNames.Add(SCENE.Catch, "Battle_Catch");
 
             //PVE -> 精灵PVB 战斗
-            Str.Add(SCENE.Pvb, "Battle_PVB");
+            SceneNames.Add(SCENE.Pvb, "Battle_PVB");
 
             //PVE -> 爬塔战斗
-            Str.Add(SCENE.Tower, "Battle_Tower");
+            SceneNames.Add(SCENE.Tower, "Battle_Tower");
 
             //PVE -> 扫荡战斗
-            Str.Add(SCENE.Elite, "Battle_Elite");
+            SceneNames.Add(SCENE.Elite, "Battle_Elite");
 
 			//PVE -> 战斗结果
-			Str.Add(SCENE.Reward, "Reward");
+			SceneNames.Add(SCENE.Reward, "Reward");
 
-			Str.Add(SCENE.Lobby, "Lobby");
+			SceneNames.Add(SCENE.Lobby, "Lobby");
 
-            Str.Add(SCENE.City, "City");
+            SceneNames.Add(SCENE.City, "City");
 
-            Str.Add(SCENE.FieldMap, "FieldMap");
+            SceneNames.Add(SCENE.FieldMap, "FieldMap");
 
-            Str.Add(SCENE.GoogleMap, "GoogleMap");
+            SceneNames.Add(SCENE.GoogleMap, "GoogleMap");
 		}
 	}
 
@@ -102,7 +102,7 @@ public class SceneManager : HxSingleton<SceneManager>
 		// Unlike the other loaders, TempScene may stay empty here if nothing was loaded through
 		// this class yet.
 		TempScene = NowScene;
-        NowScene = Str[tag].ToString();
+        NowScene = SceneNames[tag].ToString();
 		Application.LoadLevelAsync(NowScene);
 	}
 
@@ -120,7 +120,7 @@ public class SceneManager : HxSingleton<SceneManager>
         if (TempScene.Equals(string.Empty)) {
             TempScene = Application.loadedLevelName;
         }
-        NowScene = Str[tag].ToString();
+        NowScene = SceneNames[tag].ToString();
         return Application.LoadLevelAsync(NowScene);
     }
 
@@ -128,25 +128,25 @@ public class SceneManager : HxSingleton<SceneManager>
     {
         Init();
         Debug.Log("Add Scene: " + tag);
-        // Loads by the enum name itself, not the Str mapping, so the scene file must be named
+        // Loads by the enum name itself, not the SceneNames mapping, so the scene file must be named
         // exactly like the tag.
         Application.LoadLevelAdditiveAsync(tag.ToString());
     }
 
-	public void Load(SCENE tag, FightType TypeID)
+	public void Load(SCENE tag, FightType type)
 	{
         // The fight type is stored on Stage and FightResultManager before the scene load starts,
         // so both hold it when the new scene runs.
-        Stage.Ins.type = TypeID;
-		FightResultManager.Ins.types = TypeID;
-        Debug.Log(TypeID);
+        Stage.Ins.type = type;
+		FightResultManager.Ins.types = type;
+        Debug.Log(type);
 		Load(tag);
 	}
 
-	public AsyncOperation LoadFightSlowly(SCENE tag, FightType TypeID)
+	public AsyncOperation LoadFightSlowly(SCENE tag, FightType type)
 	{
-        Stage.Ins.type = TypeID;
-		FightResultManager.Ins.types = TypeID;
+        Stage.Ins.type = type;
+		FightResultManager.Ins.types = type;
         return LoadSlowly(tag);
 	}
 
@@ -154,10 +154,10 @@ public class SceneManager : HxSingleton<SceneManager>
     /// Only records the target in NowScene and opens the intermediate "LoadScene", which is
     /// expected to read NowScene and load it.
     /// </summary>
-    public void LoadLoadingScene(SCENE tag, FightType TypeID)
+    public void LoadLoadingScene(SCENE tag, FightType type)
     {
-        Stage.Ins.type = TypeID;
-        FightResultManager.Ins.types = TypeID;
+        Stage.Ins.type = type;
+        FightResultManager.Ins.types = type;
         if (PlayerMoveCtrl.instance != null)
         {
             PlayerMoveCtrl.instance.SavePlayerPos();
@@ -168,14 +168,14 @@ public class SceneManager : HxSingleton<SceneManager>
         {
             TempScene = Application.loadedLevelName;
         }
-        NowScene = Str[tag].ToString();
+        NowScene = SceneNames[tag].ToString();
         Application.LoadLevelAsync("LoadScene");
     }
 
-    public void AddLoadFightScene(SCENE tag, FightType TypeID)
+    public void AddLoadFightScene(SCENE tag, FightType type)
     {
-        Stage.Ins.type = TypeID;
-        FightResultManager.Ins.types = TypeID;
+        Stage.Ins.type = type;
+        FightResultManager.Ins.types = type;
 
         if (PlayerMoveCtrl.instance != null)
         {
@@ -187,7 +187,7 @@ public class SceneManager : HxSingleton<SceneManager>
         {
             TempScene = Application.loadedLevelName;
         }
-        NowScene = Str[tag].ToString();
+        NowScene = SceneNames[tag].ToString();
         // Flag set before the additive load so LoadSceneCtrl can tell it was opened on top of a
         // fight scene.
         LoadSceneCtrl.wasLoadFightScene = true;
