@@ -102,7 +102,7 @@ public class SceneManager : HxSingleton<SceneManager>
 		// Unlike the other loaders, TempScene may stay empty here if nothing was loaded through
 		// this class yet.
 		TempScene = NowScene;
-        NowScene = SceneNames[tag].ToString();
+        NowScene = SceneNames[tag];
 		Application.LoadLevelAsync(NowScene);
 	}
 
@@ -120,7 +120,7 @@ public class SceneManager : HxSingleton<SceneManager>
         if (TempScene.Equals(string.Empty)) {
             TempScene = Application.loadedLevelName;
         }
-        NowScene = SceneNames[tag].ToString();
+        NowScene = SceneNames[tag];
         return Application.LoadLevelAsync(NowScene);
     }
 
@@ -168,7 +168,7 @@ public class SceneManager : HxSingleton<SceneManager>
         {
             TempScene = Application.loadedLevelName;
         }
-        NowScene = SceneNames[tag].ToString();
+        NowScene = SceneNames[tag];
         Application.LoadLevelAsync("LoadScene");
     }
 
@@ -187,7 +187,7 @@ public class SceneManager : HxSingleton<SceneManager>
         {
             TempScene = Application.loadedLevelName;
         }
-        NowScene = SceneNames[tag].ToString();
+        NowScene = SceneNames[tag];
         // Flag set before the additive load so LoadSceneCtrl can tell it was opened on top of a
         // fight scene.
         LoadSceneCtrl.wasLoadFightScene = true;
