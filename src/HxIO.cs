@@ -2,14 +2,14 @@ using UnityEngine;
 
 public class HxIO : HxSingleton<HxIO>
 {
-    bool NONE = false;
+    bool emergency = false;
 
     bool SBDragon = false;
 
     public bool IsEmergency
     {
-        get { return NONE; }
-        set { NONE = value; }
+        get { return emergency; }
+        set { emergency = value; }
     }
 
     public bool IsSBDragon
