@@ -3,8 +3,8 @@ using System.Collections.Generic;
 
 public class ApplyServer : HxSingleton<ApplyServer>
 {
-    List<BundleData> ApplyBD = new List<BundleData>();
-    List<FightDataCtrl> PetMod = new List<FightDataCtrl>();
+    List<BundleData> applyBundles = new List<BundleData>();
+    List<FightDataCtrl> fightDatas = new List<FightDataCtrl>();
 
     public ApplyServer()
     {
@@ -13,21 +13,21 @@ public class ApplyServer : HxSingleton<ApplyServer>
 
     /// <summary>
     /// Lists every player and enemy creature model not yet in ModPrefab as a Pet bundle to fetch.
-    /// PetMod is cleared on each call; ApplyBD is handed on and started anew by SendApply.
+    /// fightDatas is cleared on each call; applyBundles is handed on and started anew by SendApply.
     /// </summary>
     public void ApplyPet(PetMaker.TYPE type)
     {
-        PetMod.Clear();
+        fightDatas.Clear();
 
         PlayerApply();
         EnemyApply(type);
 
-        for (int i = 0; i < PetMod.Count; ++i)
+        for (int i = 0; i < fightDatas.Count; ++i)
         {
-            FightDataCtrl FDC = PetMod[i];
-            for (int j = 0; j < FDC.fighters.Count; ++j)
+            FightDataCtrl fightData = fightDatas[i];
+            for (int j = 0; j < fightData.fighters.Count; ++j)
             {
-                Fighter fighter = FDC.fighters[j];
+                Fighter fighter = fightData.fighters[j];
                 // Fighter slots may hold null, and those are skipped.
                 if (fighter != null)
                 {
@@ -37,7 +37,7 @@ public class ApplyServer : HxSingleton<ApplyServer>
                         BundleData bd = new BundleData();
                         bd.type = BundleType.Pet;
                         bd.modName = fighter.monsterName;
-                        ApplyBD.Add(bd);
+                        applyBundles.Add(bd);
                     }
                     else
                     {
@@ -51,7 +51,7 @@ public class ApplyServer : HxSingleton<ApplyServer>
     //申请PVE
     private void PlayerApply()
     {
-        PetMod.Add(HxSingleton<FightData>.Ins.playerFightDatas);
+        fightDatas.Add(HxSingleton<FightData>.Ins.playerFightDatas);
     }
 
     //申请pet
@@ -64,14 +64,14 @@ public class ApplyServer : HxSingleton<ApplyServer>
             case PetMaker.TYPE.PVE:
                 for (int i = 0; i < HxSingleton<FightData>.Ins.enemyPVEFightDatas.Count; ++i)
                 {
-                    PetMod.Add(HxSingleton<FightData>.Ins.enemyPVEFightDatas[i]);
+                    fightDatas.Add(HxSingleton<FightData>.Ins.enemyPVEFightDatas[i]);
                 }
                 break;
             case PetMaker.TYPE.PVP:
-                PetMod.Add(HxSingleton<FightData>.Ins.enemyPVPFightDatas);
+                fightDatas.Add(HxSingleton<FightData>.Ins.enemyPVPFightDatas);
                 break;
             case PetMaker.TYPE.TOWER:
-                PetMod.Add(HxSingleton<FightData>.Ins.enemyTowerFightDatas);            
+                fightDatas.Add(HxSingleton<FightData>.Ins.enemyTowerFightDatas);            
                 break;
             default:
                 break;
@@ -86,10 +86,10 @@ public class ApplyServer : HxSingleton<ApplyServer>
         if (!HxSingleton<ModxIO>.Ins.ModPrefab.Check(HxSingleton<Stage>.Ins.CJID))
         {
             Debug.Log("向服务器申请: " + HxSingleton<Stage>.Ins.CJID);
-            BundleData MapApply = new BundleData();
-            MapApply.type = BundleType.BattleField;
-            MapApply.modName = HxSingleton<Stage>.Ins.CJID;
-            ApplyBD.Add(MapApply);
+            BundleData mapBundle = new BundleData();
+            mapBundle.type = BundleType.BattleField;
+            mapBundle.modName = HxSingleton<Stage>.Ins.CJID;
+            applyBundles.Add(mapBundle);
         }
     }
 
@@ -100,7 +100,7 @@ public class ApplyServer : HxSingleton<ApplyServer>
     {
         ApplyPet(type);
         ApplyMap();
-        DownloadAssetAndScene.ins.StartLoad(ApplyBD);
-        ApplyBD = new List<BundleData>();
+        DownloadAssetAndScene.ins.StartLoad(applyBundles);
+        applyBundles = new List<BundleData>();
     }
 }
