@@ -221,18 +221,18 @@ public class AssetManager : MonoBehaviour {
   #region 3D模型相关
   public void Check3dModel()
   {    
-    string url = null;
+    string configFile = null;
     if (Application.platform == RuntimePlatform.IPhonePlayer)
     {
-      url = "IOS_3DModelVersionConfig.txt";
+      configFile = "IOS_3DModelVersionConfig.txt";
 
     }
     else
     {
-      url = "Android_3DModelVersionConfig.txt";
+      configFile = "Android_3DModelVersionConfig.txt";
     }
-    string fullUrl = AssetBundleTools.GetAssetBundleURL(url);
-    StartCoroutine(Download3DModelConfigBundle(fullUrl));
+    string url = AssetBundleTools.GetAssetBundleURL(configFile);
+    StartCoroutine(Download3DModelConfigBundle(url));
   }
 
   IEnumerator Download3DModelConfigBundle(string url)
