@@ -54,7 +54,6 @@ public class AssetManager : MonoBehaviour {
 
           //首先判断文件存在否，如果路径中含有文件名则需要判断是否含有该文件
           bool ifNeedDownloadUI = false;
-          MD5CryptoServiceProvider md5Generator = new MD5CryptoServiceProvider();
           foreach (KeyValuePair<string, string> kvp in uictrlDic)
           {
             string localPath = AssetBundleTools.GetUISavePath(kvp.Key) + kvp.Key;
@@ -314,7 +313,6 @@ public class AssetManager : MonoBehaviour {
   void CheckAssetBundleVersions(List<VersionCtrl> newVersions)
   {
     Dictionary<string, VersionCtrl> dic = new Dictionary<string, VersionCtrl>();
-    MD5CryptoServiceProvider md5Generator = new MD5CryptoServiceProvider();
     foreach (VersionCtrl ctrl in newVersions)
     {
       string fileName = ctrl.fileName;
