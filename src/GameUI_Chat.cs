@@ -66,7 +66,7 @@ public class GameUI_Chat : GameUI
 
 	private IEnumerator SendChat(string action, string body, Action<Response> handler)
 	{
-		using (WWW w = new WWW(NetBase.ChatUrl + "/" + action, (body == null) ? null : Encoding.UTF8.GetBytes(body), NetBase.hash))
+		using (WWW w = new WWW(NetBase.ChatUrl + "/" + action, (body == null) ? null : Encoding.UTF8.GetBytes(body), NetBase.headers))
 		{
 			yield return w;
 			if (w.error != null)

@@ -60,8 +60,8 @@ public class GameUpBoard:MonoBehaviour
         {
             www.Dispose();
         }
-        // Sends the NetBase.hash headers with a null body.
-        www = new WWW(url, null, NetBase.hash);
+        // Sends the NetBase.headers with a null body.
+        www = new WWW(url, null, NetBase.headers);
     }
 
 }

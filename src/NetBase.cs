@@ -10,14 +10,14 @@ public static class NetBase
 	public static string CDNUrl = string.Empty;
 	public static string ChatUrl = string.Empty;
 	public static string LogicUrl = string.Empty;
-	public static Dictionary<string, string> hash = new Dictionary<string, string>();
+	public static Dictionary<string, string> headers = new Dictionary<string, string>();
 	public static List<ServerList> serverList = new List<ServerList>();
 
 	public static void Init(SDKPlatformType type)
 	{
 		FirstUrl = Environment.GetEnvironmentVariable("GAME_SERVER") ?? string.Empty;
-		hash.Clear();
-		hash["platformType"] = ((int)type).ToString();
+		headers.Clear();
+		headers["platformType"] = ((int)type).ToString();
 	}
 
 	public static int GetServerIndex()
@@ -47,6 +47,6 @@ public static class NetBase
 				ChatUrl = server.chatUrl;
 			}
 		}
-		hash["serverId"] = index.ToString();
+		headers["serverId"] = index.ToString();
 	}
 }

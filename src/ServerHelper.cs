@@ -30,7 +30,7 @@ public class ServerHelper : MonoBehaviour
 	{
 		StartCoroutine(Request(NetBase.FirstUrl + "/webservice/session", "{\"deviceId\":\"" + InitData.Instance.deviceId + "\"}", delegate(Response res)
 		{
-			NetBase.hash["sessionId"] = res.value;
+			NetBase.headers["sessionId"] = res.value;
 			handler(res);
 		}));
 	}
@@ -47,7 +47,7 @@ public class ServerHelper : MonoBehaviour
 
 	private IEnumerator Request(string url, string body, Action<Response> handler)
 	{
-		using (WWW w = new WWW(url, (body == null) ? null : Encoding.UTF8.GetBytes(body), NetBase.hash))
+		using (WWW w = new WWW(url, (body == null) ? null : Encoding.UTF8.GetBytes(body), NetBase.headers))
 		{
 			yield return w;
 			if (w.error != null)

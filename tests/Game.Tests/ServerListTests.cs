@@ -34,7 +34,7 @@ namespace Game.Tests
 
 			Row(0).gameObject.SendMessage("OnClick");
 			Assert.Equal(1, NetBase.GetServerIndex());
-			Assert.Equal("1", NetBase.hash["serverId"]);
+			Assert.Equal("1", NetBase.headers["serverId"]);
 		}
 
 		[Fact]
