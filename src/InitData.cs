@@ -307,8 +307,8 @@ public class InitData : MonoBehaviour
 			}
 			else
 			{
-				UTF8Encoding unicode = new UTF8Encoding();
-				string config = unicode.GetString(w.bytes);
+				UTF8Encoding utf8 = new UTF8Encoding();
+				string config = utf8.GetString(w.bytes);
 				Debug.Log(config);
 				versionUpdateConfigDic = JsonUtil.DeserializeObject<Dictionary<string, VersionUpdateConfigCtrl>>(config);
 				DownloadVersionUpdateConfigOver();
@@ -669,8 +669,8 @@ public class InitData : MonoBehaviour
 				Debug.Log(w_lock.error);
 				yield break;
 			}
-			UTF8Encoding unicode_lock = new UTF8Encoding();
-			string lockVal = unicode_lock.GetString(w_lock.bytes);
+			UTF8Encoding utf8_lock = new UTF8Encoding();
+			string lockVal = utf8_lock.GetString(w_lock.bytes);
 			Debug.Log(lockVal);
 			string[] array = lockVal.Split('_');
 			for (int i = 0; i < array.Length; i++)
