@@ -16,7 +16,7 @@ public class GameUI_Ctrl_Chat : MonoBehaviour {
     public UILabel label_Other_Content;
     public UILabel label_Self_Content;
 
-    private string playerName;
+    private string senderName;
 
     void OnDestroy()
     {
@@ -26,9 +26,9 @@ public class GameUI_Ctrl_Chat : MonoBehaviour {
 
     public void Init(ServerChatCtrl ctrl)
     {
-        playerName = ctrl.name;
+        senderName = ctrl.name;
         // Matching is by name alone, and a null sender name throws here.
-        if (playerName.Equals(GamePlayer.Instance.data.playerName))
+        if (senderName.Equals(GamePlayer.Instance.data.playerName))
         {
             root_Other.SetActive(false);
             root_Self.SetActive(true);
@@ -49,6 +49,6 @@ public class GameUI_Ctrl_Chat : MonoBehaviour {
     void ClickDisplayInfo()
     {
         // Clicking looks up the sender by name.
-        GameUI_Chat.Ins.SearchPlayer(playerName);
+        GameUI_Chat.Ins.SearchPlayer(senderName);
     }
 }
