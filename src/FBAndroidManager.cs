@@ -38,16 +38,16 @@ public class FBANDROIDManager : SDKPlatformBase
 	public override void LoginCallBack(SDKPackage package)
 	{
 		base.LoginCallBack(package);
-		SDKPackage sDKPackage = new SDKPackage();
-		sDKPackage.platformType = 23.ToString();
-		sDKPackage.msgType = 1.ToString();
-		sDKPackage.uuId = InitData.Instance.deviceId;
-		sDKPackage.userId = package.userId;
+		SDKPackage loginPackage = new SDKPackage();
+		loginPackage.platformType = ((int)SDKPlatformType.FBANDROID).ToString();
+		loginPackage.msgType = ((int)SDKMsgType.LOGIN).ToString();
+		loginPackage.uuId = InitData.Instance.deviceId;
+		loginPackage.userId = package.userId;
 		this.uId = package.userId;
-		sDKPackage.appId = this.appId.ToString();
-		sDKPackage.sessionOrToken = package.sessionOrToken;
-		sDKPackage.zone = NetBase.GetServerIndex().ToString();
-		SDKServer.Ins.SDKLogin(sDKPackage);
+		loginPackage.appId = this.appId;
+		loginPackage.sessionOrToken = package.sessionOrToken;
+		loginPackage.zone = NetBase.GetServerIndex().ToString();
+		SDKServer.Ins.SDKLogin(loginPackage);
 		SDKManager.ins.userInfo.userId = package.userId;
 	}
 
@@ -128,9 +128,9 @@ public class FBANDROIDManager : SDKPlatformBase
 		FBANDROIDManager.AppContext.Call(methodName, args);
 	}
 
-	public override void QuiteGame()
+	public override void QuitGame()
 	{
-		base.QuiteGame();
+		base.QuitGame();
 		GameUI_Con_Other_Confirm.Ins.SetConfirm(GameConfirmType.ALL, "確定退出遊戲嗎?");
 		GameUI_Con_Other_Confirm.Ins.InstanceUIObj();
 		GameUI_Confirm.Ins.clickConfirmCallBack += new GameUI_Confirm.ClickConfirmCallBack(this.ConfirmExitCallBack);

@@ -307,8 +307,8 @@ public class InitData : MonoBehaviour
 			}
 			else
 			{
-				UTF8Encoding unicode = new UTF8Encoding();
-				string config = unicode.GetString(w.bytes);
+				UTF8Encoding utf8 = new UTF8Encoding();
+				string config = utf8.GetString(w.bytes);
 				Debug.Log(config);
 				versionUpdateConfigDic = JsonUtil.DeserializeObject<Dictionary<string, VersionUpdateConfigCtrl>>(config);
 				DownloadVersionUpdateConfigOver();
@@ -342,55 +342,55 @@ public class InitData : MonoBehaviour
 		VersionUpdateConfigCtrl versionUpdateConfigCtrl = versionUpdateConfigDic[SDKManager.ins.platformType.ToString()];
 		Debug.Log(versionUpdateConfigCtrl.lowVersion);
 		Debug.Log(versionUpdateConfigCtrl.newVersion);
-		string[] array = localGameVersion.Split('.');
-		string[] array2 = versionUpdateConfigCtrl.lowVersion.Split('.');
-		string[] array3 = versionUpdateConfigCtrl.newVersion.Split('.');
-		List<int> list = new List<int>();
-		List<int> list2 = new List<int>();
-		List<int> list3 = new List<int>();
+		string[] localParts = localGameVersion.Split('.');
+		string[] lowParts = versionUpdateConfigCtrl.lowVersion.Split('.');
+		string[] newParts = versionUpdateConfigCtrl.newVersion.Split('.');
+		List<int> localVersion = new List<int>();
+		List<int> lowVersion = new List<int>();
+		List<int> newVersion = new List<int>();
 		for (int i = 0; i < 6; i++)
 		{
-			if (i < array.Length)
+			if (i < localParts.Length)
 			{
-				list.Add(int.Parse(array[i]));
+				localVersion.Add(int.Parse(localParts[i]));
 			}
 			else
 			{
-				list.Add(0);
+				localVersion.Add(0);
 			}
-			if (i < array2.Length)
+			if (i < lowParts.Length)
 			{
-				list2.Add(int.Parse(array2[i]));
-			}
-			else
-			{
-				list2.Add(0);
-			}
-			if (i < array3.Length)
-			{
-				list3.Add(int.Parse(array3[i]));
+				lowVersion.Add(int.Parse(lowParts[i]));
 			}
 			else
 			{
-				list3.Add(0);
+				lowVersion.Add(0);
+			}
+			if (i < newParts.Length)
+			{
+				newVersion.Add(int.Parse(newParts[i]));
+			}
+			else
+			{
+				newVersion.Add(0);
 			}
 		}
-		int num2 = 0;
-		int num3 = 0;
+		int lowCompare = 0;
+		int newCompare = 0;
 		for (int j = 0; j < 6; j++)
 		{
-			if (num2 == 0)
+			if (lowCompare == 0)
 			{
-				num2 = list2[j].CompareTo(list[j]);
+				lowCompare = lowVersion[j].CompareTo(localVersion[j]);
 			}
-			if (num3 == 0)
+			if (newCompare == 0)
 			{
-				num3 = list3[j].CompareTo(list[j]);
+				newCompare = newVersion[j].CompareTo(localVersion[j]);
 			}
 		}
-		if (num3 > 0)
+		if (newCompare > 0)
 		{
-			if (num2 > 0)
+			if (lowCompare > 0)
 			{
 				return GameUpdateState.REQUIREUPDATE;
 			}
@@ -496,8 +496,7 @@ public class InitData : MonoBehaviour
 			game.InitGameData();
 			GameUI_Ctrl_LoginBar.ins.SetBarValue(BarType.InitGameData, i + 1, gameList.Count);
 			yield return 0;
-			int num = i + 1;
-			i = num;
+			i++;
 		}
 		InitGameDataOver();
 		GameUI_Ctrl_LoginBar.ins.gameObject.SetActive(false);
@@ -533,7 +532,7 @@ public class InitData : MonoBehaviour
 			StatisticsManager.Ins.Login();
 			break;
 		}
-		StatisticsManager.Ins.Upgarde();
+		StatisticsManager.Ins.Upgrade();
 	}
 
 	private void ThreadStartAndInit()
@@ -616,25 +615,25 @@ public class InitData : MonoBehaviour
 
 	private void CheckConfigInfoHandler(Response res)
 	{
-		string text = res.value.Replace(".assetbundle", string.Empty);
-		Dictionary<string, string> dictionary = JsonUtil.DeserializeObject<Dictionary<string, string>>(text);
-		SetCDNServer(dictionary["cdnServer"]);
+		string configJson = res.value.Replace(".assetbundle", string.Empty);
+		Dictionary<string, string> configInfo = JsonUtil.DeserializeObject<Dictionary<string, string>>(configJson);
+		SetCDNServer(configInfo["cdnServer"]);
 		switch (Application.platform)
 		{
 		case RuntimePlatform.Android:
-			nowMD5 = dictionary["GameDatas_AND"];
+			nowMD5 = configInfo["GameDatas_AND"];
 			break;
 		case RuntimePlatform.WindowsPlayer:
-			nowMD5 = dictionary["GameDatas"];
+			nowMD5 = configInfo["GameDatas"];
 			break;
 		case RuntimePlatform.IPhonePlayer:
-			nowMD5 = dictionary["GameDatas_IOS"];
+			nowMD5 = configInfo["GameDatas_IOS"];
 			break;
 		case RuntimePlatform.WindowsEditor:
-			nowMD5 = dictionary["GameDatas_AND"];
+			nowMD5 = configInfo["GameDatas_AND"];
 			break;
 		case RuntimePlatform.OSXEditor:
-			nowMD5 = dictionary["GameDatas_IOS"];
+			nowMD5 = configInfo["GameDatas_IOS"];
 			break;
 		}
 		GameUI_NetingEx.Ins.AppearNetingUI();
@@ -670,8 +669,8 @@ public class InitData : MonoBehaviour
 				Debug.Log(w_lock.error);
 				yield break;
 			}
-			UTF8Encoding unicode_lock = new UTF8Encoding();
-			string lockVal = unicode_lock.GetString(w_lock.bytes);
+			UTF8Encoding utf8_lock = new UTF8Encoding();
+			string lockVal = utf8_lock.GetString(w_lock.bytes);
 			Debug.Log(lockVal);
 			string[] array = lockVal.Split('_');
 			for (int i = 0; i < array.Length; i++)
@@ -894,8 +893,7 @@ public class InitData : MonoBehaviour
 			loadBarIndex++;
 			GameUI_Ctrl_LoginBar.ins.SetBarValue(BarType.InitClientData, i + 1, clientDataList.Count);
 			yield return 0;
-			int num = i + 1;
-			i = num;
+			i++;
 		}
 		PlayerPrefs.Save();
 		LoginCtrl.GetPlayerDataOrSetNickName();

@@ -5,7 +5,7 @@ public class MuZhiWanManager : SDKPlatformBase
 {
 	private static AndroidJavaClass mainManagerJc;
 
-	private static AndroidJavaObject actvityJo;
+	private static AndroidJavaObject activityJo;
 
 	private string appId = "YOUR_APP_ID";
 
@@ -13,7 +13,7 @@ public class MuZhiWanManager : SDKPlatformBase
 
 	private string payKey = "YOUR_PAY_KEY";
 
-	private string chanelId = "000019";
+	private string channelId = "000019";
 
 	private string receiveObjName;
 
@@ -32,20 +32,18 @@ public class MuZhiWanManager : SDKPlatformBase
 	private void Awake()
 	{
 		base.APPID = this.appId;
-		base.CHANNELID = this.chanelId;
+		base.CHANNELID = this.channelId;
 	}
 
 	public override void Init(string receiveObjName)
 	{
 		base.Init(receiveObjName);
 		this.receiveObjName = receiveObjName;
-		bool flag = false;
-		string text = "1";
 		MuZhiWanManager.MzwInstance.CallStatic("MzwInit", new object[]
 		{
             MuZhiWanManager.AppContext,
-			flag,
-			text,
+			false,
+			"1",
 			receiveObjName
 		});
 	}
@@ -124,11 +122,11 @@ public class MuZhiWanManager : SDKPlatformBase
 		Debug.Log("unity login callback:" + package.toMyString());
 		if (package.errorMessage.Equals("1"))
 		{
-			SDKPackage sDKPackage = new SDKPackage();
-			sDKPackage.platformType = 9.ToString();
-			sDKPackage.sessionOrToken = package.sessionOrToken;
-			sDKPackage.uuId = InitData.Instance.deviceId;
-			SDKServer.Ins.SDKLogin(sDKPackage);
+			SDKPackage loginPackage = new SDKPackage();
+			loginPackage.platformType = ((int)SDKPlatformType.MUZHIWAN).ToString();
+			loginPackage.sessionOrToken = package.sessionOrToken;
+			loginPackage.uuId = InitData.Instance.deviceId;
+			SDKServer.Ins.SDKLogin(loginPackage);
 		}
 		else if (SDKManager.ins.isReLogin)
 		{
