@@ -111,12 +111,12 @@ public class GameUI_Ctrl_CatLottery : MonoBehaviour {
                 float rotation = bless.transform.localRotation.eulerAngles.z;
                 // Distance left to the target, wrapped into 0 to 360. For example, target 45 at
                 // rotation 300 gives -255 + 360 = 105.
-                float ceshi = stopAngle - rotation;
-                if (ceshi < 0)
-                    ceshi += 360;
+                float distance = stopAngle - rotation;
+                if (distance < 0)
+                    distance += 360;
                 // Slowing ends once the target is within 170 degrees; the stop phase then keeps
                 // spinning until it is within 60.
-                if (ceshi <= 170)
+                if (distance <= 170)
                 {
                     stop = true;
                     slow = false;
@@ -131,11 +131,11 @@ public class GameUI_Ctrl_CatLottery : MonoBehaviour {
             bless.transform.Rotate(0, 0, nowSpeed * Time.deltaTime);
 
             float rotation = bless.transform.localRotation.eulerAngles.z;
-            float ceshi = stopAngle - rotation;
-            if (ceshi < 0)
-                ceshi += 360;
+            float distance = stopAngle - rotation;
+            if (distance < 0)
+                distance += 360;
            
-            if (ceshi <= 60)
+            if (distance <= 60)
             {
                 // The bless object needs a TweenRotation; the tween makes the final turn to land
                 // exactly on stopAngle.
