@@ -49,8 +49,8 @@ public class GameUI_Ctrl_StoneItem : DynamicListItemBase
     public void Click()
     {
         // A stone whose type is already in proTypes is refused with a notice and is not selected.
-        List<GameProType> p = GameUI_GameStone.instance.proTypes;
-        if (p != null && p.Contains(stone.type))
+        List<GameProType> proTypes = GameUI_GameStone.instance.proTypes;
+        if (proTypes != null && proTypes.Contains(stone.type))
         {
             GameUI_Con_Other_Confirm.Ins.SetConfirm(GameConfirmType.SHOW, ClientLanguageData.Instance.GetLanguage(GameLanguage.LANG_140));
             GameUI_Con_Other_Confirm.Ins.InstanceUIObj();
@@ -58,21 +58,21 @@ public class GameUI_Ctrl_StoneItem : DynamicListItemBase
         else
         {
             // Only one stone is chosen at a time; the previous one is deselected by id.
-            GameStoneCtrl s = GameUI_Ctrl_StoneManager.instance.choosenStone;
+            GameStoneCtrl chosen = GameUI_Ctrl_StoneManager.instance.choosenStone;
 
-            if (s != null)
+            if (chosen != null)
             {
                 foreach (GameUI_Ctrl_StoneItem item in GameUI_Ctrl_StoneManager.instance.itemObjs)
                 {
                     // Stops at the first row with that id.
-                    if (item.stone.id.Equals(s.id))
+                    if (item.stone.id.Equals(chosen.id))
                     {
                         item.chooseTagObj.SetActive(false);
                         item.stone.isChoose = false;
                         break;
                     }
                 }
-                s.isChoose = false;
+                chosen.isChoose = false;
             }
 
             // Clicking the already chosen stone clears it above and sets it again here, tag too.

@@ -77,37 +77,37 @@ public class GameUI_Ctrl_StoneManager : DynamicListManagerBase
     public override void SetOneItem(DynamicListItemBase itemObj, object dataCtrl, int index)
     {
         base.SetOneItem(itemObj, dataCtrl, index);
-        GameUI_Ctrl_StoneItem stone = (GameUI_Ctrl_StoneItem)itemObj;
-        GameStoneCtrl sars = (GameStoneCtrl)dataCtrl;
+        GameUI_Ctrl_StoneItem item = (GameUI_Ctrl_StoneItem)itemObj;
+        GameStoneCtrl stoneCtrl = (GameStoneCtrl)dataCtrl;
         // Names are one-based: index 0 gives "item1".
-        stone.gameObject.name = "item" + (index + 1);
-        stone.iconTex.mainTexture = HxSingleton<HxIO>.Ins.LoadStone(sars.icon);
-        stone.nameLabel.text = sars.name;
-        stone.nameLabel.color = GameTools.GetSkillColor(sars.quality);
-        stone.qualityBgSprite.spriteName = "QualityBG_" + (int)sars.quality;
-        stone.levelLabel.text = "LV." + sars.level;
-        stone.qualityLabel.text = GetStoneQuality(sars.quality);
-        stone.skillLabel.text = GameTools.GetStoneAttributeDesc(sars.type) + sars.val;
-        stone.equitToLabel.text = GetEquitTo(sars);
-        stone.stone = sars;
+        item.gameObject.name = "item" + (index + 1);
+        item.iconTex.mainTexture = HxSingleton<HxIO>.Ins.LoadStone(stoneCtrl.icon);
+        item.nameLabel.text = stoneCtrl.name;
+        item.nameLabel.color = GameTools.GetSkillColor(stoneCtrl.quality);
+        item.qualityBgSprite.spriteName = "QualityBG_" + (int)stoneCtrl.quality;
+        item.levelLabel.text = "LV." + stoneCtrl.level;
+        item.qualityLabel.text = GetStoneQuality(stoneCtrl.quality);
+        item.skillLabel.text = GameTools.GetStoneAttributeDesc(stoneCtrl.type) + stoneCtrl.val;
+        item.equitToLabel.text = GetEquitTo(stoneCtrl);
+        item.stone = stoneCtrl;
         switch (stoneFromType)
         {
             case StoneFromType.BagChooseStone:
-                stone.chooseBtObj.SetActive(true);
-                stone.upgradeBtObj.SetActive(false);
+                item.chooseBtObj.SetActive(true);
+                item.upgradeBtObj.SetActive(false);
                 // Before any pick choosenStone is null, so Equals is false and no tag shows.
-                if (sars.Equals(choosenStone)) stone.chooseTagObj.SetActive(true);
-                else stone.chooseTagObj.SetActive(false);
+                if (stoneCtrl.Equals(choosenStone)) item.chooseTagObj.SetActive(true);
+                else item.chooseTagObj.SetActive(false);
                 break;
             case StoneFromType.BagUpgradeStone:
-                stone.chooseBtObj.SetActive(false);
-                stone.upgradeBtObj.SetActive(true);
+                item.chooseBtObj.SetActive(false);
+                item.upgradeBtObj.SetActive(true);
                 break;
             default:
                 break;
         }
 
-        stone.gameObject.SetActive(true);
+        item.gameObject.SetActive(true);
     }
 
     private string GetStoneQuality(QuType type)
