@@ -27,11 +27,11 @@ public class GameUI_Ctrl_GropItem : MonoBehaviour
         if (flag)
         {
             flag = false;
-            Test();
+            BindChildWidgets();
         }
     }
 
-    private void Test()
+    private void BindChildWidgets()
     {
         UILabel[] labels = gameObject.GetComponentsInChildren<UILabel>();
         foreach (var label in labels)
