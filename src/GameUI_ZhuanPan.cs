@@ -83,9 +83,9 @@ public class GameUI_ZhuanPan : GameUI
             {
                 case DropType.CARD:
                     items[i].GetComponent<GameUI_Ctrl_Icon>().Init(drawItem[i].dropId, DropType.CARD);
-                    ClientCardCtrl card_c = ClientCardData.Instance.GetClientCardCtrl(drawItem[i].dropId);
-                    item_icons[i].mainTexture = HxSingleton<HxIO>.Ins.LoadPetIcon(card_c.icon);
-                    item_bgs[i].mainTexture = HxSingleton<HxIO>.Ins.LoadPetIcon("Q_Lv" + card_c.quality);
+                    ClientCardCtrl card = ClientCardData.Instance.GetClientCardCtrl(drawItem[i].dropId);
+                    item_icons[i].mainTexture = HxSingleton<HxIO>.Ins.LoadPetIcon(card.icon);
+                    item_bgs[i].mainTexture = HxSingleton<HxIO>.Ins.LoadPetIcon("Q_Lv" + card.quality);
                     item_bgs[i].transform.localScale = new Vector3(90, 90, 0);
                     item_count[i].text = "X" + drawItem[i].count.ToString();
                     item_type[i].text = string.Empty;
@@ -95,9 +95,9 @@ public class GameUI_ZhuanPan : GameUI
                 // empty.
                 case DropType.CardChip:
                     items[i].GetComponent<GameUI_Ctrl_Icon>().Init(drawItem[i].dropId, DropType.CARD);
-                    ClientCardCtrl card_cc = ClientCardData.Instance.GetClientCardCtrl(drawItem[i].dropId);
-                    item_icons[i].mainTexture = HxSingleton<HxIO>.Ins.LoadPetIcon(card_cc.icon);
-                    item_bgs[i].mainTexture = HxSingleton<HxIO>.Ins.LoadPetIcon("Q_Lv" + card_cc.quality);
+                    ClientCardCtrl chipCard = ClientCardData.Instance.GetClientCardCtrl(drawItem[i].dropId);
+                    item_icons[i].mainTexture = HxSingleton<HxIO>.Ins.LoadPetIcon(chipCard.icon);
+                    item_bgs[i].mainTexture = HxSingleton<HxIO>.Ins.LoadPetIcon("Q_Lv" + chipCard.quality);
                     item_bgs[i].transform.localScale = new Vector3(90, 90, 0);
                     item_count[i].text = "X" + drawItem[i].count.ToString();
                     item_type[i].text = ClientLanguageData.Instance.GetLanguage(GameLanguage.LANG_53).Substring(0,1);
@@ -112,8 +112,8 @@ public class GameUI_ZhuanPan : GameUI
                     break;
                 case DropType.EquipmentChip:
                     items[i].GetComponent<GameUI_Ctrl_Icon>().Init(drawItem[i].dropId, DropType.EQUIP);
-                    ClientEquipmentCtrl equipc = ClientEquipment.Instance.GetEquipCtrl(drawItem[i].dropId);
-                    item_icons[i].mainTexture = HxSingleton<HxIO>.Ins.LoadEquip(equipc.icon);
+                    ClientEquipmentCtrl chipEquip = ClientEquipment.Instance.GetEquipCtrl(drawItem[i].dropId);
+                    item_icons[i].mainTexture = HxSingleton<HxIO>.Ins.LoadEquip(chipEquip.icon);
                     item_bgs[i].gameObject.SetActive(false);
                     item_count[i].text = "X" + drawItem[i].count.ToString();
                     item_type[i].text = ClientLanguageData.Instance.GetLanguage(GameLanguage.LANG_50).Substring(0,1);
@@ -311,8 +311,8 @@ public class GameUI_ZhuanPan : GameUI
         {
             // Only draws beyond the free ones are charged, e.g. 3 free left with a cost of 50
             // gives 7 × 50 = 350 diamonds.
-            int countn = 10 - GameActivities.Instance.remainFreeTime;
-            int gemCosts =  GameActivities.Instance.configGemCost* countn;
+            int paidCount = 10 - GameActivities.Instance.remainFreeTime;
+            int gemCosts =  GameActivities.Instance.configGemCost* paidCount;
             GameUI_Con_Other_Confirm.Ins.SetConfirm(GameConfirmType.ALL, string.Format("您確定花費{0}鑽石抽十次嗎？\n(其中免費{1}次)", gemCosts,GameActivities.Instance.remainFreeTime));
             GameUI_Con_Other_Confirm.Ins.InstanceUIObj();
             GameUI_Confirm.Ins.clickConfirmCallBack += new GameUI_Confirm.ClickConfirmCallBack(HandleclickTenConfirmCallBacks);
