@@ -294,14 +294,14 @@ public class GameUI_ZhuanPan : GameUI
             GameUI_Con_Other_Confirm.Ins.InstanceUIObj();
             // A handler is added on every paid click. Each handler removes itself when it fires,
             // so one confirm sends one draw.
-            GameUI_Confirm.Ins.clickConfirmCallBack += new GameUI_Confirm.ClickConfirmCallBack(HandleclickOneConfirmCallBacks);
+            GameUI_Confirm.Ins.clickConfirmCallBack += new GameUI_Confirm.ClickConfirmCallBack(HandleClickOneConfirmCallBack);
         }
         
     }
 
-    private void HandleclickOneConfirmCallBacks()
+    private void HandleClickOneConfirmCallBack()
     {
-        GameUI_Confirm.Ins.clickConfirmCallBack -= new GameUI_Confirm.ClickConfirmCallBack(HandleclickOneConfirmCallBacks);
+        GameUI_Confirm.Ins.clickConfirmCallBack -= new GameUI_Confirm.ClickConfirmCallBack(HandleClickOneConfirmCallBack);
         GameUI_Neting.Ins.OpenUI();
         ServerActivities.Instance.ServerLuckyOne();
     }
@@ -315,7 +315,7 @@ public class GameUI_ZhuanPan : GameUI
             int gemCosts =  GameActivities.Instance.configGemCost* paidCount;
             GameUI_Con_Other_Confirm.Ins.SetConfirm(GameConfirmType.ALL, string.Format("您確定花費{0}鑽石抽十次嗎？\n(其中免費{1}次)", gemCosts,GameActivities.Instance.remainFreeTime));
             GameUI_Con_Other_Confirm.Ins.InstanceUIObj();
-            GameUI_Confirm.Ins.clickConfirmCallBack += new GameUI_Confirm.ClickConfirmCallBack(HandleclickTenConfirmCallBacks);
+            GameUI_Confirm.Ins.clickConfirmCallBack += new GameUI_Confirm.ClickConfirmCallBack(HandleClickTenConfirmCallBack);
         }
         else
         {
@@ -325,9 +325,9 @@ public class GameUI_ZhuanPan : GameUI
         
     }
 
-    private void HandleclickTenConfirmCallBacks()
+    private void HandleClickTenConfirmCallBack()
     {
-        GameUI_Confirm.Ins.clickConfirmCallBack -= new GameUI_Confirm.ClickConfirmCallBack(HandleclickTenConfirmCallBacks);
+        GameUI_Confirm.Ins.clickConfirmCallBack -= new GameUI_Confirm.ClickConfirmCallBack(HandleClickTenConfirmCallBack);
         GameUI_Neting.Ins.OpenUI();
         GameActivities.Instance.GameLuckyTen();
     }
