@@ -15,7 +15,6 @@ public class GameUI_AwardItem : MonoBehaviour
     private void ButtonCamGetClick()
     {
         //点击该按钮获取级别奖励
-        var temp = gameObject.name;
-        GameLevelUp.Instance.GetLevelUpPrices(int.Parse(temp));
+        GameLevelUp.Instance.GetLevelUpPrices(int.Parse(gameObject.name));
     }
 }

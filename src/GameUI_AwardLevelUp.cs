@@ -137,7 +137,7 @@ public class GameUI_AwardLevelUp : GameUI
         }
         else if (tl.level >= 10 && tl.level < 100)
         {
-            awardClone.name = awardClone.name = "0" + tl.level.ToString();
+            awardClone.name = "0" + tl.level.ToString();
         }
         else
         {

@@ -160,9 +160,6 @@ public class GameUI_Ctrl_BtnOpenState : MonoBehaviour {
 
     private void IconHide()
     {
-        // This alpha is computed but never applied.
-        float alpha = 114.0f/255.0f;
-
         if (iconTexture != null)
         {
             iconTexture.enabled = false;

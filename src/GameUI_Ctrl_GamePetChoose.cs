@@ -308,10 +308,9 @@ public class GameUI_Ctrl_GamePetChoose : MonoBehaviour {
             NeedRef = true;
             refIndex = 0;
             ids.Clear();
-            int tempCount = gamePetList.Count;
             for (int i = pets.Count; i < 7; i++)
             {
-                if (i <= (tempCount - 1))
+                if (i <= (gamePetList.Count - 1))
                 {
                     ids.Add(gamePetList[i].id);
                 }
@@ -964,9 +963,7 @@ public class GameUI_Ctrl_GamePetChoose : MonoBehaviour {
     /// <returns></returns>
     public List<GameCardCtrl> GetBagCard()
     {
-        List<GameCardCtrl> allCard = GameCards.Instance.SortCardByQualityAndLevelDown(GameCards.Instance.allCardDic[eCardNature.None]);
-
-        return allCard;
+        return GameCards.Instance.SortCardByQualityAndLevelDown(GameCards.Instance.allCardDic[eCardNature.None]);
     }
     /// <summary>
     /// 获取升级调料列表
@@ -974,8 +971,7 @@ public class GameUI_Ctrl_GamePetChoose : MonoBehaviour {
     /// <returns></returns>
     public List<GameCardCtrl> GetUpgradeCards()
     {
-        List<GameCardCtrl> list = GameCards.Instance.GetUpgradeCard(removeList);
-        return list;
+        return GameCards.Instance.GetUpgradeCard(removeList);
     }
     /// <summary>
     /// 获取培育列表

@@ -152,7 +152,7 @@ public class GameUI_ZhuanPan : GameUI
         tip.text = string.Format("每抽壹次積分累計增加{0}分，每天可以免費抽取{1}次", GameActivities.Instance.configPointGet, GameActivities.Instance.configFreeTime);
         score = GameActivities.Instance.MyPoint;
         // The bar is full at 100 points, e.g. 35 points gives 0.35 and 150 points clamps to 1.
-        scoreSlider.sliderValue = Mathf.Clamp01((float)(score) / (float)100);
+        scoreSlider.sliderValue = Mathf.Clamp01(score / 100f);
         scoreText.text = score.ToString();
         int count = GameActivities.Instance.configBox.Count;
         // Only the first configBox.Count box slots are activated. boxs must hold at least that

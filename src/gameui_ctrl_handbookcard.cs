@@ -24,8 +24,7 @@ public class GameUI_Ctrl_HandbookCard : MonoBehaviour
         icon.mainTexture = HxIO.Ins.LoadPetIcon(card.icon);
         // The star sprite's width is 50 per star, for example 3 stars makes it 150 wide by 49
         // high.
-        var tem = new Vector3(50 * card.tinySpot, 49, 1);
-        star.transform.localScale = tem;
+        star.transform.localScale = new Vector3(50 * card.tinySpot, 49, 1);
         // Creatures the player has not collected are dimmed to 30% brightness.
         if (!GameAlmanac.Instance.JudgeInGainTotal(id))
         {
@@ -42,8 +41,7 @@ public class GameUI_Ctrl_HandbookCard : MonoBehaviour
         cardId = id;
         var card = ClientCardData.Instance.GetClientCardCtrl(id);
         icon.mainTexture = HxIO.Ins.LoadPetIcon(card.icon);
-        var tem = new Vector3(50 * card.tinySpot, 49, 1);
-        star.transform.localScale = tem;
+        star.transform.localScale = new Vector3(50 * card.tinySpot, 49, 1);
     }
 
     private void ClickShowCardDetail()
