@@ -39,13 +39,13 @@ public class GameUI_Ctrl_ChargeManager : DynamicListManagerBase {
             ctrlList = ClientVipData.Instance.firstChargeDic;
         }
 
-        ClientChargeCtrlNew ccc = new ClientChargeCtrlNew();
-        ccc.type = PayCardType.MONTH;
+        ClientChargeCtrlNew monthCard = new ClientChargeCtrlNew();
+        monthCard.type = PayCardType.MONTH;
         int money = ClientVipData.Instance.chargeEspCtrl.month.payMoney;
-        ccc.money = money;
-        ccc.desc = "連續30天，每天可領取120鑽石";
-        ccc.title = money + "台币月卡";
-        dataCtrlList.Add(ccc);
+        monthCard.money = money;
+        monthCard.desc = "連續30天，每天可領取120鑽石";
+        monthCard.title = money + "台币月卡";
+        dataCtrlList.Add(monthCard);
 
         foreach (KeyValuePair<string, ClientChargeCtrlNew> pair in ctrlList)
         {
