@@ -113,13 +113,13 @@ public class GameUI_GameUnion : GameUI
         // gem count, e.g. 500 gems minus a cost of 300 leaves 200. My-guild data is then fetched
         // before the my-guild screen opens.
         CloseUI(GameUIType.NONE);
-        int temp = ServerPlayer.Instance.data.gem - ClientBaseConfig.Instance.data.guildGem;
-        ServerPlayer.Instance.UpdatePlayer(temp, ServerPlayer.Instance.data.gold);
+        int gemLeft = ServerPlayer.Instance.data.gem - ClientBaseConfig.Instance.data.guildGem;
+        ServerPlayer.Instance.UpdatePlayer(gemLeft, ServerPlayer.Instance.data.gold);
         ServerGuild.Instance.getMyGuildCallBack += GuildBtnCallBack;
         ServerGuild.Instance.GetMyGuild();
     }
 
-    private void GuildBtnCallBack(bool isinguild)
+    private void GuildBtnCallBack(bool isInGuild)
     {
         ServerGuild.Instance.getMyGuildCallBack -= GuildBtnCallBack;
         GameUI_Con_MyUnion.Ins.InstanceUIObj();
