@@ -30,8 +30,8 @@ public class SelectPet_Bt_UI : MonoBehaviour
 
 
 
-    private float RoatSpeed = 10;
-    private GameObject mode;
+    private float RotateSpeed = 10;
+    private GameObject model;
 
 
 
@@ -41,7 +41,7 @@ public class SelectPet_Bt_UI : MonoBehaviour
         Pet_Skill_Quality = null;
         Pet_Icon = null;
         Sprite_Pet = null;
-        mode = null;
+        model = null;
         Ts_PetIcon = null;
         Sprite_Select = null;
     }
@@ -53,44 +53,44 @@ public class SelectPet_Bt_UI : MonoBehaviour
         // list.
         PetId = ClientBaseConfig.Instance.data.pet_born_candidate[index];
 
-        ClientCardCtrl cat = ClientCardData.Instance.GetClientCardCtrl(PetId);
+        ClientCardCtrl card = ClientCardData.Instance.GetClientCardCtrl(PetId);
 
-        modeId = cat.model;
+        modeId = card.model;
 
-        artifice.text = cat.artifice.ToString();
-        strength.text = cat.strength.ToString();
-        intelligence.text = cat.intelligence.ToString();
+        artifice.text = card.artifice.ToString();
+        strength.text = card.strength.ToString();
+        intelligence.text = card.intelligence.ToString();
         // Only the first skill of the pet is shown; skillId must hold at least one entry.
-        skill.text = ClientSkillData.Instance.dic[cat.skillId[0]].name;
-        nature.text = GameTools.GetNatureName((eCardNature)cat.nature);
-        Pet_Icon.mainTexture = HxSingleton<HxIO>.Ins.LoadPetIcon(cat.icon);
+        skill.text = ClientSkillData.Instance.dic[card.skillId[0]].name;
+        nature.text = GameTools.GetNatureName((eCardNature)card.nature);
+        Pet_Icon.mainTexture = HxSingleton<HxIO>.Ins.LoadPetIcon(card.icon);
         Pet_Icon.transform.localScale = new Vector3(80f, 80f, 80f);
         // The frame texture name is built from quality, e.g. quality 3 gives "Q_Lv3".
-        Sprite_Pet.mainTexture = HxSingleton<HxIO>.Ins.LoadPetIcon("Q_Lv" + cat.quality);
-        string path = ClientSkillData.Instance.dic[cat.skillId[0]].icon;
+        Sprite_Pet.mainTexture = HxSingleton<HxIO>.Ins.LoadPetIcon("Q_Lv" + card.quality);
+        string path = ClientSkillData.Instance.dic[card.skillId[0]].icon;
         Pet_Skill_Icon.mainTexture = HxSingleton<HxIO>.Ins.LoadSkill(path);
-        Pet_Skill_Quality.mainTexture = HxSingleton<HxIO>.Ins.LoadSkill("Q_" + ClientSkillData.Instance.dic[cat.skillId[0]].quality);
-        Pet_Name.text = cat.name;
+        Pet_Skill_Quality.mainTexture = HxSingleton<HxIO>.Ins.LoadSkill("Q_" + ClientSkillData.Instance.dic[card.skillId[0]].quality);
+        Pet_Name.text = card.name;
 
-        mode = HxSingleton<HxIO>.Ins.LoadPet(modeId);
+        model = HxSingleton<HxIO>.Ins.LoadPet(modeId);
 
-        mode.transform.parent = CreatPoint.transform;
-        mode.transform.localPosition = Vector3.zero;
-        mode.transform.localScale = new Vector3(22f, 22f, 22f);
+        model.transform.parent = CreatPoint.transform;
+        model.transform.localPosition = Vector3.zero;
+        model.transform.localScale = new Vector3(22f, 22f, 22f);
         // These four values are written straight into the quaternion fields in the order x, y, z,
         // w; this is not a 160 degree Euler turn.
-        mode.transform.localRotation = new Quaternion(Quaternion.identity.x, 160f, Quaternion.identity.y, Quaternion.identity.w);
+        model.transform.localRotation = new Quaternion(Quaternion.identity.x, 160f, Quaternion.identity.y, Quaternion.identity.w);
 
-        Transform[] tsModee = mode.GetComponentsInChildren<Transform>();
+        Transform[] modelParts = model.GetComponentsInChildren<Transform>();
         // Every child takes this button's layer so the camera that draws this UI also renders the
         // model.
-        foreach (Transform ts in tsModee)
+        foreach (Transform ts in modelParts)
         {
             ts.gameObject.layer = this.gameObject.layer;
         }
 
         // The initial state is applied only after the model exists, because both branches touch
-        // mode.
+        // model.
         if (isSelect)
         {
             OnSelected();
@@ -114,14 +114,14 @@ public class SelectPet_Bt_UI : MonoBehaviour
         DownloadAssetAndScene.ins.loadOnePetOKCallBack -= HandleloadOnePetOKCallBack;
 
         // The loaded asset is copied, so each button owns its own instance.
-        mode = Instantiate(loadObj) as GameObject;
+        model = Instantiate(loadObj) as GameObject;
 
-        mode.transform.parent = CreatPoint.transform;
-        mode.transform.localPosition = Vector3.zero;
-        mode.transform.localScale = new Vector3(22f, 22f, 22f);
-        mode.transform.localRotation = new Quaternion(Quaternion.identity.x, 160f, Quaternion.identity.y, Quaternion.identity.w);
-        Transform[] tsModee = mode.GetComponentsInChildren<Transform>();
-        foreach (Transform ts in tsModee)
+        model.transform.parent = CreatPoint.transform;
+        model.transform.localPosition = Vector3.zero;
+        model.transform.localScale = new Vector3(22f, 22f, 22f);
+        model.transform.localRotation = new Quaternion(Quaternion.identity.x, 160f, Quaternion.identity.y, Quaternion.identity.w);
+        Transform[] modelParts = model.GetComponentsInChildren<Transform>();
+        foreach (Transform ts in modelParts)
         {
             ts.gameObject.layer = this.gameObject.layer;
         }
@@ -142,9 +142,9 @@ public class SelectPet_Bt_UI : MonoBehaviour
     {
         isSelect = true;
         Pet_Attribute.SetActive(true);
-        mode.SetActive(true);
+        model.SetActive(true);
         // The turned model is put back into its starting pose every time it is selected.
-        mode.transform.localRotation = new Quaternion(Quaternion.identity.x, 160f, Quaternion.identity.y, Quaternion.identity.w);
+        model.transform.localRotation = new Quaternion(Quaternion.identity.x, 160f, Quaternion.identity.y, Quaternion.identity.w);
         TweenScale_PetIcon(true);
     }
 
@@ -152,7 +152,7 @@ public class SelectPet_Bt_UI : MonoBehaviour
     {
         isSelect = false;
         Pet_Attribute.SetActive(false);
-        mode.SetActive(false);
+        model.SetActive(false);
         TweenScale_PetIcon(false);
     }
 
@@ -186,8 +186,8 @@ public class SelectPet_Bt_UI : MonoBehaviour
     /// </summary>
     public void RotationLeft()
     {        
-        // With RoatSpeed 10 this is 100 degrees per second, e.g. 1.67 degrees at 60 fps.
-        mode.transform.Rotate(0, 10 * Time.deltaTime * RoatSpeed, 0);
+        // With RotateSpeed 10 this is 100 degrees per second, e.g. 1.67 degrees at 60 fps.
+        model.transform.Rotate(0, 10 * Time.deltaTime * RotateSpeed, 0);
     }
 
     /// <summary>
@@ -195,6 +195,6 @@ public class SelectPet_Bt_UI : MonoBehaviour
     /// </summary>
     public void RotationRight()
     {
-        mode.transform.Rotate(0, -10 * Time.deltaTime * RoatSpeed, 0);
+        model.transform.Rotate(0, -10 * Time.deltaTime * RotateSpeed, 0);
     }
 }
