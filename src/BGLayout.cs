@@ -10,7 +10,7 @@ public class BGLayout : MonoBehaviour
 
     float mTime = 1;
 
-    float Cyrcle = 1f;
+    float Cycle = 1f;
 
     void Start()
     {
@@ -20,11 +20,11 @@ public class BGLayout : MonoBehaviour
 
     void LateUpdate()
     {
-        // Uses the fixed step and not the frame time, so the once-per-Cyrcle refresh is counted in
+        // Uses the fixed step and not the frame time, so the once-per-Cycle refresh is counted in
         // fixed steps and not in real seconds.
         mTime += Time.fixedDeltaTime;
 
-        if (mTime >= Cyrcle)
+        if (mTime >= Cycle)
         {
             if (TargetCamera != null)
             {

@@ -27,7 +27,7 @@ public class UILayout : MonoBehaviour
 
     float mTime = 1;
 
-    float Cyrcle = 1f;
+    float Cycle = 1f;
 
     void Start()
     {
@@ -42,7 +42,7 @@ public class UILayout : MonoBehaviour
         // The fixed step is used here too; mTime starts at 1 so the first frame lays out at once.
         mTime += Time.fixedDeltaTime;
 
-        if (mTime >= Cyrcle)
+        if (mTime >= Cycle)
         {
             ANCHOR = transform.position;
 
