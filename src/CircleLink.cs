@@ -26,7 +26,7 @@ public class CircleLink : MonoBehaviour {
 	//Switch Config
 	public float ActionTime = 0.2f;
 	private float Cycle = 360;
-	private Vector3 Aix = Vector3.forward;
+	private Vector3 Axis = Vector3.forward;
 	private Vector3 RollAngle = Vector3.zero;
 	
 	// Use this for initialization
@@ -42,14 +42,14 @@ public class CircleLink : MonoBehaviour {
 	}
 
 	
-	public void RollTo(Vector3 targetAngle , Transform POINT)
+	public void RollTo(Vector3 targetAngle , Transform anchor)
 	{
-		LinkAnchor = POINT;
+		LinkAnchor = anchor;
 		CurrentAngle = transform.eulerAngles;
 		TargetAngle = targetAngle;
 		RollAngle = targetAngle - CurrentAngle;
 		// Scaling by forward keeps only the z difference.
-		RollAngle.Scale(Aix);
+		RollAngle.Scale(Axis);
 		
 		switch(turn){
 		case TURN.Left:
@@ -73,16 +73,16 @@ public class CircleLink : MonoBehaviour {
 			// Each frame turns deltaTime / ActionTime of the remaining angle, so the motion slows
 			// near the end. At 60 fps and 0.2 s that is about 1/12 of what remains, and it stops
 			// once the remainder is 0.001 or less.
-			float ThenAngle = mAngle *Time.deltaTime /ActionTime;
+			float stepAngle = mAngle *Time.deltaTime /ActionTime;
 			switch(turn){
 			case TURN.Left:
 				
-					mAngle -= ThenAngle;
+					mAngle -= stepAngle;
 					if(mAngle <=0.001f){
-						ThenAngle += mAngle;
+						stepAngle += mAngle;
 						Action = false;
 					}else {
-						transform.RotateAround(LinkAnchor.position , Vector3.forward, ThenAngle);
+						transform.RotateAround(LinkAnchor.position , Vector3.forward, stepAngle);
 					}
 					
 				break;
