@@ -75,14 +75,14 @@ public class GameUI_UpgradeStone : GameUI
 
     public override void InitCallBack()
     {
-        GameStone.Instance.gameUpgradeStoneOKCallBack += ClickUpgrateOKCallBack;
-        GameStone.Instance.gameUpgradeStoneErrorCallBack += ClickUpgrateErrorCallBack;
+        GameStone.Instance.gameUpgradeStoneOKCallBack += ClickUpgradeOKCallBack;
+        GameStone.Instance.gameUpgradeStoneErrorCallBack += ClickUpgradeErrorCallBack;
     }
 
     public override void UnitCallBack()
     {
-        GameStone.Instance.gameUpgradeStoneOKCallBack -= ClickUpgrateOKCallBack;
-        GameStone.Instance.gameUpgradeStoneErrorCallBack -= ClickUpgrateErrorCallBack;
+        GameStone.Instance.gameUpgradeStoneOKCallBack -= ClickUpgradeOKCallBack;
+        GameStone.Instance.gameUpgradeStoneErrorCallBack -= ClickUpgradeErrorCallBack;
     }
 
     #region ser、close
@@ -112,12 +112,12 @@ public class GameUI_UpgradeStone : GameUI
     /// <summary>
     /// A successful upgrade reinitialises the controller with the same stone to refresh the view.
     /// </summary>
-    private void ClickUpgrateOKCallBack()
+    private void ClickUpgradeOKCallBack()
     {
         GameUI_Ctrl_UpgradeStone.instance.Init(stone);
     }
 
-    private void ClickUpgrateErrorCallBack(GameErrorType _type)
+    private void ClickUpgradeErrorCallBack(GameErrorType _type)
     {
 
     }
