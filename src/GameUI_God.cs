@@ -114,8 +114,8 @@ public class GameUI_God : GameUI
     }
     void LoadUIPanel(string path)
     {
-        string Path = mainPath + path;
-        GameObject ui = Instantiate(Resources.Load(Path)) as GameObject;
+        string fullPath = mainPath + path;
+        GameObject ui = Instantiate(Resources.Load(fullPath)) as GameObject;
         CurrentUI = ui.GetComponent<GameUI>();
 
         ui.transform.parent = panelRoot.transform;
