@@ -7,10 +7,10 @@ public class GameUI_Ctrl_HandbookEquip : MonoBehaviour
 {
     public UITexture equip_Icon;
     public UILabel equip_Name;
-    private string EqId;
+    private string eqId;
     public void InitData(string id)
     {
-        EqId = id;
+        eqId = id;
         var eq = ClientEquipment.Instance.GetEquipCtrl(id);
         equip_Icon.mainTexture = HxIO.Ins.LoadEquip(eq.icon);
         equip_Name.text = eq.name;
@@ -18,6 +18,6 @@ public class GameUI_Ctrl_HandbookEquip : MonoBehaviour
 
     public void ClickOpenEquipDetail()
     {
-        GameUI_Handbook_MasterControl.Ins.OpenEqDetail(EqId);
+        GameUI_Handbook_MasterControl.Ins.OpenEqDetail(eqId);
     }
 }

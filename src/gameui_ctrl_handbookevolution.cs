@@ -8,13 +8,13 @@ public class GameUI_Ctrl_HandbookEvolution : MonoBehaviour
     /// <summary>
     /// Fills one card per id; cards with no id, or with a null id, are hidden.
     /// </summary>
-    public void Init(string[] str)
+    public void Init(string[] cardIds)
     {
         for (int i = 0; i < cards.Length; i++)
         {
-            if (i < str.Length && str[i] != null)
+            if (i < cardIds.Length && cardIds[i] != null)
             {
-                cards[i].InitCardData(str[i]);
+                cards[i].InitCardData(cardIds[i]);
                 cards[i].gameObject.SetActive(true);
             }
             else

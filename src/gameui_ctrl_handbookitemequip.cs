@@ -22,8 +22,8 @@ public class GameUI_Ctrl_HandbookItemEquip : MonoBehaviour
         // shows indices 8 and 9.
         int rangeDown = indexRange * 8;
         int rangeUp = rangeDown + 7;
-        List<string> list_Id = ClientEquipment.Instance.dic_Handbook[type];
-        if (rangeUp > list_Id.Count - 1) { rangeUp = list_Id.Count - 1; }
+        List<string> ids = ClientEquipment.Instance.dic_Handbook[type];
+        if (rangeUp > ids.Count - 1) { rangeUp = ids.Count - 1; }
         for (int i = 0; i < equipCtrl.Length; i++)
         {
             // Slots past the end of the list are hidden.
@@ -33,7 +33,7 @@ public class GameUI_Ctrl_HandbookItemEquip : MonoBehaviour
             }
             else
             {
-                equipCtrl[i].InitData(list_Id[rangeDown]);
+                equipCtrl[i].InitData(ids[rangeDown]);
                 equipCtrl[i].gameObject.SetActive(true);
             }
             rangeDown += 1; 

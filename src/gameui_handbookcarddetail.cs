@@ -102,11 +102,11 @@ public class GameUI_HandbookCardDetail : MonoBehaviour
         // Assumes a card has no more skill ids than there are skill slots.
         for (int i = 0; i < card.skillId.Length; i++)
         {
-            ClientSkillCtrl skCl = ClientSkillData.Instance.GetClientSkillCtrl(card.skillId[i]);
-            tx_CardSkillIcon[i].mainTexture = HxIO.Ins.LoadSkill(skCl.icon);
+            ClientSkillCtrl skill = ClientSkillData.Instance.GetClientSkillCtrl(card.skillId[i]);
+            tx_CardSkillIcon[i].mainTexture = HxIO.Ins.LoadSkill(skill.icon);
 
-            tx_CardSkillQuality[i].mainTexture = HxIO.Ins.LoadSkill("Q_" + skCl.quality);
-            label_CardSkillName[i].text = skCl.name;
+            tx_CardSkillQuality[i].mainTexture = HxIO.Ins.LoadSkill("Q_" + skill.quality);
+            label_CardSkillName[i].text = skill.name;
             //挂参数-设置技能id-为了方便检查详情用
             tx_CardSkillIcon[i].transform.parent.gameObject.name = card.skillId[i];
         }
@@ -118,11 +118,11 @@ public class GameUI_HandbookCardDetail : MonoBehaviour
         {
             if (i < luckArr.Length)
             {
-                GameLuckCtrl lc = new GameLuckCtrl();
-                lc.petId = cardId;
-                lc.InitLuck(luckArr[i]);
-                label_CardLuckName[i].text = lc.luckyName;
-                label_CardLuckContent[i].text = lc.description;
+                GameLuckCtrl luck = new GameLuckCtrl();
+                luck.petId = cardId;
+                luck.InitLuck(luckArr[i]);
+                label_CardLuckName[i].text = luck.luckyName;
+                label_CardLuckContent[i].text = luck.description;
             }
             else
             {
