@@ -172,14 +172,14 @@ public class GameUI_TwoDay : GameUI
     /// 设置领取状态
     /// </summary>
     private void SetGetButtonState() {
-        EightTwoCtrl tw = ServerEight.Instance.twoDayBonus;
+        EightTwoCtrl bonus = ServerEight.Instance.twoDayBonus;
         // The button stays hidden only when the bonus is not awarded and twoDayCount is 2 or more.
-        if (tw.awardTwoDayBonus)
+        if (bonus.awardTwoDayBonus)
         {
             getBtObj.SetActive(true);
         }
         else {
-            if (tw.twoDayCount < 2)
+            if (bonus.twoDayCount < 2)
             {
                 getBtObj.SetActive(true);
             }
