@@ -489,21 +489,21 @@ public class GameUI_Ctrl_GamePetChoose : MonoBehaviour {
     /// </summary>
     private void MakeOnePet()
     {
-        GameObject tempObj = (GameObject)Instantiate(baseItem);
-        tempObj.transform.parent = tableItem.gameObject.transform;
-        GameUI_Ctrl_PetBag ctrl = tempObj.GetComponent<GameUI_Ctrl_PetBag>();
+        GameObject row = (GameObject)Instantiate(baseItem);
+        row.transform.parent = tableItem.gameObject.transform;
+        GameUI_Ctrl_PetBag ctrl = row.GetComponent<GameUI_Ctrl_PetBag>();
         ctrl.index = pets.Count;
         ctrl.baseIndex = pets.Count;
         if (ctrl.index == 0)
         {
             // The first row gets a fixed name that other code may look up by name.
-            tempObj.name = "ECard0_Bag_Pet";
+            row.name = "ECard0_Bag_Pet";
         }
         else
         {
-            tempObj.name = "ECard" + ctrl.baseIndex.ToString();
+            row.name = "ECard" + ctrl.baseIndex.ToString();
         }
-        tempObj.transform.localPosition = new Vector3(startPosX, startPosY - (offect * ctrl.index));
+        row.transform.localPosition = new Vector3(startPosX, startPosY - (offect * ctrl.index));
 
         pets.Add(ctrl);
 
@@ -512,7 +512,7 @@ public class GameUI_Ctrl_GamePetChoose : MonoBehaviour {
         ctrl.Init();
         CheckState(pets[pets.Count - 1]);
 
-        tempObj.SetActive(true);
+        row.SetActive(true);
     }
 
     public void ChangePet(GameCardCtrl preCard,GameCardCtrl nowCard)
@@ -609,34 +609,34 @@ public class GameUI_Ctrl_GamePetChoose : MonoBehaviour {
         float p = p1 + p2;
         if (p < -150)
         {
-            if (!Topest())
+            if (!ShowsFirstCard())
             {
                 // Moves the bottom row up by seven row heights to become the new top row, then
                 // rebinds it to the card seven indices earlier.
                 pets[6].gameObject.transform.localPosition += new Vector3(0, offect * 7);
-                GameUI_Ctrl_PetBag temp = pets[6];
+                GameUI_Ctrl_PetBag moved = pets[6];
                 pets.RemoveAt(6);
-                pets.Insert(0, temp);
-                temp.index = temp.index - 7;
-                temp.petId = gamePetList[temp.index].id;
-                temp.Init();
-                CheckState(temp);
+                pets.Insert(0, moved);
+                moved.index = moved.index - 7;
+                moved.petId = gamePetList[moved.index].id;
+                moved.Init();
+                CheckState(moved);
             }
         }
         else if (p > 150)
         {
-            if (!Butest())
+            if (!ShowsLastCard())
             {
                 // Moves the top row down by seven row heights to the bottom, then rebinds it to
                 // the card seven indices later.
                 pets[0].gameObject.transform.localPosition -= new Vector3(0, offect * 7);
-                GameUI_Ctrl_PetBag temp = pets[0];
+                GameUI_Ctrl_PetBag moved = pets[0];
                 pets.RemoveAt(0);
-                pets.Add(temp);
-                temp.index = temp.index + 7;
-                temp.petId = gamePetList[temp.index].id;
-                temp.Init();
-                CheckState(temp);
+                pets.Add(moved);
+                moved.index = moved.index + 7;
+                moved.petId = gamePetList[moved.index].id;
+                moved.Init();
+                CheckState(moved);
             }
         }
     }
@@ -758,7 +758,7 @@ public class GameUI_Ctrl_GamePetChoose : MonoBehaviour {
     /// 是否为第一格
     /// </summary>
     /// <returns></returns>
-    public bool Topest()
+    public bool ShowsFirstCard()
     {
         if (pets[0].index == 0)
         {
@@ -770,7 +770,7 @@ public class GameUI_Ctrl_GamePetChoose : MonoBehaviour {
     /// 是否为最后一格
     /// </summary>
     /// <returns></returns>
-    public bool Butest()
+    public bool ShowsLastCard()
     {
         if (pets[6].index == (gamePetList.Count - 1))
         {
@@ -834,17 +834,17 @@ public class GameUI_Ctrl_GamePetChoose : MonoBehaviour {
                 meltDownId = nowChooseMeltDownCtrl.petId;
                 break;
             case PetBagType.PETBAG:
-                GameUI_Ctrl_PetBag tempPetBag = obj.GetComponent<GameUI_Ctrl_PetBag>();
-                if (bagChoose.ContainsKey(tempPetBag.petId))
+                GameUI_Ctrl_PetBag bagPet = obj.GetComponent<GameUI_Ctrl_PetBag>();
+                if (bagChoose.ContainsKey(bagPet.petId))
                 {
-                    tempPetBag.CancelChooseTag();
-                    bagChoose.Remove(tempPetBag.petId);
+                    bagPet.CancelChooseTag();
+                    bagChoose.Remove(bagPet.petId);
                 }
                 else
                 {
-                    tempPetBag.AddChooseTag();
+                    bagPet.AddChooseTag();
                     // Only the keys matter; the values stay null.
-                    bagChoose.Add(tempPetBag.petId, null);
+                    bagChoose.Add(bagPet.petId, null);
                 }
                 if (bagChoose.Keys.Count != 0)
                 {
@@ -911,11 +911,11 @@ public class GameUI_Ctrl_GamePetChoose : MonoBehaviour {
                 nowChooseCount.text = meltList.Keys.Count.ToString() + "/" + maxChooseCount.ToString();
                 break;
             case PetBagType.UPDATEOTHER:
-                GameUI_Ctrl_PetBag tempPetBagq = obj.GetComponent<GameUI_Ctrl_PetBag>();
-                if (upgradeList.ContainsKey(tempPetBagq.petId))
+                GameUI_Ctrl_PetBag upgradePet = obj.GetComponent<GameUI_Ctrl_PetBag>();
+                if (upgradeList.ContainsKey(upgradePet.petId))
                 {
-                    tempPetBagq.CancelChooseTag();
-                    upgradeList.Remove(tempPetBagq.petId);
+                    upgradePet.CancelChooseTag();
+                    upgradeList.Remove(upgradePet.petId);
                 }
                 else
                 {
@@ -926,8 +926,8 @@ public class GameUI_Ctrl_GamePetChoose : MonoBehaviour {
                     }
                     else
                     {
-                        tempPetBagq.AddChooseTag();
-                        upgradeList.Add(tempPetBagq.petId, null);
+                        upgradePet.AddChooseTag();
+                        upgradeList.Add(upgradePet.petId, null);
                     }
                 }
                 if (upgradeList.Keys.Count != 0)
