@@ -27,14 +27,14 @@ public class GameUI_Ctrl_GamePetManager : MonoBehaviour
     /// <summary>
     /// 刷新
     /// </summary>
-    public void Refeash()
+    public void Refresh()
     {
         chooseList = new List<string>();
         // Only the card list is refreshed here; the chip list has its own refresh.
         petCtrlManager.Ref();
     }
 
-    public void RefeashChip()
+    public void RefreshChip()
     {
         petChipCtrlManager.Ref();
     }
@@ -45,7 +45,7 @@ public class GameUI_Ctrl_GamePetManager : MonoBehaviour
     public void TurnToPet()
     {
         // The reset button starts inactive on the card view and is hidden on the chip view.
-        Refeash();
+        Refresh();
         petCtrlManager.gameObject.SetActive(true);
         petChipCtrlManager.gameObject.SetActive(false);
         btn_res.ChangeState(BtnState.inactive);
@@ -57,7 +57,7 @@ public class GameUI_Ctrl_GamePetManager : MonoBehaviour
     {
         petCtrlManager.gameObject.SetActive(false);
         petChipCtrlManager.gameObject.SetActive(true);
-        RefeashChip();
+        RefreshChip();
 
         btn_res.ChangeState(BtnState.hide);
     }

@@ -106,7 +106,7 @@ public class GameUI_Ctrl_ItemManager : MonoBehaviour {
     /// Requeues every item for an in-place refresh and marks slots beyond the new item count for
     /// removal.
     /// </summary>
-    public void Refreash()
+    public void Refresh()
     {
         int index = 0;
         uiUpdateList.Clear();
