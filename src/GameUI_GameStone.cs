@@ -75,7 +75,7 @@ public class GameUI_GameStone : GameUI
     {
         if (GameUI_Detail_Stone.Ins != null)
         {
-            GameUI_Detail_Stone.Ins.detailPanelUpgradeStoneCallBack -= Ins_detailPanelUpgradeStoneCallBack;
+            GameUI_Detail_Stone.Ins.detailPanelUpgradeStoneCallBack -= HandleDetailPanelUpgrade;
         }
     }
 
@@ -324,13 +324,13 @@ public class GameUI_GameStone : GameUI
         GameUI_Con_Detail.Ins.InstanceUIObj();
         // Subscribes on every detail open. The handler removes itself on an upgrade, and this
         // screen removes it when it is destroyed.
-        GameUI_Detail_Stone.Ins.detailPanelUpgradeStoneCallBack -= Ins_detailPanelUpgradeStoneCallBack;
-        GameUI_Detail_Stone.Ins.detailPanelUpgradeStoneCallBack += Ins_detailPanelUpgradeStoneCallBack;
+        GameUI_Detail_Stone.Ins.detailPanelUpgradeStoneCallBack -= HandleDetailPanelUpgrade;
+        GameUI_Detail_Stone.Ins.detailPanelUpgradeStoneCallBack += HandleDetailPanelUpgrade;
     }
 
-    private void Ins_detailPanelUpgradeStoneCallBack()
+    private void HandleDetailPanelUpgrade()
     {
-        GameUI_Detail_Stone.Ins.detailPanelUpgradeStoneCallBack -= Ins_detailPanelUpgradeStoneCallBack;
+        GameUI_Detail_Stone.Ins.detailPanelUpgradeStoneCallBack -= HandleDetailPanelUpgrade;
         GameUI_GameStone.instance.HideUI();
         InitUpgradeStoneCallBack();
     }
