@@ -105,12 +105,12 @@ public class GameUI_TwoDay : GameUI
     public override void InitCallBack()
     {
         base.InitCallBack();
-        GameEight.Instance.gameTwoDayAwardOkCallBack += Instance_gameTwoDayAwardOkCallBack;
+        GameEight.Instance.gameTwoDayAwardOkCallBack += TwoDayAwardOkCallBack;
     }
     public override void UnitCallBack()
     {
         base.UnitCallBack();
-        GameEight.Instance.gameTwoDayAwardOkCallBack -= Instance_gameTwoDayAwardOkCallBack;
+        GameEight.Instance.gameTwoDayAwardOkCallBack -= TwoDayAwardOkCallBack;
     }
 
     private void InitData(){
@@ -199,7 +199,7 @@ public class GameUI_TwoDay : GameUI
 
     #region call back
 
-    void Instance_gameTwoDayAwardOkCallBack()
+    void TwoDayAwardOkCallBack()
     {
         getBtObj.SetActive(false);
     }
