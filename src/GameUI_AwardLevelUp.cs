@@ -144,27 +144,27 @@ public class GameUI_AwardLevelUp : GameUI
             awardClone.name = tl.level.ToString();
         }
         //---------------------------------------------------------
-        GameUI_AwardItem tempUI = awardClone.GetComponent<GameUI_AwardItem>();
+        GameUI_AwardItem awardItem = awardClone.GetComponent<GameUI_AwardItem>();
         // A claimed reward hides button 0 and shows button 2; an unclaimed reward shows button 0.
         // A row with no GameUI_AwardItem keeps its defaults.
         if (tl.haveGot == true)
         {
-            if (tempUI == null)
+            if (awardItem == null)
             {
                 return;
             }
-            tempUI.ButtonsToGet[0].gameObject.SetActive(false);
-            tempUI.ButtonsToGet[2].gameObject.SetActive(true);
+            awardItem.ButtonsToGet[0].gameObject.SetActive(false);
+            awardItem.ButtonsToGet[2].gameObject.SetActive(true);
         }
         else
         {
              
-            if (tempUI == null)
+            if (awardItem == null)
             {
                 
                 return;
             }
-            tempUI.ButtonsToGet[0].gameObject.SetActive(true);
+            awardItem.ButtonsToGet[0].gameObject.SetActive(true);
         }
 
     }
