@@ -83,14 +83,14 @@ public class GameUI_Handbook : GameUI
         SetButtonNow(AlmanacType.CARD);
         Label_Equip.SetisChecked(false);
         Label_Spirit.SetisChecked(true);
-        RestLabelPage();
+        ResetLabelPage();
     }
     private void BookEquipClick()
     {
         SetButtonNow(AlmanacType.EQUIPMENT);
         Label_Equip.SetisChecked(true);
         Label_Spirit.SetisChecked(false);
-        RestLabelPage();
+        ResetLabelPage();
     }
 
     private void SetButtonNow(AlmanacType type)
@@ -105,15 +105,15 @@ public class GameUI_Handbook : GameUI
     private void HandbookBackClick()
     {
         Item_Current.PageBack();
-        RestLabelPage();
+        ResetLabelPage();
     }
     private void HandbookNextClick()
     {
         Item_Current.PageFront();
-        RestLabelPage();
+        ResetLabelPage();
     }
 
-    public void RestLabelPage()
+    public void ResetLabelPage()
     {
         Label_Page.text = Item_Current.Page + "/" + Item_Current.MaxPage;
     }
