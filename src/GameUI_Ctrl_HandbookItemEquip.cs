@@ -10,17 +10,17 @@ public class GameUI_Ctrl_HandbookItemEquip : MonoBehaviour
     public GameUI_Ctrl_HandbookEquip[] equipCtrl;
     public int index;
 
-    public void InitData(int indexRange, EquipmentPositionType type)
+    public void InitData(int pageIndex, EquipmentPositionType type)
     {
         // Runs as a coroutine so slots fill one per frame instead of all at once.
-        StartCoroutine(SlowInitData(indexRange, type));
+        StartCoroutine(SlowInitData(pageIndex, type));
     }
 
-    private IEnumerator SlowInitData(int indexRange, EquipmentPositionType type)
+    private IEnumerator SlowInitData(int pageIndex, EquipmentPositionType type)
     {
         // Page n covers ids n*8 to n*8+7, clamped to the list end; for example page 1 with 10 ids
         // shows indices 8 and 9.
-        int rangeDown = indexRange * 8;
+        int rangeDown = pageIndex * 8;
         int rangeUp = rangeDown + 7;
         List<string> ids = ClientEquipment.Instance.dic_Handbook[type];
         if (rangeUp > ids.Count - 1) { rangeUp = ids.Count - 1; }
