@@ -600,14 +600,14 @@ public class GameUI_Ctrl_GamePetChoose : MonoBehaviour {
     /// </summary>
     public void CheckPos()
     {
-        GameObject obj1 = pets[0].gameObject;
-        GameObject obj2 = pets[6].gameObject;
-        float p1 = obj1.transform.position.y - triggerObj.transform.position.y;
+        GameObject firstRow = pets[0].gameObject;
+        GameObject lastRow = pets[6].gameObject;
+        float firstOffset = firstRow.transform.position.y - triggerObj.transform.position.y;
 
-        float p2 = obj2.transform.position.y - triggerObj.transform.position.y;
+        float lastOffset = lastRow.transform.position.y - triggerObj.transform.position.y;
 
-        float p = p1 + p2;
-        if (p < -150)
+        float offset = firstOffset + lastOffset;
+        if (offset < -150)
         {
             if (!ShowsFirstCard())
             {
@@ -623,7 +623,7 @@ public class GameUI_Ctrl_GamePetChoose : MonoBehaviour {
                 CheckState(moved);
             }
         }
-        else if (p > 150)
+        else if (offset > 150)
         {
             if (!ShowsLastCard())
             {
