@@ -9,9 +9,9 @@ public class RotateAngle : MonoBehaviour
 	{
         // Angle is in degrees per second, so scaling by deltaTime keeps the spin independent of
         // frame rate.
-        Vector3 TAngle = Angle * Time.deltaTime;
+        Vector3 step = Angle * Time.deltaTime;
 
 
-        transform.Rotate(TAngle);
+        transform.Rotate(step);
 	}
 }
