@@ -32,8 +32,8 @@ public class UIProjecter : HxSingleMono<UIProjecter>
             Debug.LogError("VIEWCAMERA: is Null");
             return screen;
         }
-        Vector3 ScreenPoint = VIEWCAMERA.WorldToScreenPoint(Anchor.position);
-        screen = MAINCAMERA.ScreenToWorldPoint(ScreenPoint);
+        Vector3 screenPoint = VIEWCAMERA.WorldToScreenPoint(Anchor.position);
+        screen = MAINCAMERA.ScreenToWorldPoint(screenPoint);
         screen.Scale(new Vector3(1f, 1f, 0f));
         return screen;
     }
