@@ -104,9 +104,9 @@ public class GameUI_AwardLevelUp : GameUI
     }
 
     //创建奖励活动table和对应的item.
-    public void CreatTableAwardList(List<GameLevelUpCtrl> tempList)
+    public void CreatTableAwardList(List<GameLevelUpCtrl> levelUps)
     {
-        foreach (GameLevelUpCtrl item in tempList)
+        foreach (GameLevelUpCtrl item in levelUps)
         {
             //创建一个prefab的克隆体
             //******************************************
@@ -126,28 +126,28 @@ public class GameUI_AwardLevelUp : GameUI
         }
     }
     //设置等级，设置是否可以领取
-    private void CreatTableAwardListToSetLevelAndCanGetOrNot(Transform awardClone,GameLevelUpCtrl tl)
+    private void CreatTableAwardListToSetLevelAndCanGetOrNot(Transform awardClone,GameLevelUpCtrl levelUp)
     {
-        awardClone.transform.FindChild("LabelLevel").GetComponent<UILabel>().text = tl.level.ToString();
+        awardClone.transform.FindChild("LabelLevel").GetComponent<UILabel>().text = levelUp.level.ToString();
         //****************************************
         //注意这里打右面那句话，这里将self rename ! 通过克隆体
-        if (tl.level < 10)
+        if (levelUp.level < 10)
         {
-            awardClone.name = "00" + tl.level.ToString();
+            awardClone.name = "00" + levelUp.level.ToString();
         }
-        else if (tl.level >= 10 && tl.level < 100)
+        else if (levelUp.level >= 10 && levelUp.level < 100)
         {
-            awardClone.name = "0" + tl.level.ToString();
+            awardClone.name = "0" + levelUp.level.ToString();
         }
         else
         {
-            awardClone.name = tl.level.ToString();
+            awardClone.name = levelUp.level.ToString();
         }
         //---------------------------------------------------------
         GameUI_AwardItem awardItem = awardClone.GetComponent<GameUI_AwardItem>();
         // A claimed reward hides button 0 and shows button 2; an unclaimed reward shows button 0.
         // A row with no GameUI_AwardItem keeps its defaults.
-        if (tl.haveGot == true)
+        if (levelUp.haveGot == true)
         {
             if (awardItem == null)
             {
@@ -169,14 +169,14 @@ public class GameUI_AwardLevelUp : GameUI
 
     }
     //设置奖品图标和数量
-    private void CreatTableAwardListToSetAwardCount(Transform awardClone,GameLevelUpCtrl tl)
+    private void CreatTableAwardListToSetAwardCount(Transform awardClone,GameLevelUpCtrl levelUp)
     {
         // Each reward item fills one card slot, so items beyond the three CardsTrans slots cannot
         // be shown.
-        for (int i = 0; i < tl.items.Length; i++)
+        for (int i = 0; i < levelUp.items.Length; i++)
         {
-            awardClone.GetComponent<GameUI_AwardItem>().CardsTrans[i].FindChild("Card").GetComponent<UITexture>().mainTexture = HxIO.Ins.LoadSolravioTexture("Award",tl.items[i].iconName);
-            awardClone.GetComponent<GameUI_AwardItem>().CardsTrans[i].FindChild("Label").GetComponent<UILabel>().text = tl.items[i].count.ToString();
+            awardClone.GetComponent<GameUI_AwardItem>().CardsTrans[i].FindChild("Card").GetComponent<UITexture>().mainTexture = HxIO.Ins.LoadSolravioTexture("Award",levelUp.items[i].iconName);
+            awardClone.GetComponent<GameUI_AwardItem>().CardsTrans[i].FindChild("Label").GetComponent<UILabel>().text = levelUp.items[i].count.ToString();
         }
     }
 
