@@ -139,12 +139,12 @@ public class GameUI_Ctrl_CatLottery : MonoBehaviour {
             {
                 // The bless object needs a TweenRotation; the tween makes the final turn to land
                 // exactly on stopAngle.
-                TweenRotation rt = bless.GetComponent<TweenRotation>();
-                rt.enabled = true;
-                rt.from = bless.transform.localEulerAngles;
-                rt.to = new Vector3(0, 0, stopAngle);
-                rt.Reset();
-                rt.Play(true);
+                TweenRotation tween = bless.GetComponent<TweenRotation>();
+                tween.enabled = true;
+                tween.from = bless.transform.localEulerAngles;
+                tween.to = new Vector3(0, 0, stopAngle);
+                tween.Reset();
+                tween.Play(true);
                 stop = false;
             }
         }
