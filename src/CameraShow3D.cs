@@ -13,7 +13,7 @@ public class CameraShow3D : HxSingleMono<CameraShow3D>
 
     public HDLxMove Mover = new HDLxMove();
 
-    private Vector3 Aix = Vector3.up;
+    private Vector3 Axis = Vector3.up;
 
 	public void Update () 
     {
@@ -24,7 +24,7 @@ public class CameraShow3D : HxSingleMono<CameraShow3D>
     private void CheckLookAt()
     {
         // LookAtTarget must be set, since a null reference throws here every frame.
-        MyCamera.LookAt(LookAtTarget, Aix);
+        MyCamera.LookAt(LookAtTarget, Axis);
     }
 
     public void Test()

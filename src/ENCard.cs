@@ -155,9 +155,9 @@ public class ENCard : MonoBehaviour
         FallDown.Play(true);
     }
 
-    public void Link(Vector3 targetAngle, Transform Aix)
+    public void Link(Vector3 targetAngle, Transform anchor)
     {
-        Linker.RollTo(targetAngle, Aix);
+        Linker.RollTo(targetAngle, anchor);
     }
 
     /// <summary>

@@ -142,9 +142,9 @@ public class SkillCard : MonoBehaviour
         FallDown.Play(true);
     }
 
-    public void Link(Vector3 targetAngle, Transform Aix)
+    public void Link(Vector3 targetAngle, Transform anchor)
     {
-        Linker.RollTo(targetAngle, Aix);
+        Linker.RollTo(targetAngle, anchor);
     }
 
     public void Delete()
