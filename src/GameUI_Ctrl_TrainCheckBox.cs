@@ -18,9 +18,7 @@ public class GameUI_Ctrl_TrainCheckBox : MonoBehaviour {
         if (this.gameObject.name.Equals("3"))
         {
             // Cost rises with uses; a count of 3 or more stays at the fourth price.
-            int num = GameCards.Instance.train1Count;
-
-            switch (num)
+            switch (GameCards.Instance.train1Count)
             {
                 case 0:
                     count.text = "X" + ClientBaseConfig.Instance.data.petTrain_4_Count1;
@@ -38,9 +36,7 @@ public class GameUI_Ctrl_TrainCheckBox : MonoBehaviour {
         }
         else if (this.gameObject.name.Equals("2"))
         {
-            int num = GameCards.Instance.train2Count;
-
-            switch (num)
+            switch (GameCards.Instance.train2Count)
             {
                 case 0:
                     count.text = "X" + ClientBaseConfig.Instance.data.petTrain_3_Count1;

@@ -68,11 +68,11 @@ public class GameUI_Ctrl_TrainCheckBoxManager : MonoBehaviour {
     public void ClickBox(GameObject obj)
     {
         // The box object's name is its index into boxes.
-        int num = int.Parse(obj.name);
+        int index = int.Parse(obj.name);
 
         this.boxes[nowIndex].HideTag();
 
-        this.nowIndex = num;
+        this.nowIndex = index;
 
         this.boxes[nowIndex].AppearTag();
 
