@@ -84,9 +84,9 @@ public class SelectPet_Bt_UI : MonoBehaviour
         Transform[] modelParts = model.GetComponentsInChildren<Transform>();
         // Every child takes this button's layer so the camera that draws this UI also renders the
         // model.
-        foreach (Transform ts in modelParts)
+        foreach (Transform part in modelParts)
         {
-            ts.gameObject.layer = this.gameObject.layer;
+            part.gameObject.layer = this.gameObject.layer;
         }
 
         // The initial state is applied only after the model exists, because both branches touch
@@ -121,9 +121,9 @@ public class SelectPet_Bt_UI : MonoBehaviour
         model.transform.localScale = new Vector3(22f, 22f, 22f);
         model.transform.localRotation = new Quaternion(Quaternion.identity.x, 160f, Quaternion.identity.y, Quaternion.identity.w);
         Transform[] modelParts = model.GetComponentsInChildren<Transform>();
-        foreach (Transform ts in modelParts)
+        foreach (Transform part in modelParts)
         {
-            ts.gameObject.layer = this.gameObject.layer;
+            part.gameObject.layer = this.gameObject.layer;
         }
 
         if (isSelect)
