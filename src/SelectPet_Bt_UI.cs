@@ -156,9 +156,9 @@ public class SelectPet_Bt_UI : MonoBehaviour
         TweenScale_PetIcon(false);
     }
 
-    void TweenScale_PetIcon(bool isTw)
+    void TweenScale_PetIcon(bool grow)
     {
-        if (isTw)
+        if (grow)
         {
             // Starting from the current scale keeps the tween smooth when selection changes
             // mid-animation.
