@@ -67,8 +67,7 @@ public class SelectPet_Bt_UI : MonoBehaviour
         Pet_Icon.transform.localScale = new Vector3(80f, 80f, 80f);
         // The frame texture name is built from quality, e.g. quality 3 gives "Q_Lv3".
         Sprite_Pet.mainTexture = HxSingleton<HxIO>.Ins.LoadPetIcon("Q_Lv" + card.quality);
-        string path = ClientSkillData.Instance.dic[card.skillId[0]].icon;
-        Pet_Skill_Icon.mainTexture = HxSingleton<HxIO>.Ins.LoadSkill(path);
+        Pet_Skill_Icon.mainTexture = HxSingleton<HxIO>.Ins.LoadSkill(ClientSkillData.Instance.dic[card.skillId[0]].icon);
         Pet_Skill_Quality.mainTexture = HxSingleton<HxIO>.Ins.LoadSkill("Q_" + ClientSkillData.Instance.dic[card.skillId[0]].quality);
         Pet_Name.text = card.name;
 
