@@ -85,10 +85,10 @@ public class GameUI_HandbookCardDetail : MonoBehaviour
         model.transform.localScale = oldScale;
         
         //修改模型层级,为了让其他相机不再能看到，否则会有双影
-        Transform[] ts = model.GetComponentsInChildren<Transform>();
-        foreach (Transform t in ts)
+        Transform[] modelParts = model.GetComponentsInChildren<Transform>();
+        foreach (Transform part in modelParts)
         {
-            t.gameObject.layer = gameObject.layer;
+            part.gameObject.layer = gameObject.layer;
         }
 
         anim = model.GetComponent<Animation>();
@@ -143,11 +143,11 @@ public class GameUI_HandbookCardDetail : MonoBehaviour
     }
 
     //------skill
-    private void ClickDisplaySkillDetail(GameObject ob)
+    private void ClickDisplaySkillDetail(GameObject skillSlot)
     {
-        if (!ClientSkillData.Instance.dic.ContainsKey(ob.name)) return;
+        if (!ClientSkillData.Instance.dic.ContainsKey(skillSlot.name)) return;
         // The skill detail always shows level 1.
-        GameUI_Con_Detail_Skill.skill = new GameSkillCtrl() { skillid = ob.name, level = 1 };
+        GameUI_Con_Detail_Skill.skill = new GameSkillCtrl() { skillid = skillSlot.name, level = 1 };
         GameUI_Con_Detail_Skill.needShowChange = false;
         GameUI_Con_Detail_Skill.Ins.InstanceUIObj();
     }
