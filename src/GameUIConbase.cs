@@ -9,7 +9,7 @@ public class GameUIConbase : MonoBehaviour
 	public virtual GameObject InstanceUIObj()
 	{
 		InitObj();
-		uiObj = (GameObject)Instantiate((GameObject)Resources.Load(uiObjName));
+		uiObj = (GameObject)Instantiate(Resources.Load(uiObjName));
 		uiObj.name = uiObjName;
 		uiObj.transform.parent = gameObject.transform;
 		uiObj.SetActive(true);
