@@ -44,7 +44,7 @@ public class GameUI_Ctrl_StoneManager : DynamicListManagerBase
     /// <summary>
     /// 初始化
     /// </summary>
-    public void InitStone(StoneFromType type, List<GameProType> proType, GameStoneCtrl stone)
+    public void InitStone(StoneFromType type, List<GameProType> proTypes, GameStoneCtrl stone)
     {
         stoneFromType = type;
         // Clear the last pick so no item shows the chosen tag on reopen.
@@ -69,7 +69,7 @@ public class GameUI_Ctrl_StoneManager : DynamicListManagerBase
         List<object> list = new List<object>();
         // InitData takes List<object>, and List<GameStoneCtrl> cannot be passed as that in .NET
         // 3.5, so the entries are copied over.
-        foreach (GameStoneCtrl c in stoneCtrls) list.Add(c);
+        foreach (GameStoneCtrl stoneCtrl in stoneCtrls) list.Add(stoneCtrl);
         this.InitData(list, DynamicListManagerBase.CameraState.Top, 0);
     }
 
@@ -110,9 +110,9 @@ public class GameUI_Ctrl_StoneManager : DynamicListManagerBase
         item.gameObject.SetActive(true);
     }
 
-    private string GetStoneQuality(QuType type)
+    private string GetStoneQuality(QuType quality)
     {
-        switch (type)
+        switch (quality)
         {
             case QuType.BAI: return "白";
             case QuType.LV: return "绿";
