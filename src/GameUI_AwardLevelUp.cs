@@ -188,8 +188,7 @@ public class GameUI_AwardLevelUp : GameUI
         // loop.
         for (int i = 0; i < UiTabelAwardList.transform.childCount; i++)
         {
-            GameObject awardDestroy = UiTabelAwardList.transform.GetChild(i).gameObject;
-            Destroy(awardDestroy);
+            Destroy(UiTabelAwardList.transform.GetChild(i).gameObject);
         }
         System.GC.Collect();
     }
