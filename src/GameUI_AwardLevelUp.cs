@@ -128,7 +128,7 @@ public class GameUI_AwardLevelUp : GameUI
     //设置等级，设置是否可以领取
     private void CreatTableAwardListToSetLevelAndCanGetOrNot(Transform awardClone,GameLevelUpCtrl levelUp)
     {
-        awardClone.transform.FindChild("LabelLevel").GetComponent<UILabel>().text = levelUp.level.ToString();
+        awardClone.FindChild("LabelLevel").GetComponent<UILabel>().text = levelUp.level.ToString();
         //****************************************
         //注意这里打右面那句话，这里将self rename ! 通过克隆体
         if (levelUp.level < 10)

@@ -194,7 +194,7 @@ public class GameUI_Ctrl_ItemManager : MonoBehaviour {
     public void ClickDetail(GameObject obj)
     {
         // The detail button is expected to be a direct child of the item slot.
-        GameUI_Ctrl_Item item = obj.gameObject.transform.parent.gameObject.GetComponent<GameUI_Ctrl_Item>();
+        GameUI_Ctrl_Item item = obj.transform.parent.gameObject.GetComponent<GameUI_Ctrl_Item>();
         itemName.text = GameItemData.Instance.datas[item.id].name;
         itemDesc.text = GameItemData.Instance.datas[item.id].desc;
         detail.SetActive(true);
