@@ -6,7 +6,7 @@ public class GameUI_Ctrl_Icon : MonoBehaviour
     DropCtrl ctrl;
 
     LayerType layerType;
-    Vector3 myPos;
+    Vector3 detailPos;
 
     public void Init(DropCtrl ctrl)
     {
@@ -45,7 +45,7 @@ public class GameUI_Ctrl_Icon : MonoBehaviour
         }
         col.enabled = true;
 
-        myPos = pos;
+        detailPos = pos;
         this.layerType = layerType;
 
         ctrl = drop;
@@ -68,12 +68,12 @@ public class GameUI_Ctrl_Icon : MonoBehaviour
             // icon's world position each press.
             if (layerType == LayerType.UI)
             {
-                DropItemDetailManager.Ins.InitItem(ctrl, myPos, layerType);
+                DropItemDetailManager.Ins.InitItem(ctrl, detailPos, layerType);
             }
             else
             {
-                myPos = SetPos(transform.position);
-                DropItemDetailManager.Ins.InitItem(ctrl, myPos, layerType);
+                detailPos = GetDetailPos(transform.position);
+                DropItemDetailManager.Ins.InitItem(ctrl, detailPos, layerType);
             }
         }
         else
@@ -86,7 +86,7 @@ public class GameUI_Ctrl_Icon : MonoBehaviour
     /// Shifts by (220, 150), caps x at 135 and drops y by 300 when above 380, so a point at (0,
     /// 300) becomes (135, 150).
     /// </summary>
-    private Vector3 SetPos(Vector3 pos)
+    private Vector3 GetDetailPos(Vector3 pos)
     {
         pos += new Vector3(220, 150, 0);
         if (pos.x > 135)
