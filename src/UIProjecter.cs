@@ -8,7 +8,7 @@ public class UIProjecter : HxSingleMono<UIProjecter>
     /// <summary>
     /// 备份摄像机
     /// </summary>
-    Camera TEMPCAMERA;
+    Camera backupCamera;
     /// <summary>
     /// 找到屏幕相等的世界位置
     /// </summary>s
@@ -39,12 +39,12 @@ public class UIProjecter : HxSingleMono<UIProjecter>
     }
     public void SwitchViewCamera(Camera camera)
     {
-        TEMPCAMERA = VIEWCAMERA;
+        backupCamera = VIEWCAMERA;
         VIEWCAMERA = camera;
     }
     public void ReturnViewCamera()
     {
-        VIEWCAMERA = TEMPCAMERA;
+        VIEWCAMERA = backupCamera;
     }
     public void Open()
     {
