@@ -40,7 +40,7 @@ public class PVEScore : HxSingleMono<PVEScore>
             {
                 BeginCount++;
                 // BeginHP is summed but the star count uses only the member counts.
-                BeginHP += HxSingleton<BattleMonster>.Ins.PLAYER.MEMBER[i].Base.hp; ;
+                BeginHP += HxSingleton<BattleMonster>.Ins.PLAYER.MEMBER[i].Base.hp;
             }
             else
             {

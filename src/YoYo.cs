@@ -63,7 +63,7 @@ public class YoYo : HxSingleMono<YoYo>
             {
                 for (int i = mOffset; i < TEXT.Length; ++i)
                 {
-                    ++mOffset; ;
+                    ++mOffset;
                     // A '[' with no closing ']' moves mOffset to TEXT.Length before this check, so
                     // the text must not hold an unclosed bracket.
                     if (TEXT[mOffset] == ']')

@@ -31,7 +31,7 @@ public class YoYoBoard : HxSingleMono<YoYoBoard>
             {
                 for (int i = mOffset; i < TEXT.Length; ++i)
                 {
-                    ++mOffset; ;
+                    ++mOffset;
                     // A '[' without a closing ']' runs mOffset to TEXT.Length before this check,
                     // so text must close every bracket.
                     if (TEXT[mOffset] == ']')
