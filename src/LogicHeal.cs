@@ -33,9 +33,7 @@ public class LogicHeal : HxSingleton<LogicHeal>
     }
     float HealCorrect()                            //治疗修正
     {
-        float Value = 0;
-
-        Value = (From.Base.artifice - BaseOn.Base.artifice) / 100f;
+        float Value = (From.Base.artifice - BaseOn.Base.artifice) / 100f;
 
         // Clamped to the range from -0.85 to 1.85, so heal can range from 0.15× to 2.85× the base.
         if (Value >= 1.85f)

@@ -353,10 +353,8 @@ public class LogicHedge : HxSingleton<LogicHedge>
     }
     public float SkillCorrect()                    //技能修正
     {
-        float Value = 0;
-
         // The artifice gap over 100, clamped to the range -0.85 to 0.85.
-        Value = (ATT.Base.artifice - DEF.Base.artifice) / 100f;
+        float Value = (ATT.Base.artifice - DEF.Base.artifice) / 100f;
 
         if (Value > 0.85f)
         {
