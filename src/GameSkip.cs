@@ -41,8 +41,8 @@ public class GameSkip : HxSingleMono<GameSkip> {
         // Win chance out of 10000. For 5000 vs 6000: 1/(1+10^0.25) ≈ 0.36, which gives 3600.
         float playerPossibility = 1f / (1f + Mathf.Pow(10f, (EnemyTotalPower - PlayerTotalPower) / 4000f)) * 10000f;
         
-        // The upper bound is exclusive, so random runs 0..9999.
-        int random = Random.Range(0, 10000);
+        // The upper bound is exclusive, so roll runs 0..9999.
+        int roll = Random.Range(0, 10000);
         // If both powers are 0, the fit is NaN, both tests fail, and the roll is 50/50.
         if(playerPowerFit <= 0.4)
         {
@@ -52,7 +52,7 @@ public class GameSkip : HxSingleMono<GameSkip> {
             HxSingleMono<BattleArea>.Ins.ENEMY.AllDead();
         }else
         {
-            if(random < playerPossibility)
+            if(roll < playerPossibility)
             {
                 HxSingleMono<BattleArea>.Ins.ENEMY.AllDead();
             }else
