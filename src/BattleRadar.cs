@@ -253,7 +253,7 @@ public class BattleRadar : HxSingleton<BattleRadar>
         result.Clear();
 
         // 為了不修改Target 集合，所以又複製了一陣列
-        List<Ghost> Future = new List<Ghost>();
+        List<Ghost> Candidates = new List<Ghost>();
 
         // 把回合玩家的方陣存到集合中
         for (int i = 0; i < Friends.Count; i++)
@@ -261,7 +261,7 @@ public class BattleRadar : HxSingleton<BattleRadar>
             // Dead members are copied too. Drawing one uses up a try without adding a target.
             if (Friends[i] != null)
             {
-                Future.Add(Friends[i]);
+                Candidates.Add(Friends[i]);
             }
         }
 
@@ -271,13 +271,13 @@ public class BattleRadar : HxSingleton<BattleRadar>
         while (Busy)
         {
             // 隨機抽到一個角色
-            int RandomPtr = Random.Range(0, Future.Count);
+            int RandomPtr = Random.Range(0, Candidates.Count);
             // Random.Range with int bounds excludes the upper bound. This needs at least one
-            // non-null member, or Future[0] throws.
-            Ghost Target = Future[RandomPtr];
+            // non-null member, or Candidates[0] throws.
+            Ghost Target = Candidates[RandomPtr];
 
             // 把抽到的角色移除
-            Future.RemoveAt(RandomPtr);
+            Candidates.RemoveAt(RandomPtr);
 
             // 判別角色是否存活
             if (Target.Alive)
@@ -290,7 +290,7 @@ public class BattleRadar : HxSingleton<BattleRadar>
             }
 
             // 超過剩餘角色數目
-            if (Future.Count == 0)
+            if (Candidates.Count == 0)
                 break;
 
             // 檢查是不是跑了太久，超過6次自動跳掉
@@ -311,12 +311,12 @@ public class BattleRadar : HxSingleton<BattleRadar>
         result.Clear();
 
         // 為了不修改Target 集合，所以又複製了一陣列
-        List<Ghost> Future = new List<Ghost>();
+        List<Ghost> Candidates = new List<Ghost>();
 
         // 把回合玩家的方陣存到集合中
         for (int i = 0; i < Target.Count; i++)
         {
-            Future.Add(Target[i]);
+            Candidates.Add(Target[i]);
         }
 
         // 1.站選中的怪物在前一面，2.在還活著的情況下
@@ -325,13 +325,13 @@ public class BattleRadar : HxSingleton<BattleRadar>
         // match wins. With no match the primary target itself is returned.
         if (OldTarget != null)
         {
-            for (int i = 0; i < Future.Count; i++)
+            for (int i = 0; i < Candidates.Count; i++)
             {
-                if (Future[i] != null && Future[i].Alive)
+                if (Candidates[i] != null && Candidates[i].Alive)
                 {
-                    if (OldTarget.BOARD.Column == Future[i].BOARD.Column && Future[i].BOARD.Row == 2)
+                    if (OldTarget.BOARD.Column == Candidates[i].BOARD.Column && Candidates[i].BOARD.Row == 2)
                     {
-                        OldTarget = Future[i];
+                        OldTarget = Candidates[i];
                     }
                 }
             }
@@ -369,12 +369,12 @@ public class BattleRadar : HxSingleton<BattleRadar>
         result.Clear();
 
         // 為了不修改Target 集合，所以又複製了一陣列
-        List<Ghost> Future = new List<Ghost>();
+        List<Ghost> Candidates = new List<Ghost>();
 
         // 把回合玩家的方陣存到集合中
         for (int i = 0; i < Target.Count; i++)
         {
-            Future.Add(Target[i]);
+            Candidates.Add(Target[i]);
         }
 
         Ghost OldTarget = logicskdt.PrimaryTarget;
@@ -386,12 +386,12 @@ public class BattleRadar : HxSingleton<BattleRadar>
             return result;
         }
 
-        for (int i = 0; i < Future.Count; i++)
+        for (int i = 0; i < Candidates.Count; i++)
         {
             // 跟主目標同樣列數，並且還存在的狀況下
-            if (Future[i] != null && Future[i].Alive && OldTarget.BOARD.Row == Future[i].BOARD.Row)
+            if (Candidates[i] != null && Candidates[i].Alive && OldTarget.BOARD.Row == Candidates[i].BOARD.Row)
             {
-                result.Add(Future[i]);
+                result.Add(Candidates[i]);
             }
         }
         return result;
@@ -405,12 +405,12 @@ public class BattleRadar : HxSingleton<BattleRadar>
         result.Clear();
 
         // 為了不修改Target 集合，所以又複製了一陣列
-        List<Ghost> Future = new List<Ghost>();
+        List<Ghost> Candidates = new List<Ghost>();
 
         // 把回合玩家的方陣存到集合中
         for (int i = 0; i < Target.Count; i++)
         {
-            Future.Add(Target[i]);
+            Candidates.Add(Target[i]);
         }
 
         Ghost OldTarget = logicskdt.PrimaryTarget;
@@ -422,12 +422,12 @@ public class BattleRadar : HxSingleton<BattleRadar>
             return result;
         }
 
-        for (int i = 0; i < Future.Count; i++)
+        for (int i = 0; i < Candidates.Count; i++)
         {
             // 跟主目標同樣行數，並且還存在的狀況下
-            if (Future[i] != null && Future[i].Alive && OldTarget.BOARD.Column == Future[i].BOARD.Column)
+            if (Candidates[i] != null && Candidates[i].Alive && OldTarget.BOARD.Column == Candidates[i].BOARD.Column)
             {
-                result.Add(Future[i]);
+                result.Add(Candidates[i]);
             }
         }
         return result;
@@ -441,14 +441,14 @@ public class BattleRadar : HxSingleton<BattleRadar>
         result.Clear();
 
         // 為了不修改Target 集合，所以又複製了一陣列
-        List<Ghost> Future = new List<Ghost>();
+        List<Ghost> Candidates = new List<Ghost>();
 
         // 把回合玩家的方陣存到集合中
         for (int i = 0; i < Target.Count; i++)
         {
             if (Target[i] != null)
             {
-                Future.Add(Target[i]);
+                Candidates.Add(Target[i]);
             }
         }
 
@@ -458,13 +458,13 @@ public class BattleRadar : HxSingleton<BattleRadar>
         while (Busy)
         {
             // 隨機抽到一個角色
-            int RandomPtr = Random.Range(0, Future.Count);
+            int RandomPtr = Random.Range(0, Candidates.Count);
             // Random.Range with int bounds excludes the upper bound. This needs at least one
-            // non-null member, or Future[0] throws.
-            Ghost Select = Future[RandomPtr];
+            // non-null member, or Candidates[0] throws.
+            Ghost Select = Candidates[RandomPtr];
 
             // 把抽到的角色移除
-            Future.RemoveAt(RandomPtr);
+            Candidates.RemoveAt(RandomPtr);
 
             // 判別角色是否存活
             if (Select.Alive)
@@ -477,7 +477,7 @@ public class BattleRadar : HxSingleton<BattleRadar>
             }
 
             // 超過剩餘角色數目
-            if (Future.Count == 0)
+            if (Candidates.Count == 0)
                 break;
 
             // 檢查是不是跑了太久，超過6次自動跳掉
@@ -498,12 +498,12 @@ public class BattleRadar : HxSingleton<BattleRadar>
         result.Clear();
 
         // 為了不修改Target 集合，所以又複製了一陣列
-        List<Ghost> Future = new List<Ghost>();
+        List<Ghost> Candidates = new List<Ghost>();
 
         // 把回合玩家的方陣存到集合中
         for (int i = 0; i < Target.Count; i++)
         {
-            Future.Add(Target[i]);
+            Candidates.Add(Target[i]);
         }
 
         // The column comes from the caster, not PrimaryTarget, so the caster is included when
@@ -516,12 +516,12 @@ public class BattleRadar : HxSingleton<BattleRadar>
             return result;
         }
 
-        for (int i = 0; i < Future.Count; i++)
+        for (int i = 0; i < Candidates.Count; i++)
         {
             // 跟主目標同樣行數，並且還存在的狀況下
-            if (Future[i] != null && Future[i].Alive && OldTarget.BOARD.Column == Future[i].BOARD.Column)
+            if (Candidates[i] != null && Candidates[i].Alive && OldTarget.BOARD.Column == Candidates[i].BOARD.Column)
             {
-                result.Add(Future[i]);
+                result.Add(Candidates[i]);
             }
         }
         return result;
