@@ -224,10 +224,10 @@ public class BattleRadar : HxSingleton<BattleRadar>
                     // The lowest share of base HP is chosen, not the lowest HP. 50/200 (0.25)
                     // beats 30/100 (0.3). On a tie the earlier member stays. A Base.hp of 0 gives
                     // infinity or NaN instead of an exception.
-                    float P1 = (float)Current.Copy.hp / (float)Current.Base.hp;
+                    float CurrentShare = (float)Current.Copy.hp / Current.Base.hp;
 
-                    float P2 = (float)Lowest.Copy.hp / (float)Lowest.Base.hp;
-                    if (P1 < P2)
+                    float LowestShare = (float)Lowest.Copy.hp / Lowest.Base.hp;
+                    if (CurrentShare < LowestShare)
                     {
                         Lowest = Current;
                     }
@@ -587,10 +587,10 @@ public class BattleRadar : HxSingleton<BattleRadar>
                 }
                 else
                 {
-                    float P1 = (float)Current.Copy.hp / (float)Current.Base.hp;
-                    float P2 = (float)Lowest.Copy.hp / (float)Lowest.Base.hp;
+                    float CurrentShare = (float)Current.Copy.hp / Current.Base.hp;
+                    float LowestShare = (float)Lowest.Copy.hp / Lowest.Base.hp;
 
-                    if (P1 < P2)
+                    if (CurrentShare < LowestShare)
                     {
                         Lowest = Current;
                     }
