@@ -363,7 +363,6 @@ public class GameWin : MonoBehaviour
             slider.sliderValue = 1;
             levelCurShowLabel.text = ServerPlayer.Instance.data.level.ToString();
 
-            int lev = ServerPlayer.Instance.data.level;
             levelUpObj = Instantiate(levelUpPrefab) as GameObject;
             levelUpObj.SetActive(true);
             levelUpObj.transform.parent = transform.GetChild(0);
@@ -372,7 +371,7 @@ public class GameWin : MonoBehaviour
 
             LevelUpManager manager = levelUpObj.GetComponent<LevelUpManager>();
             manager.leveUpPanelCloseOkCallback += manager_leveUpPanelCloseOkCallback;
-            manager.InitData(lev);
+            manager.InitData(ServerPlayer.Instance.data.level);
             // Cleared so the call made after the level-up panel closes takes the addLevel 0
             // branch.
             addLevel = 0;
