@@ -370,7 +370,7 @@ public class GameWin : MonoBehaviour
             levelUpObj.transform.localScale = Vector3.one;
 
             LevelUpManager manager = levelUpObj.GetComponent<LevelUpManager>();
-            manager.leveUpPanelCloseOkCallback += manager_leveUpPanelCloseOkCallback;
+            manager.leveUpPanelCloseOkCallback += HandleLevelUpPanelClosed;
             manager.InitData(ServerPlayer.Instance.data.level);
             // Cleared so the call made after the level-up panel closes takes the addLevel 0
             // branch.
@@ -385,7 +385,7 @@ public class GameWin : MonoBehaviour
         }
     }
 
-    private void manager_leveUpPanelCloseOkCallback()
+    private void HandleLevelUpPanelClosed()
     {
         slider.foreground.gameObject.SetActive(true);
         StartCoroutine(ShowProgressBar());
