@@ -147,7 +147,7 @@ public class GameWin : MonoBehaviour
     {
         slider.foreground.gameObject.SetActive(true);
         // fenMu of zero yields Infinity or NaN, which goes straight into the slider value.
-        slider.sliderValue = fenZi * 1.0f / fenMu;
+        slider.sliderValue = fenZi / fenMu;
     }
 
     public void ShowItems(List<DropCtrl> drops)
