@@ -131,11 +131,11 @@ public class skDt {
 	{
         for (int i = 0; i < FC.Count; i++)
         {
-            Fc _Effect = FC[i];
+            Fc fc = FC[i];
             
-            for (int j = 0; j < _Effect.ExpectEffect.Count; j++)
+            for (int j = 0; j < fc.ExpectEffect.Count; j++)
             {
-                Eff eff =  _Effect.ExpectEffect[j];
+                Eff eff =  fc.ExpectEffect[j];
                 // Each pending effect is inserted into its own target; an empty list applies
                 // nothing.
                 eff.to.InsertEff(eff);
