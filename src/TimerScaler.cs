@@ -44,7 +44,6 @@ public class TimerScaler : HxSingleMono<TimerScaler>
         LV = PlayerPrefs.GetInt("TimerScaler");
         if (LV == 0)
         {
-            LV = 0;
             PlayerPrefs.SetInt("TimerScaler", LV);
         }
         // Clamps a stored value above MaxLv so ChangeICON cannot index past Tex.
