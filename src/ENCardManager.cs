@@ -43,18 +43,18 @@ public class ENCardManager : HxSingleton<ENCardManager>
                 skDt SDT = member.ABILITY.ActiveAbility[i];
                 if (SDT != null)
                 {
-                    Energy EA = new Energy();
-                    EA.GHOST = member;
-                    EA.CurrentSkDt = SDT;
-                    EA.SHELL = null;
+                    Energy en = new Energy();
+                    en.GHOST = member;
+                    en.CurrentSkDt = SDT;
+                    en.SHELL = null;
 
-                    EA.Name = SDT.SC.name;
-                    EA.PetIconStr = member.Base.icon;
-                    EA.SkillIconStr = SDT.SC.icon;
-                    EA.Quality = SDT.SC.quality;
+                    en.Name = SDT.SC.name;
+                    en.PetIconStr = member.Base.icon;
+                    en.SkillIconStr = SDT.SC.icon;
+                    en.Quality = SDT.SC.quality;
 
-                    member.SkillEnergy.Add(EA);
-                    SkillEN.Add(EA);
+                    member.SkillEnergy.Add(en);
+                    SkillEN.Add(en);
                 }
             }
         }
