@@ -71,13 +71,13 @@ public class RoundReport : HxSingleMono<RoundReport> {
  	    TRoot.SetActive(false);
     }
     /// <summary>
-    /// Returns the text from the last _char onward, including it, so Sub("a/b/c", '/') gives "/c";
-    /// without _char the whole text. Empty input returns the literal "NULL".
+    /// Returns the text from the last separator onward, including it, so Sub("a/b/c", '/') gives "/c";
+    /// without separator the whole text. Empty input returns the literal "NULL".
     /// </summary>
-    public string Sub(string str, char _char) {
+    public string Sub(string str, char separator) {
 
         if (str.Length > 0) {
-            int LastIndex = str.LastIndexOf(_char);
+            int LastIndex = str.LastIndexOf(separator);
             str = str.Substring(Mathf.Max(LastIndex, 0));
         } else {
 
