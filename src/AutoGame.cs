@@ -12,7 +12,7 @@ public class AutoGame : MonoBehaviour {
 	public UITexture ICON;
 	public Texture[] Tex;
 	
-	private int Seed;
+	private int SavedChoice;
 	
 	public Echo AutoSystem = new Echo(Echo.THREAD.Single);
 	public Ticker Delay = new Ticker();
@@ -48,10 +48,10 @@ public class AutoGame : MonoBehaviour {
 	// Fists online.
 	public void Online () {
 		// Get Data.
-		Seed = PlayerPrefs.GetInt("AutoGame");
+		SavedChoice = PlayerPrefs.GetInt("AutoGame");
 		
 		// Do:
-		if (Seed == 0) {
+		if (SavedChoice == 0) {
 		}else {
 			// A missing key reads as 0 and leaves auto off. Any other value toggles it on, since
 			// IsAuto starts false.
