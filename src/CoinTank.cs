@@ -37,30 +37,30 @@ public class CoinTank : MonoBehaviour {
 	
 	public void AddCoin(int CoinCount){
 		// The tank rises one step for each whole cell paid back out of Sum.
-		int Round=0;
+		int Steps=0;
 		NowCoin += CoinCount;
 		Sum -= CoinCount;
 		while(Sum<0)
 		{
 			Sum += Cell;
-			Round += 1;
+			Steps += 1;
 		}
 		
-		MovePart.Launch(MovePart.transform.position-Range*Round);
+		MovePart.Launch(MovePart.transform.position-Range*Steps);
 	}
 	
 	public void UseCoin(int Count){
-		int Round=0;
+		int Steps=0;
 		NowCoin -= Count;
 		Sum += Count;
 		// Whole cells are carried out of Sum and the remainder is kept. Example: with Cell 333,
 		// spending 200 twice moves the tank down one step of 7 units and leaves 67.
 		if(Sum % Cell>0 || Sum>=Cell)
 		{
-			Round = Sum/Cell;
+			Steps = Sum/Cell;
 			Sum = Sum%Cell;
 		}
 		
-		MovePart.Launch(MovePart.transform.position+Range*Round);
+		MovePart.Launch(MovePart.transform.position+Range*Steps);
 	}
 }
