@@ -30,8 +30,7 @@ public  class skDtMaker : HxSingleton<skDtMaker>
 		// Effects keep the order of gsc.effects, which matters because Break stops the later ones.
 		for (int E = 0; E < gsc.effects.Length; E++)
         {
-        	Fc FC = HxSingleton<LxFcMaker>.Ins.Assemble(gsc.effects[E]);
-            DT.FC.Add(FC);
+            DT.FC.Add(HxSingleton<LxFcMaker>.Ins.Assemble(gsc.effects[E]));
         }
         return DT;
     }
@@ -49,8 +48,7 @@ public  class skDtMaker : HxSingleton<skDtMaker>
 
 		for (int E = 0; E < gsc.effects.Length; E++)
         {
-        	Fc FC = HxSingleton<LxFcMaker>.Ins.Assemble(gsc.effects[E]);
-            DT.FC.Add(FC);
+            DT.FC.Add(HxSingleton<LxFcMaker>.Ins.Assemble(gsc.effects[E]));
         }
         return DT;
     }
