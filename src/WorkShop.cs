@@ -96,8 +96,7 @@ public class WorkShop : HxSingleton<WorkShop>
         // The attack object is a child of the shell, placed at its origin.
         AttGo.transform.parent = current.SHELL.transform;
         AttGo.transform.localPosition = Vector3.zero;
-        sk sk = AttGo.GetComponent<sk>();
-        current.ABILITY.CloseAttack.Online(sk);
+        current.ABILITY.CloseAttack.Online(AttGo.GetComponent<sk>());
     }
 
     void LoadMonsterRangeAttack(Ghost current)
@@ -105,8 +104,7 @@ public class WorkShop : HxSingleton<WorkShop>
         GameObject AttGo = SkillSystem.Ins.SearchAttack(current.SHELL.Range_Attack_Str);
         AttGo.transform.parent = current.SHELL.transform;
         AttGo.transform.localPosition = Vector3.zero;
-        sk sk = AttGo.GetComponent<sk>();
-        current.ABILITY.RangeAttack.Online(sk);
+        current.ABILITY.RangeAttack.Online(AttGo.GetComponent<sk>());
     }
 
     /// <summary>
@@ -124,8 +122,7 @@ public class WorkShop : HxSingleton<WorkShop>
                 GameObject AttGo = SkillSystem.Ins.SearchAbility(skdt.SkName);
                 AttGo.transform.parent = current.SHELL.gameObject.transform;
                 AttGo.transform.localPosition = Vector3.zero;
-                sk sk = AttGo.GetComponent<sk>();
-                skdt.Online(sk);
+                skdt.Online(AttGo.GetComponent<sk>());
             }
         }
     }
