@@ -36,7 +36,6 @@ public class skTheSunFlame : sk
     
     private void LaunchBody()
 	{
-        TxBeam TB  			= null;
         GameObject tx = (GameObject) Object.Instantiate(TxBody);
 
         tx.SetActive(false);
@@ -46,8 +45,7 @@ public class skTheSunFlame : sk
 		// are live.
 		tx.SetActive(true);
 		
-        TB		 		= tx.GetComponent<TxBeam>();
-        TB.SetLinkPos(TxLaunchAnchor);
+        tx.GetComponent<TxBeam>().SetLinkPos(TxLaunchAnchor);
 	}
     
 	
