@@ -147,7 +147,7 @@ public class GameWin : MonoBehaviour
     {
         slider.foreground.gameObject.SetActive(true);
         // fenMu of zero yields Infinity or NaN, which goes straight into the slider value.
-        slider.sliderValue = fenZi * 1.0f / fenMu;
+        slider.sliderValue = fenZi / fenMu;
     }
 
     public void ShowItems(List<DropCtrl> drops)
@@ -363,7 +363,6 @@ public class GameWin : MonoBehaviour
             slider.sliderValue = 1;
             levelCurShowLabel.text = ServerPlayer.Instance.data.level.ToString();
 
-            int lev = ServerPlayer.Instance.data.level;
             levelUpObj = Instantiate(levelUpPrefab) as GameObject;
             levelUpObj.SetActive(true);
             levelUpObj.transform.parent = transform.GetChild(0);
@@ -371,8 +370,8 @@ public class GameWin : MonoBehaviour
             levelUpObj.transform.localScale = Vector3.one;
 
             LevelUpManager manager = levelUpObj.GetComponent<LevelUpManager>();
-            manager.leveUpPanelCloseOkCallback += manager_leveUpPanelCloseOkCallback;
-            manager.InitData(lev);
+            manager.leveUpPanelCloseOkCallback += HandleLevelUpPanelClosed;
+            manager.InitData(ServerPlayer.Instance.data.level);
             // Cleared so the call made after the level-up panel closes takes the addLevel 0
             // branch.
             addLevel = 0;
@@ -386,7 +385,7 @@ public class GameWin : MonoBehaviour
         }
     }
 
-    private void manager_leveUpPanelCloseOkCallback()
+    private void HandleLevelUpPanelClosed()
     {
         slider.foreground.gameObject.SetActive(true);
         StartCoroutine(ShowProgressBar());
