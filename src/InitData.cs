@@ -156,8 +156,7 @@ public class InitData : MonoBehaviour
 	{
 		if (clientDataList.Count > 0)
 		{
-			ClientDataBase clientDataBase = clientDataList[0];
-			clientDataBase.LoadConfig();
+			clientDataList[0].LoadConfig();
 			clientDataList.RemoveAt(0);
 			return;
 		}
@@ -205,8 +204,7 @@ public class InitData : MonoBehaviour
 		Debug.Log(gameList.Count);
 		if (gameList.Count > 0)
 		{
-			GameBase gameBase = gameList[0];
-			gameBase.InitGameData();
+			gameList[0].InitGameData();
 			gameList.RemoveAt(0);
 			return;
 		}
@@ -492,8 +490,7 @@ public class InitData : MonoBehaviour
 		int i = 0;
 		while (i < gameList.Count)
 		{
-			GameBase game = gameList[i];
-			game.InitGameData();
+			gameList[i].InitGameData();
 			GameUI_Ctrl_LoginBar.ins.SetBarValue(BarType.InitGameData, i + 1, gameList.Count);
 			yield return 0;
 			i++;
@@ -888,8 +885,7 @@ public class InitData : MonoBehaviour
 		int i = 0;
 		while (i < clientDataList.Count)
 		{
-			ClientDataBase client = clientDataList[i];
-			client.LoadConfig();
+			clientDataList[i].LoadConfig();
 			loadBarIndex++;
 			GameUI_Ctrl_LoginBar.ins.SetBarValue(BarType.InitClientData, i + 1, clientDataList.Count);
 			yield return 0;
