@@ -527,12 +527,12 @@ public class HxIO : HxSingleton<HxIO>
     {
         // The cache key is "Att_" plus the enum name, or "NULL" for None. The Resources path uses
         // the plain enum name instead.
-        string str = "Att_" + type;
+        string key = "Att_" + type;
         if (type == AttributeAddType.None)
         {
-            str = "NULL";
+            key = "NULL";
         }
-        Texture t = ICON[str];
+        Texture t = ICON[key];
 
         if (t == null)
         {
@@ -544,7 +544,7 @@ public class HxIO : HxSingleton<HxIO>
             }
             else
             {
-                ICON.Add(str, t);
+                ICON.Add(key, t);
             }
         }
 
@@ -626,8 +626,8 @@ public class HxIO : HxSingleton<HxIO>
     /// <returns></returns>
     public GameObject LoadPetShell(string objName)
     {
-        string str = "Hry/Monster/Frame/";
-        Object go = Resources.Load(str + objName);
+        string folder = "Hry/Monster/Frame/";
+        Object go = Resources.Load(folder + objName);
 
         if (go != null)
         {
@@ -640,7 +640,7 @@ public class HxIO : HxSingleton<HxIO>
             AssetBundle bundle = AssetBundle.CreateFromFile(url);
             if (bundle == null)
             {
-                return GameObject.Instantiate(Resources.Load(str + "NONE")) as GameObject;
+                return GameObject.Instantiate(Resources.Load(folder + "NONE")) as GameObject;
             }
             GameObject instance = GameObject.Instantiate(bundle.mainAsset) as GameObject;
             // Unload(false) frees the bundle but keeps the instantiated object and the assets it
@@ -657,8 +657,8 @@ public class HxIO : HxSingleton<HxIO>
     /// <returns></returns>
     public GameObject LoadPet(string objName)
     {
-        string str = "Hry/Monster/Model/";
-        Object go = Resources.Load(str + objName);
+        string folder = "Hry/Monster/Model/";
+        Object go = Resources.Load(folder + objName);
 
         if (go == null)
         {
