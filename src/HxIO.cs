@@ -86,9 +86,7 @@ public class HxIO : HxSingleton<HxIO>
 
     public GameObject LoadGem(string ResName)
     {
-        GameObject go = Resources.Load(Root + GemRoot + ResName) as GameObject;
-
-        return go;
+        return Resources.Load(Root + GemRoot + ResName) as GameObject;
     }
 
     /// <summary>
@@ -695,8 +693,7 @@ public class HxIO : HxSingleton<HxIO>
     {
         // Random.Range with int arguments excludes the max, so this picks one of NONE0 to NONE6.
         int i = Random.Range(0, 7);
-        Object go = Resources.Load(NONEPath + "NONE" + i);
-        return go;
+        return Resources.Load(NONEPath + "NONE" + i);
     }
 
     #region 加载地编
