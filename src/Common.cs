@@ -19,7 +19,6 @@ public class Common {
     /// Returns 1..Limit. For Limit 6 and value 0.4567: 456.7 % 6 = 0.7, which gives 1.
     /// </summary>
     public static int RandomValue(int Limit) {
-        int r = (int)(Random.value * 1000 % Limit) + 1;
-        return r;
+        return (int)(Random.value * 1000 % Limit) + 1;
     }
 }
