@@ -506,7 +506,7 @@ public class InitData : MonoBehaviour
 	private void InitGameDataOver()
 	{
 		firstLogin = false;
-		SubMitData();
+		SubmitData();
 		ThreadStartAndInit();
 		TaskStartAndInit();
 		HeartAndNotificationStartAndInit();
@@ -516,7 +516,7 @@ public class InitData : MonoBehaviour
 		}
 	}
 
-	private void SubMitData()
+	private void SubmitData()
 	{
 		switch (SDKManager.ins.userState)
 		{
