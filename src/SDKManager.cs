@@ -72,7 +72,7 @@ public class SDKManager : MonoBehaviour
     {
         if (Application.platform == RuntimePlatform.Android && Input.GetKeyDown(KeyCode.Escape))
         {
-            ((FBANDROIDManager)(ins.platformBaseIns)).QuitGame();
+            ins.platformBaseIns.QuitGame();
         }
     }
 
