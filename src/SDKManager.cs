@@ -72,7 +72,7 @@ public class SDKManager : MonoBehaviour
     {
         if (Application.platform == RuntimePlatform.Android && Input.GetKeyDown(KeyCode.Escape))
         {
-            ins.platformBaseIns.QuitGame();
+            ((FBANDROIDManager)(ins.platformBaseIns)).QuitGame();
         }
     }
 
