@@ -26,10 +26,9 @@ public class SlotChip : MonoBehaviour {
     public void Change(POWER Power)
     {
         Nature = Power;
-        int ChipIndex = (int)Power;
         // The sprite name is Chip_ plus the integer value of POWER, so each value shown needs a
         // matching sprite.
-        Chip.spriteName = "Chip_"+ChipIndex;
+        Chip.spriteName = "Chip_"+(int)Power;
         Chip.MakePixelPerfect();
     }
 
@@ -43,16 +42,15 @@ public class SlotChip : MonoBehaviour {
         Chip.MakePixelPerfect();
     }
 
-    public void RePosition(Vector3 Range)
+    public void RePosition(Vector3 offset)
     {
-        Vector3 To = this.transform.localPosition+Range;
         // This eases to the new position through MovePart, while Move jumps there at once.
-        MovePart.Launch(To);        
+        MovePart.Launch(this.transform.localPosition+offset);        
     }
 
-    public void Move(Vector3 Range)
+    public void Move(Vector3 offset)
     {
-        this.transform.localPosition+=Range;
+        this.transform.localPosition+=offset;
     }
 
     public void SetTo(Vector3 Pos)
