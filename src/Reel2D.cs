@@ -93,13 +93,13 @@ public class Reel2D : MonoBehaviour
         // the last chip and moved to the end of the list.
         if(Chips[0].transform.position.y<this.transform.position.y-100)
         {
-            SlotChip TempChip = Chips[0];
+            SlotChip wrapped = Chips[0];
 
             // Connect
-            TempChip.ConnectTo( Chips[Chips.Count-1]);
+            wrapped.ConnectTo( Chips[Chips.Count-1]);
 
             Chips.RemoveAt(0);
-            Chips.Add(TempChip);
+            Chips.Add(wrapped);
 
             CountChips();
         }
