@@ -63,7 +63,7 @@ public class Camera2D : HxSingleMono<Camera2D>
         }
         else
         {
-            MainCamera.orthographicSize = (BaseWidth / (MainCamera.pixelWidth / MainCamera.pixelHeight)) / 2;
+            MainCamera.orthographicSize = (BaseWidth / screenAspect) / 2;
         }
 
 

@@ -44,7 +44,7 @@ public class CameraCollection : MonoBehaviour
         }
         else
         {
-            TargetCamera.orthographicSize = BaseWidth / (TargetCamera.pixelWidth / TargetCamera.pixelHeight) / 2;
+            TargetCamera.orthographicSize = BaseWidth / screenAspect / 2;
         }
 
         foreach (var obj1 in upObjs)
