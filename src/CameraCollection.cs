@@ -47,15 +47,15 @@ public class CameraCollection : MonoBehaviour
             TargetCamera.orthographicSize = BaseWidth / screenAspect / 2;
         }
 
-        foreach (var obj1 in upObjs)
+        foreach (var upObj in upObjs)
         {
             // Pins these objects to the top edge of the camera view.
-            obj1.transform.localPosition = new Vector3(obj1.transform.localPosition.x, TargetCamera.orthographicSize, obj1.transform.localPosition.z);
+            upObj.transform.localPosition = new Vector3(upObj.transform.localPosition.x, TargetCamera.orthographicSize, upObj.transform.localPosition.z);
         }
 
-        foreach (var obj2 in downObjs)
+        foreach (var downObj in downObjs)
         {
-            obj2.transform.localPosition = new Vector3(obj2.transform.localPosition.x, -TargetCamera.orthographicSize, obj2.transform.localPosition.z);
+            downObj.transform.localPosition = new Vector3(downObj.transform.localPosition.x, -TargetCamera.orthographicSize, downObj.transform.localPosition.z);
         }
     }
    
