@@ -42,22 +42,22 @@ public class NormalMove : MonoBehaviour {
 
 	private IEnumerator Action()
 	{
-		bool Act = true;
-		while(Act)
+		bool moving = true;
+		while(moving)
 		{	
-			float Delta = Speed * Time.deltaTime;
+			float step = Speed * Time.deltaTime;
 			// The final step is trimmed by the overshoot so the object stops exactly MoveRange
 			// along Dir. Example: with 0.3 left and a step of 0.5, it moves 0.2.
-			MoveRange -= Delta;
+			MoveRange -= step;
 			
 			if(MoveRange <= 0 )
 			{
-				Delta += MoveRange;
-				Act = false;
+				step += MoveRange;
+				moving = false;
 			}
 			
 
-			transform.position += Dir * Delta;
+			transform.position += Dir * step;
 			
 			// Yields once per frame; Callback fires after the last step.
 			yield return true;
