@@ -24,16 +24,16 @@ public class Sounder : HxSingleMono<Sounder>
     /// </summary>
     AudioClip GetOtherSound(string SoundStr)
     {
-        AudioClip TempClip = CLIP[SoundStr];        
-        if(TempClip==null)
+        AudioClip clip = CLIP[SoundStr];        
+        if(clip==null)
         {
-            TempClip = (AudioClip)Resources.Load(PathOther+SoundStr);
-            if(TempClip==null)
+            clip = (AudioClip)Resources.Load(PathOther+SoundStr);
+            if(clip==null)
             {
-                TempClip = (AudioClip)Resources.Load(PathOther+"NONE");
+                clip = (AudioClip)Resources.Load(PathOther+"NONE");
             }
         }
-        return TempClip;
+        return clip;
     }
     
     
