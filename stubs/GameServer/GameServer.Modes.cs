@@ -55,9 +55,9 @@ namespace GameServerStandIn
 					if (win)
 					{
 						JToken held = ((JArray)account["GameMedal"]).First(m => (string)m["id"] == chipId.Split('_')[0]);
-						int n = int.Parse(chipId.Split('_')[1]) - 1;
-						if (n < 0 || n >= ((JArray)held["chips"]).Count) return Refused;
-						held["chips"][n] = (int)held["chips"][n] + 1;
+						int chipIndex = int.Parse(chipId.Split('_')[1]) - 1;
+						if (chipIndex < 0 || chipIndex >= ((JArray)held["chips"]).Count) return Refused;
+						held["chips"][chipIndex] = (int)held["chips"][chipIndex] + 1;
 						result["addExp"] = medal["grabExp"];
 						result["addGold"] = medal["grabGold"];
 						player["exp"] = (int)player["exp"] + (int)medal["grabExp"];
