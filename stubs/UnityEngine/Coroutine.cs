@@ -21,9 +21,9 @@ namespace UnityEngine
 
 		internal override bool KeepWaiting(float started) { return !done; }
 
-		internal void Wait(object y)
+		internal void Wait(object yielded)
 		{
-			waitFor = y;
+			waitFor = yielded;
 			since = Time.time;
 			frame = Time.frameCount;
 		}
@@ -32,7 +32,7 @@ namespace UnityEngine
 		internal bool Waiting()
 		{
 			if (Time.frameCount <= frame) return true;
-			return waitFor is YieldInstruction y && y.KeepWaiting(since);
+			return waitFor is YieldInstruction instruction && instruction.KeepWaiting(since);
 		}
 	}
 

@@ -249,9 +249,9 @@ namespace UnityEngine
 				try { more = top.MoveNext(); }
 				catch (Exception e) { Debug.LogException(e); co.done = true; return; }
 				if (!more) { co.stack.Pop(); continue; }
-				object y = top.Current;
-				if (y is IEnumerator nested) { co.stack.Push(nested); continue; }
-				co.Wait(y);
+				object yielded = top.Current;
+				if (yielded is IEnumerator nested) { co.stack.Push(nested); continue; }
+				co.Wait(yielded);
 				return;
 			}
 			co.done = true;
