@@ -29,7 +29,7 @@ public class DialogueControl : GameUIConbase
     {
         // InitObj runs before uiObjName is used to load the panel from Resources.
         InitObj();
-        GameObject go = (GameObject)Instantiate((GameObject)Resources.Load(uiObjName));
+        GameObject go = (GameObject)Instantiate(Resources.Load(uiObjName));
         go.transform.parent = this.gameObject.transform;
         go.transform.localPosition = Vector3.zero;
         go.transform.localRotation = Quaternion.identity;
